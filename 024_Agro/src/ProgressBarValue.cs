@@ -1,0 +1,7 @@
+namespace Agro
+{
+    /// <summary>
+    /// Callback for reporting progress bar value.
+    /// </summary>
+    public delegate void ProgressBarValue(int iValue);
+}

@@ -1,0 +1,7 @@
+namespace Agro
+{
+    /// <summary>
+    /// Callback for passing a status line text.
+    /// </summary>
+    public delegate void StatusMessage(string sMessage);
+}

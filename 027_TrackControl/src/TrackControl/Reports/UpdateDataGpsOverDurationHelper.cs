@@ -1,0 +1,6 @@
+using TrackControl.General;
+using TrackControl.General.DatabaseDriver;
+
+namespace TrackControl.Reports
+{ 
+}

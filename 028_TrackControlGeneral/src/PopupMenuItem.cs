@@ -1,0 +1,45 @@
+using System;
+using System.Drawing;
+
+namespace TrackControl.General
+{
+  /// <summary>
+  /// All values are set once in the constructor and exposed read-only. A null image or action is
+  /// stored as given.
+  /// </summary>
+  public class PopupMenuItem<T>
+  {
+    private string _caption;
+    private Image _image;
+    private Action<T> _action;
+    private bool _beginGroup;
+
+    public string Caption
+    {
+      get { return _caption; }
+    }
+
+    public Image Image
+    {
+      get { return _image; }
+    }
+
+    public Action<T> Action
+    {
+      get { return _action; }
+    }
+
+    public bool BeginGroup
+    {
+      get { return _beginGroup; }
+    }
+
+    public PopupMenuItem(string caption, Image image, Action<T> action, bool beginGroup)
+    {
+      _caption = caption;
+      _image = image;
+      _action = action;
+      _beginGroup = beginGroup;
+    }
+  }
+}
