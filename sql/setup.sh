@@ -1,0 +1,20 @@
+#!/usr/bin/env bash
+# Starts MariaDB on this machine (if it is not running), creates the database `trackcontrol`
+# and its user tc/tc, and loads every sql/*.sql file in name order.
+set -eu
+cd "$(dirname "$0")"
+if ! mysqladmin ping --silent 2>/dev/null; then
+  (service mariadb start || service mysql start || (mysqld_safe --user=mysql >/dev/null 2>&1 &)) >/dev/null 2>&1 || true
+  for i in $(seq 1 60); do mysqladmin ping --silent 2>/dev/null && break; sleep 1; done
+fi
+mysql -uroot <<SQL
+DROP DATABASE IF EXISTS trackcontrol;
+CREATE DATABASE trackcontrol CHARACTER SET utf8;
+CREATE USER IF NOT EXISTS 'tc'@'localhost' IDENTIFIED VIA mysql_native_password USING PASSWORD('tc');
+CREATE USER IF NOT EXISTS 'tc'@'127.0.0.1' IDENTIFIED VIA mysql_native_password USING PASSWORD('tc');
+GRANT ALL PRIVILEGES ON *.* TO 'tc'@'localhost';
+GRANT ALL PRIVILEGES ON *.* TO 'tc'@'127.0.0.1';
+FLUSH PRIVILEGES;
+SQL
+for f in *.sql; do [ -e "$f" ] && mysql -uroot trackcontrol < "$f"; done
+echo "database trackcontrol loaded"

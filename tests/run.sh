@@ -1,0 +1,19 @@
+#!/usr/bin/env bash
+# Builds the solution and runs every test project under Mono; last line: "N passed, N failed".
+set -u
+cd "$(dirname "$0")/.."
+export MONO_IOMAP=all
+dotnet build TrackControl.slnx -c Release -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
+runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+dlls=$(ls tests/*/bin/Release/*.Tests.dll)
+out=$(mktemp)
+xvfb-run -a mono "$runner" $dlls -parallel none -noappdomain 2>&1 | tee "$out"
+rc=${PIPESTATUS[0]}
+sums=$(grep -E 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' "$out" \
+  | sed -E 's/.*Total: ([0-9]+), Errors: ([0-9]+), Failed: ([0-9]+), Skipped: ([0-9]+).*/\1 \2 \3 \4/' \
+  | awk '{t+=$1; e+=$2; f+=$3; s+=$4; n++} END {if (n) print t, e, f, s}')
+[ -z "$sums" ] && { echo "0 passed, 1 failed"; exit 1; }
+read t e f s <<< "$sums"
+f=$((f + e))
+echo "$((t - f - s)) passed, $f failed"
+[ "$rc" = 0 ] && [ "$f" = 0 ]
