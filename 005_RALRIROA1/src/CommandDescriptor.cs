@@ -243,6 +243,36 @@ namespace RALRIRO.A1
 		/// <summary>
 		/// Ответ с параметрами подключения к FTP серверу.
 		/// </summary>
-		GprsFtpConfigAnswer = 0x53
+		GprsFtpConfigAnswer = 0x53,
+
+		// Имена, под которыми Decoder разбирает посылки телетрека (подтверждение или ответ).
+		SMSADDRSEND = SMSConfigConfirm,
+		SMSADDRREQ = SMSConfigAnswer,
+		PHONESEND = PhoneConfigConfirm,
+		PHONEREQ = PhoneConfigAnswer,
+		EVENTSEND = EventConfigConfirm,
+		EVENTREQ = EventConfigAnswer,
+		UNIQUESEND = UniqueConfigConfirm,
+		UNIQUEREQ = UniqueConfigAnswer,
+		IDSEND = IdConfigConfirm,
+		IDREQ = IdConfigAnswer,
+		ZONERESPONSE = ZoneConfigConfirm,
+		DATAGPSREQ = DataGpsAnswer,
+		DATAGPSSEND = DataGpsAuto,
+		GPRSCONFIGSEND = GprsBaseConfigConfirm,
+		GPRSCONFIGREQ = GprsBaseConfigAnswer,
+		GPRSEMAILSEND = GprsEmailConfigConfirm,
+		GPRSEMAILREQ = GprsEmailConfigAnswer,
+		GPRSFTPSEND = GprsFtpConfigConfirm,
+		GPRSFTPREQ = GprsFtpConfigAnswer,
+		GPRSSOCKETSEND = GprsSocketConfigConfirm,
+		GPRSSOCKETREQ = GprsSocketConfigAnswer,
+		GPRSPROVIDERSEND = GprsProviderConfigConfirm,
+		GPRSPROVIDERREQ = GprsProviderConfigAnswer,
+
+		/// <summary>
+		/// Зоновая конфигурация (запись конфигурации зон).
+		/// </summary>
+		MC_ZoneConfig = ZoneConfigSet
 	}
 }

@@ -207,9 +207,7 @@ namespace RALRIRO.A1
         private static EventConfig GetEventConfig(byte[] command)
         {
             EventConfig ec = new EventConfig();
-            // Convert.ToSByte throws OverflowException for bytes above 127 instead of wrapping to
-            // a negative value.
-            ec.SpeedChange = Convert.ToSByte(command[0]);
+            ec.SpeedChange = unchecked((sbyte)command[0]);
             ec.CourseBend = Level4Converter.BytesToUShort(command, 1);
             ec.Distance1 = Level4Converter.BytesToUShort(command, 3);
             ec.Distance2 = Level4Converter.BytesToUShort(command, 5);

@@ -33,9 +33,8 @@ namespace RALRIRO.A1
 			}
 
 			byte[] res = new Byte[source.Length];
-			// The last character is never converted, so the last byte of the result always stays
-			// 0. Convert.ToByte throws on any character above 255.
-			for (int i = 0; i < (source.Length - 1); i++)
+			// Convert.ToByte throws on any character above 255.
+			for (int i = 0; i < source.Length; i++)
 			{
 				res[i] = Convert.ToByte(source[i]);
 			}
