@@ -2,7 +2,6 @@ using System;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using System.Data;
-using DevExpress.XtraGrid.Columns;
 using TrackControl.General.Properties;
 using TrackControl.General.Core;
 

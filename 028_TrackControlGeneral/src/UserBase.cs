@@ -1,12 +1,10 @@
 using System;
-using TrackControl.General.DatabaseDriver.Base;
 using System.Security.Cryptography;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using TrackControl.General.Services;
 using System.Diagnostics;
 using TrackControl.General.Core;
-using DevExpress.XtraGrid.Columns;
 using TrackControl.General.Properties;
 
 namespace TrackControl.General
@@ -17,6 +15,18 @@ namespace TrackControl.General
     /// </summary>
     public class UserBase : Entity
     {
+        /// <summary>
+        /// Индексы параметров команды записи пользователя
+        /// </summary>
+        public enum Field
+        {
+            account_Name,
+            account_Password,
+            accound_Admin,
+            accound_WinLogin,
+            accound_Role
+        }
+
         /// <summary>
         /// Starts as a single zero byte, so IsPasswordSet is false and Save refuses to insert until
         /// a password is set.

@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using DevExpress.XtraEditors;
 using System.ComponentModel;
 using TrackControl.General.Core;
-using TrackControl.General.DAL.TrackControlQuery;
 using TrackControl.General.DatabaseDriver;
 
 namespace TrackControl.General
@@ -95,7 +94,7 @@ namespace TrackControl.General
 		{
 			switch (DriverDb.TypeDataBaseUsing)
 			{
-				case DriverDb.DRIVER_MYSQL:
+				case DriverDb.MySqlUse:
 					{
 						MySqlDataReader mysql_dr = dr as MySqlDataReader;
 						if (mysql_dr == null)
@@ -103,7 +102,7 @@ namespace TrackControl.General
 
 						return new DataBaseName((string)mysql_dr.GetValue(0));
 					}
-				case DriverDb.DRIVER_MSSQL:
+				case DriverDb.MssqlUse:
 					{
 						SqlDataReader msssql_dr = dr as SqlDataReader;
 						if (msssql_dr == null)
@@ -121,7 +120,7 @@ namespace TrackControl.General
 		/// </summary>
 		private static UserBase SetUserBase(UserBase ub, object dr)
 		{
-			if (DriverDb.TypeDataBaseUsing == DriverDb.DRIVER_MYSQL)
+			if (DriverDb.TypeDataBaseUsing == DriverDb.MySqlUse)
 			{
 				MySqlDataReader mysql_dr = dr as MySqlDataReader;
 				if (mysql_dr == null)
@@ -151,7 +150,7 @@ namespace TrackControl.General
 				return ub;
 			}
 
-			if (DriverDb.TypeDataBaseUsing != DriverDb.DRIVER_MSSQL)
+			if (DriverDb.TypeDataBaseUsing != DriverDb.MssqlUse)
 				return null;
 
 			SqlDataReader mssql_dr = dr as SqlDataReader;

@@ -6,13 +6,8 @@ using System.Data.SqlTypes;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Schema;
-using DevExpress.Utils;
-using DevExpress.Utils.Commands;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.Repository;
 using MySql.Data.MySqlClient;
-using TrackControl.General.DatabaseDriver.Properties;
 using DBNull = System.DBNull;
 
 namespace TrackControl.General.DatabaseDriver
