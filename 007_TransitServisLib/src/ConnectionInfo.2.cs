@@ -15,6 +15,9 @@ namespace TransitServisLib
         /// <summary>Сокет</summary>
         public volatile Socket socket;
 
+        /// <summary>Соединение помечено к закрытию</summary>
+        public volatile bool bMarkToClose;
+
         /// <summary>Массив принимаемых от клиента буфер входящих пакетов</summary>
         protected volatile byte[] incomingMessage = new byte[BufferSize];
 

@@ -418,9 +418,7 @@ namespace TransitServisLib
                                 }
                                 else
                                 {
-                                    // The tail is stored from start, which is the start of the
-                                    // packet just handled, not from offset.
-                                    conn.incompl_pack.PutBufIncompletePack(dt, start);
+                                    conn.incompl_pack.PutBufIncompletePack(dt, offset);
                                     break;
                                 }
                             }
@@ -465,7 +463,7 @@ namespace TransitServisLib
                                 }
                                 else
                                 {
-                                    conn.incompl_pack.PutBufIncompletePack(dt, start);
+                                    conn.incompl_pack.PutBufIncompletePack(dt, offset);
                                     break;
                                 }
                             }
@@ -511,7 +509,7 @@ namespace TransitServisLib
                                 }
                                 else
                                 {
-                                    conn.incompl_pack.PutBufIncompletePack(dt, start);
+                                    conn.incompl_pack.PutBufIncompletePack(dt, offset);
                                     break;
                                 }
                             }

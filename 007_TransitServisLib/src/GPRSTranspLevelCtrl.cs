@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
-using RWLog;
+using RW_Log;
 
 
 namespace TransitServisLib
@@ -231,9 +231,7 @@ namespace TransitServisLib
           }
           else if (m_pos != bytes.Length)
           {
-            // The whole buffer from the start of the current packet is saved, so the packet
-            // already raised above is saved again along with the tail.
-            conn.incompl_pack.PutBufIncompletePack(bytes, header_pos);
+            conn.incompl_pack.PutBufIncompletePack(bytes, m_pos);
           }
         }
         else

@@ -81,7 +81,9 @@ namespace TransitServisLib
     /// <param name="incomPack">входящий пакет</param>
     public override int DisassemblePacket(byte[] incomPack, int header_pos)
     {
-      int pack_size = -1;
+      // Returned also while the buffer is still too short, so the caller keeps the packet as
+      // incomplete.
+      int pack_size = 16;
 
       try
       {
@@ -91,8 +93,6 @@ namespace TransitServisLib
           ConState = BitConverter.ToInt32(incomPack, ATR_LENGTH + header_pos);
           MessageID_In = BitConverter.ToInt32(incomPack, ATR_LENGTH * 2 + header_pos);
           MessageID = BitConverter.ToInt32(incomPack, ATR_LENGTH * 3 + header_pos);
-
-          pack_size = 16;
         }
       }
       catch (Exception ex)

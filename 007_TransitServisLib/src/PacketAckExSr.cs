@@ -92,19 +92,18 @@ namespace TransitServisLib
 
         public override int DisassemblePacket(byte[] incomPack, int header_pos)
         {
-            int offset = -1;
+            // 24 is the body size in bytes: four for the state, eight for the packet id, and
+            // four for each of the two message ids, plus the header. It is returned also while the
+            // buffer is still too short, so the caller keeps the packet as incomplete.
+            int offset = 24;
             try
             {
-                // 24 is the body size in bytes: four for the state, eight for the packet id, and
-                // four for each of the two message ids, plus the header.
                 if (header_pos + 24 <= incomPack.Length)
                 {
                     this.ConState = BitConverter.ToInt32(incomPack, ATR_LENGTH + header_pos);
                     this.IDLastPack = BitConverter.ToInt64(incomPack, ATR_LENGTH * 2 + header_pos);
                     this.MessageID_In = BitConverter.ToInt32(incomPack, ATR_LENGTH * 4 + header_pos);
                     this.MessageID = BitConverter.ToInt32(incomPack, ATR_LENGTH * 5 + header_pos);
-                    // Returns 24 for a whole packet and -1 if the buffer is too short.
-                    offset = 24;
                 }
             }
             catch (Exception ex)

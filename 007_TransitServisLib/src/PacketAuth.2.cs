@@ -143,16 +143,15 @@ namespace TransitServisLib
         {
           int login_end = FindBytes(incomPack, NUL_SIMB, ATR_LENGTH * 2 + header_pos);
 
-          // The count adds header_pos where it should subtract it, so with header_pos > 0 it can
-          // read past the login.
-          login = System.Text.Encoding.ASCII.GetString(incomPack, ATR_LENGTH * 2 + header_pos, login_end - ATR_LENGTH * 2 + header_pos);
+          login = System.Text.Encoding.ASCII.GetString(incomPack, ATR_LENGTH * 2 + header_pos, login_end - (ATR_LENGTH * 2 + header_pos));
 
-          int password_end = FindBytes(incomPack, NUL_SIMB, login_end + NUL_SIMB.Length + header_pos);
+          // login_end is already an absolute position in incomPack.
+          int password_end = FindBytes(incomPack, NUL_SIMB, login_end + NUL_SIMB.Length);
 
           password =
             System.Text.Encoding.ASCII.GetString(incomPack,
-            login_end + NUL_SIMB.Length + header_pos,
-            password_end - (login_end + NUL_SIMB.Length) + header_pos);
+            login_end + NUL_SIMB.Length,
+            password_end - (login_end + NUL_SIMB.Length));
         }
         else
         {

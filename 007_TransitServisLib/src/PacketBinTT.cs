@@ -100,9 +100,8 @@ namespace TransitServisLib
       // of the chunk.
       int pos = incomPack.Length - header_pos;
 
-      // A tail shorter than BIN_LENGTH still copies BIN_LENGTH bytes and throws; the exception is
-      // not caught here.
-      if (pos <= BIN_LENGTH)
+      // A tail shorter than BIN_LENGTH gives -1.
+      if (pos >= BIN_LENGTH)
       {
         Array.Copy(incomPack, header_pos, packet, 0, BIN_LENGTH);
       }

@@ -61,7 +61,7 @@ namespace TransitServisLib
 					// В начало массива - тип Пакета(4байта) + его размер (4 байта) + id пакета + addr
 
 					formatter.Serialize(memStream, result_query);
-                    arRowsInByte = memStream.GetBuffer();
+                    arRowsInByte = memStream.ToArray();
                     arrRes = new byte[PacketResult.ATR_LENGTH * 3 + memStream.Length];
                 }
 				else
