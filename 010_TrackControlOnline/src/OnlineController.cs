@@ -84,7 +84,7 @@ namespace TrackControl.Online
                     vehicle.OnlineData.Add(data);
                     // Kept as the last record read, so the next GetLastData call can continue
                     // after it.
-                    vehicle.LastLogId = data.LogID;
+                    vehicle.LastLogId = data.LogId;
                     // Time, speed and motion state change only on valid fixes; invalid records
                     // still join the trail and update the last point.
                     if (data.Valid)

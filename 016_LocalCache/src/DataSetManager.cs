@@ -198,9 +198,9 @@ namespace LocalCache
             g.Dist = row.dist;
             g.Events = row.Events;
             g.LatLng = new PointLatLng(row.Lat, row.Lon);
-            g.Sensors = row.sensor;
+            g.Sensors = BitConverter.GetBytes(row.sensor);
             g.Speed = Convert.ToSingle(row.speed);
-            g.LogID = row.LogID;
+            g.LogId = row.LogID;
             g.Time = row.time;
             g.Valid = (row.Valid > 0);
             return g;

@@ -53,12 +53,12 @@ namespace TrackControl.MySqlDal
         private static void GetDataGpsRecord(MySqlDataReader reader, GpsData dataGps)
         {
             dataGps.Id = reader.GetInt32("DataGps_ID");
-            dataGps.LogID = reader.GetInt32("LogID");
+            dataGps.LogId = reader.GetInt32("LogID");
 
             dataGps.Altitude = reader.GetInt32("Altitude");
             dataGps.LatLng = new PointLatLng(reader.GetDouble("Lat"), reader.GetDouble("Lon"));
             dataGps.Events = reader.GetUInt32("Events");
-            dataGps.Sensors = reader.GetUInt64("sensor");
+            dataGps.Sensors = BitConverter.GetBytes(reader.GetUInt64("sensor"));
             dataGps.Speed = reader.GetFloat("speed");
             dataGps.Time = reader.GetDateTime("time");
             dataGps.Valid = reader.GetBoolean("Valid");

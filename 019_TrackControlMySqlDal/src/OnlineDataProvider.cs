@@ -73,12 +73,12 @@ ORDER BY DataGps_ID ASC";
                         {
                             GpsData gpsData = new GpsData();
                             gpsData.Id = reader.GetInt32("DataGps_ID");
-                            gpsData.LogID = reader.GetInt32("LogID");
+                            gpsData.LogId = reader.GetInt32("LogID");
                             gpsData.Time = reader.GetDateTime("Time");
                             gpsData.LatLng = new PointLatLng(reader.GetDouble("Lat"), reader.GetDouble("Lng"));
                             gpsData.Speed = reader.GetFloat("Speed");
                             gpsData.Valid = reader.GetBoolean("Valid");
-                            gpsData.Sensors = reader.GetUInt64("Sensor");
+                            gpsData.Sensors = BitConverter.GetBytes(reader.GetUInt64("Sensor"));
                             gpsData.Events = reader.GetUInt32("Events");
 
                             list.Add(gpsData);
@@ -100,12 +100,12 @@ ORDER BY DataGps_ID ASC";
                     while (reader.Read()) {
                         GpsData gpsData = new GpsData();
                         gpsData.Id = reader.GetInt32("DataGps_ID");
-                        gpsData.LogID = reader.GetInt32("LogID");
+                        gpsData.LogId = reader.GetInt32("LogID");
                         gpsData.Time = reader.GetDateTime("Time");
                         gpsData.LatLng = new PointLatLng(reader.GetDouble("Lat"), reader.GetDouble("Lng"));
                         gpsData.Speed = reader.GetFloat("Speed");
                         gpsData.Valid = reader.GetBoolean("Valid");
-                        gpsData.Sensors = reader.GetUInt64("Sensor");
+                        gpsData.Sensors = BitConverter.GetBytes(reader.GetUInt64("Sensor"));
                         gpsData.Events = reader.GetUInt32("Events");
                         gpsData.Mobitel = reader.GetInt32("Mobitel_ID");
 
