@@ -1,0 +1,18 @@
+// Stand-in for DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit: the settings of a MemoEdit, changed between BeginInit and EndInit.
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemMemoEdit
+    {
+        public bool IsLoading { get; private set; }
+
+        public void BeginInit()
+        {
+            IsLoading = true;
+        }
+
+        public void EndInit()
+        {
+            IsLoading = false;
+        }
+    }
+}
