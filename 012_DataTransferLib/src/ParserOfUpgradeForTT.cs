@@ -13,7 +13,8 @@ namespace DataTransferLib
             // The file is read as ASCII lines split on CRLF and consumed in pairs: a command line,
             // then its argument line.
             string electrstr = Encoding.ASCII.GetString(upg); // получаем строку из файла
-            string[] allTxt = electrstr.Split(new string[] { "\r\n" }, StringSplitOptions.None);
+            // A line break at the end of the file gives no empty last line (it would repeat the last packet).
+            string[] allTxt = electrstr.TrimEnd('\r', '\n').Split(new string[] { "\r\n" }, StringSplitOptions.None);
             
             byte[] first = null;    //  массив байт, полученных из строк
             string tmpStr;          //  временное хранилище строк

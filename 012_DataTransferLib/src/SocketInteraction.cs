@@ -11,6 +11,8 @@ namespace DataTransferLib
         private System.Threading.Timer ctrl;
         private IAsyncResult iptr;
         public bool bEndOfAcceptConn;
+        /// <summary>Блокировка закрытия соединений терминалов</summary>
+        private object lck = new object();
 
         //  Метод инициализует объект слежения за состоянием входящих соединений
         private void TimerCtrl(Object state)
@@ -34,7 +36,7 @@ namespace DataTransferLib
 			// Returns false without changing anything when the listening socket has not been
 			// created yet.
 			if (serverSocket == null) return false;
-			serverSocket.SetSocketOption(SocketOptionLevel.Tcp, SocketOptionName.KeepAlive, true);
+			serverSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, true);
 			return true;
 		}
 
@@ -45,6 +47,42 @@ namespace DataTransferLib
 			LingerOption lingerOption = new LingerOption (isOn, tm);  
 			serverSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Linger, lingerOption);
 			return true;
+		}
+
+		/// <summary>Прием данных от терминала: как ReceiveCallback, но соединение ведется в списке
+		/// connSockList и не читается после пометки bMarkToClose</summary>
+		protected void ReceiveCallbackTT(IAsyncResult result)
+		{
+			ConnectionInfo connection = (ConnectionInfo)result.AsyncState;
+			try
+			{
+				int bytes;
+				lock (lck)
+				{
+					if (connection.bMarkToClose || connection.socket == null)
+						return;
+					if (!connSockList.Contains(connection))
+						connSockList.Add(connection);
+					bytes = connection.socket.EndReceive(result);
+				}
+				if (bytes > 0)
+				{
+					byte[] msgIncom = new byte[bytes];
+					Array.Copy(connection.IncomMsgBuff, msgIncom, bytes);
+					connection.EnQueueIncomPack(msgIncom);
+					OnIncomMessage(this, connection);
+					connection.socket.BeginReceive(connection.IncomMsgBuff, 0, connection.IncomMsgBuff.Length, SocketFlags.None, new AsyncCallback(ReceiveCallbackTT), connection);
+				}
+				else
+				{
+					CloseSocket(connection);
+				}
+			}
+			catch (Exception ex)
+			{
+				CloseSocket(connection);
+				SendErrMessage(connection, ex);
+			}
 		}
 
 		/// <summary>Метод асинхронного приема входящих соединений</summary>

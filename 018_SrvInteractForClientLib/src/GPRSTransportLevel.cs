@@ -52,14 +52,14 @@ namespace SrvInteractForClientLib
                     PutStatDataToReposit(conn, pk);
                     // If more than 8 bytes follow this packet, parsing continues from its end. If
                     // 1 to 8 bytes follow, they go to the incomplete-packet buffer from
-                    // header_pos.
+                    // end_header_pos.
                     if (end_header_pos + 8 < bytes.Length)
                     {
                         base.ExtractPacket(conn, bytes, end_header_pos);
                     }
                     else if (end_header_pos != bytes.Length)
                     {
-                        conn.incompl_pack.PutBufIncompletePack(bytes, header_pos);
+                        conn.incompl_pack.PutBufIncompletePack(bytes, end_header_pos);
                     }                    
                 }
                 else                         // Это выполнение невозможно 
