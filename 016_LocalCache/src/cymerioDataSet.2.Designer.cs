@@ -131,6 +131,10 @@ namespace LocalCache {
                 this.columntankFuelAdd = base.Columns["tankFuelAdd"];
                 this.columnpointValue = base.Columns["pointValue"];
                 this.columndriverName = base.Columns["driverName"];
+                this.columnDataGPS_End = base.Columns["DataGPS_End"];
+                this.columnTransportCodeDB = base.Columns["TransportCodeDB"];
+                this.columnOperatorCodeDB = base.Columns["OperatorCodeDB"];
+                this.columnGetterCodeDB = base.Columns["GetterCodeDB"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCode()]
@@ -157,6 +161,14 @@ namespace LocalCache {
                 base.Columns.Add(this.columnpointValue);
                 this.columndriverName = new global::System.Data.DataColumn("driverName", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columndriverName);
+                this.columnDataGPS_End = new global::System.Data.DataColumn("DataGPS_End", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDataGPS_End);
+                this.columnTransportCodeDB = new global::System.Data.DataColumn("TransportCodeDB", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnTransportCodeDB);
+                this.columnOperatorCodeDB = new global::System.Data.DataColumn("OperatorCodeDB", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnOperatorCodeDB);
+                this.columnGetterCodeDB = new global::System.Data.DataColumn("GetterCodeDB", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnGetterCodeDB);
                 this.columnfillUp.DefaultValue = ((object)(""));
                 this.columntankFuelAdd.DefaultValue = ((object)(0));
                 this.columnpointValue.DefaultValue = ((object)(0D));
@@ -287,7 +299,7 @@ namespace LocalCache {
         ///Represents strongly named DataRow class.
         ///</summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class mobitelsRow : global::System.Data.DataRow {
+        public partial class mobitelsRow : global::System.Data.DataRow {
             
             private mobitelsDataTable tablemobitels;
 

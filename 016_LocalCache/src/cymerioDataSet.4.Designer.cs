@@ -403,7 +403,7 @@ namespace LocalCache {
         ///Represents strongly named DataRow class.
         ///</summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class FuelReportRow : DataRow {
+        public partial class FuelReportRow : DataRow {
             
             private FuelReportDataTable tableFuelReport;
             

@@ -629,7 +629,7 @@ namespace LocalCache {
         ///Represents strongly named DataRow class.
         ///</summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class driverRow : global::System.Data.DataRow {
+        public partial class driverRow : global::System.Data.DataRow {
             
             private driverDataTable tabledriver;
             

@@ -106,7 +106,7 @@ namespace LocalCache {
         ///Represents strongly named DataRow class.
         ///</summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-		public class KilometrageReportRow : global::System.Data.DataRow {
+		public partial class KilometrageReportRow : global::System.Data.DataRow {
 			private KilometrageReportDataTable tableKilometrageReport;
 
 			[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -612,7 +612,7 @@ namespace LocalCache {
 		///Represents strongly named DataRow class.
 		///</summary>
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-		public class TachometerValueRow : global::System.Data.DataRow {
+		public partial class TachometerValueRow : global::System.Data.DataRow {
 			
 			private TachometerValueDataTable tableTachometerValue;
 			

@@ -46,7 +46,7 @@ namespace LocalCache {
         ///Represents strongly named DataRow class.
         ///</summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class KilometrageReportDayRow : DataRow {
+        public partial class KilometrageReportDayRow : DataRow {
             
             private KilometrageReportDayDataTable tableKilometrageReportDay;
             
@@ -371,7 +371,7 @@ namespace LocalCache {
         ///Represents strongly named DataRow class.
         ///</summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class SensorEventsRow : DataRow {
+        public partial class SensorEventsRow : DataRow {
             
             private SensorEventsDataTable tableSensorEvents;
             

@@ -77,6 +77,8 @@ namespace LocalCache {
             base.Tables.Add(this.tableSensorEvents);
             this.tableFuelerReport = new FuelerReportDataTable();
             base.Tables.Add(this.tableFuelerReport);
+            this.tableGrain_Report = new Grain_ReportDataTable();
+            base.Tables.Add(this.tableGrain_Report);
             global::System.Data.ForeignKeyConstraint fkc;
             fkc = new global::System.Data.ForeignKeyConstraint("FK_driver_ReferenceVehical", new global::System.Data.DataColumn[] {
                         this.tabledriver.idColumn}, new global::System.Data.DataColumn[] {
@@ -321,6 +323,10 @@ namespace LocalCache {
                         this.tabledataview.DataGps_IDColumn}, new global::System.Data.DataColumn[] {
                         this.tableflowmeterReport.end_idColumn}, false);
             this.Relations.Add(this.relationdataview_flowmeterReportEndID);
+            this.relationmobitels_Grain_Report = new global::System.Data.DataRelation("mobitels_Grain_Report", new global::System.Data.DataColumn[] {
+                        this.tablemobitels.Mobitel_IDColumn}, new global::System.Data.DataColumn[] {
+                        this.tableGrain_Report.mobitel_idColumn}, false);
+            this.Relations.Add(this.relationmobitels_Grain_Report);
 
         }
     }

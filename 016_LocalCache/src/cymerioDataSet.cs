@@ -200,6 +200,12 @@ namespace LocalCache {
                     this.tableFuelerReport.InitVars();
                 }
             }
+            this.tableGrain_Report = ((cymerioDataSet.Grain_ReportDataTable)(base.Tables["Grain_Report"]));
+            if ((initTable == true)) {
+                if ((this.tableGrain_Report != null)) {
+                    this.tableGrain_Report.InitVars();
+                }
+            }
             // Relations are resolved only after all tables, and purely by name. A name not present
             // in Relations yields null rather than an exception, so these fields can be null after
             // a partial load.
@@ -254,6 +260,7 @@ namespace LocalCache {
             // makes two separate relations over the same pair of tables.
             this.relationdataview_flowmeterReportBeginID = this.Relations["dataview_flowmeterReportBeginID"];
             this.relationdataview_flowmeterReportEndID = this.Relations["dataview_flowmeterReportEndID"];
+            this.relationmobitels_Grain_Report = this.Relations["mobitels_Grain_Report"];
         }
     }
 }
