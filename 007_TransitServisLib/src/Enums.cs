@@ -10,7 +10,13 @@ public enum PKType  : int
 	PACK_SN_COM =5,	//5 :: пакет с командой для контроллера
 	PACK_SN_QU = 6, //6 :: пакет запроса 
 	PACK_RES_QU = 7,//7 :: ответ на запрос
-	PACK_ANSW_COM =8	//8 :: ответ на команду
+	PACK_ANSW_COM =8,	//8 :: ответ на команду
+	// Имена, под которыми менеджер данных регистрирует отправленные пакеты и свои команды вставки
+	Authentication = PACK_AUTH,
+	SendCommand = PACK_SN_COM,
+	Query = PACK_SN_QU,
+	SendDataBase = 9,	//9 :: вставка данных GPS, пришедших online
+	InsertGPSDataArr = 10	//10 :: вставка данных GPS, пришедших по запросу
 }
 
 namespace TransitServisLib

@@ -1,4 +1,3 @@
-using A1;
 using TransitServisLib;
 using RALRIRO.SrvKernel;
 using RALRIRO.TDataMngrLib.State;

@@ -1,6 +1,5 @@
 using System;
 
-using A1;
 using RALRIRO.SrvKernel.ErrorHandling;
 using RALRIRO.SrvKernel.Communication;
 using RALRIRO.SrvKernel.Logging;

@@ -1,4 +1,3 @@
-using A1;
 
 namespace RALRIRO.TDataMngrLib.DataManagement
 {

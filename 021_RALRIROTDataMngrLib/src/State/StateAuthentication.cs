@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using TransitServisLib;
 using RALRIRO.TDataMngrLib.Communication;
 using RALRIRO.TDataMngrLib.DataManagement;
 using RALRIRO.SrvKernel.Logging;

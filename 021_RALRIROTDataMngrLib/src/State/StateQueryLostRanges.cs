@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 
 using TransitServisLib;
-using A1;
 
 using RALRIRO.TDataMngrLib.Communication;
 using RALRIRO.TDataMngrLib.DataManagement;
@@ -165,7 +164,7 @@ namespace RALRIRO.TDataMngrLib.State
 					}
 					catch (Exception ex)
 					{
-						ErrorHandling.ErrorHandler.Handle(ex);
+						SrvKernel.ErrorHandling.ErrorHandler.Handle(ex);
 					}
 				}
 

@@ -42,7 +42,7 @@ namespace RALRIRO.TDataMngrLib.TSrvCommand
             {
                 // The dictionary key is the server packet ID, passed as the single row argument.
                 // Rows that fail to parse are skipped rather than aborting the batch.
-                if (GetParsedRow(mobitelID, pair.Value, devIdShort, new string[] { Convert.ToString(pair.Key) }, ref stringPlaceholderForNoLogging))
+                if (GetParsedRow(mobitelID, pair.Value, devIdShort, new string[] { Convert.ToString(pair.Key) }, out stringPlaceholderForNoLogging))
                 {
                     resultStrings.Add(stringPlaceholderForNoLogging);
                 }

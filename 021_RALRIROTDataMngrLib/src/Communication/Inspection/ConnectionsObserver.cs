@@ -5,7 +5,6 @@ using RALRIRO.TDataMngrLib.ErrorHandling;
 using RALRIRO.SrvKernel;
 using RALRIRO.SrvKernel.SrvSystem.Communication;
 using RALRIRO.SrvKernel.SrvSystem.Messages;
-using A1;
 using RALRIRO.SrvKernel.Communication;
 using RALRIRO.SrvKernel.SrvSystem.RemoteInteraction.Packet;
 using RALRIRO.SrvKernel.ErrorHandling;
