@@ -75,9 +75,10 @@ namespace DataArchiver
         private void SetAdditionalTimeFilters(LanralinInfo ttInfo, int paramIndexFactor)
         {
             List<ArcDetail> restoredDateArcs = _dsManager.GetRestoredArcInfo(ttInfo.MobitelId);
+            // Each filter of the tracker takes its own pair of parameter indexes.
             foreach (ArcDetail item in restoredDateArcs)
                 ttInfo.AddTimeFilter(
-                    new AdditionalTimeFilter(item.BeginTime, item.EndTime, paramIndexFactor * 2));
+                    new AdditionalTimeFilter(item.BeginTime, item.EndTime, (paramIndexFactor + restoredDateArcs.IndexOf(item)) * 2));
         }
 
         /// <summary>

@@ -80,7 +80,7 @@ namespace Kernel.DataSet
             // The register is kept only inside the password-protected arc.dat; it is extracted
             // here to the working directory so archives.xml can be read next. An extraction
             // failure aborts loading with the service's message.
-            if(!ZipService.RestoreArchive(ARC_DAT_FILE_NAME, String.Empty, PSW, out mess))
+            if(!ZipService.RestoreArchive(ARC_DAT_FILE_NAME, Environment.CurrentDirectory, PSW, out mess))
                 throw new Exception(mess);
 
 

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Kernel.DAL.ProvidersMngr;
+using static Kernel.DAL.ProvidersMngr;
 using Kernel.Model;
 
 namespace Kernel.Services

@@ -236,7 +236,7 @@ namespace Kernel.DAL.Providers
           while (reader.Read())
           {
             var rv = new FieldValue[reader.FieldCount];
-            for (int i = 0; i < reader.FieldCount - 1; i++)
+            for (int i = 0; i < reader.FieldCount; i++)
               rv[i] = new FieldValue(reader.GetValue(i), reader.GetName(i), reader.GetFieldType(i));
 
             yield return rv;

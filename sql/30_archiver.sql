@@ -1,0 +1,3 @@
+-- Archiver (DataArchiver, ArchiveAdmin over 014 Kernel): reads mobitels (Mobitel_ID, Name) and every
+-- column of datagps (SELECT *, replayed as INSERT), all of which sql/00_core.sql creates; its register
+-- of archives is the file arc.dat, not a table. Nothing to add here.
