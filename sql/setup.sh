@@ -9,7 +9,9 @@ if ! mysqladmin ping --silent 2>/dev/null; then
 fi
 mysql -uroot <<SQL
 DROP DATABASE IF EXISTS trackcontrol;
-CREATE DATABASE trackcontrol CHARACTER SET utf8;
+CREATE DATABASE trackcontrol CHARACTER SET utf8mb4;
+-- MySql.Data 6.9.12 reads SHOW COLLATION ids as numbers and knows no 'utf8mb3' charset.
+SET GLOBAL old_mode = 'UTF8_IS_UTF8MB3,NO_NULL_COLLATION_IDS';
 CREATE USER IF NOT EXISTS 'tc'@'localhost' IDENTIFIED VIA mysql_native_password USING PASSWORD('tc');
 CREATE USER IF NOT EXISTS 'tc'@'127.0.0.1' IDENTIFIED VIA mysql_native_password USING PASSWORD('tc');
 GRANT ALL PRIVILEGES ON *.* TO 'tc'@'localhost';
