@@ -32,7 +32,7 @@ namespace TrackControl.Vehicles
             using (DriverDb db = new DriverDb())
             {
                 db.ConnectDb();
-                string sql = string.Format("SELECT Id, MinValue, MaxValue FROM State WHERE SensorId = {0}sensor AND Title = {0}agregat", db.ParamPrefics);
+                string sql = string.Format("SELECT Id, `MinValue`, `MaxValue` FROM State WHERE SensorId = {0}sensor AND Title = {0}agregat", db.ParamPrefics);
                 db.NewSqlParameterArray(2);
                 db.SetNewSqlParameter(db.ParamPrefics + "sensor", idSensor);
                 db.SetNewSqlParameter(db.ParamPrefics + "agregat", idAgregat.ToString());

@@ -1,0 +1,150 @@
+-- Client schema read by 028 TrackControl.General and 026 TrackControl.Vehicles: users, roles, hidden
+-- objects, action log, parameters, vehicles, groups, drivers, sensors and their states.
+
+CREATE TABLE IF NOT EXISTS users_acs_roles (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Name VARCHAR(100) NOT NULL DEFAULT ''
+) ENGINE=InnoDB;
+
+-- Password: SHA-256 of the UTF-8 text (PassService.getHash).
+CREATE TABLE IF NOT EXISTS users_list (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Name VARCHAR(100) NOT NULL DEFAULT '',
+  Password VARBINARY(32) NOT NULL,
+  Admin TINYINT(1) NOT NULL DEFAULT 0,
+  WinLogin VARCHAR(100) NULL,
+  Id_role INT NULL
+) ENGINE=InnoDB;
+
+-- Id_type: UserAccessObjectsTypes (1 vehicles, 2 zones, 3 reports, 6 modules).
+CREATE TABLE IF NOT EXISTS users_acs_objects (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Id_type INT NOT NULL,
+  Id_role INT NOT NULL,
+  Id_object INT NOT NULL,
+  KEY IX_Type_Role (Id_type, Id_role)
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS users_actions_log (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  TypeLog INT NOT NULL,
+  DateAction DATETIME NOT NULL,
+  Id_document INT NOT NULL DEFAULT 0,
+  TextLog TEXT NULL,
+  UserName VARCHAR(100) NULL,
+  Computer VARCHAR(100) NULL
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS parameters (
+  Number INT NOT NULL PRIMARY KEY,
+  Value TEXT NULL
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS team (
+  id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Name VARCHAR(100) NOT NULL DEFAULT '',
+  Descr VARCHAR(200) NOT NULL DEFAULT '',
+  Setting_id INT NOT NULL DEFAULT 1,
+  OutLinkId VARCHAR(50) NULL,
+  FuelWayKmGrp DOUBLE NOT NULL DEFAULT 0,
+  FuelMotoHrGrp DOUBLE NOT NULL DEFAULT 0
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS driver_types (
+  id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  TypeName VARCHAR(100) NOT NULL DEFAULT ''
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS driver (
+  id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Name VARCHAR(100) NOT NULL DEFAULT '',
+  Family VARCHAR(100) NOT NULL DEFAULT '',
+  ByrdDay DATE NULL,
+  Category VARCHAR(50) NOT NULL DEFAULT '',
+  Permis VARCHAR(50) NOT NULL DEFAULT '',
+  Identifier SMALLINT UNSIGNED NULL,
+  foto MEDIUMBLOB NULL,
+  OutLinkId VARCHAR(50) NOT NULL DEFAULT '',
+  NumTelephone VARCHAR(50) NOT NULL DEFAULT '',
+  idType INT NOT NULL DEFAULT 0
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS vehicle (
+  id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  MakeCar VARCHAR(200) NOT NULL DEFAULT '',
+  CarModel VARCHAR(60) NOT NULL DEFAULT '',
+  NumberPlate VARCHAR(60) NOT NULL DEFAULT '',
+  Team_id INT NULL,
+  setting_id INT NOT NULL DEFAULT 1,
+  driver_id INT NULL,
+  Mobitel_id INT NOT NULL,
+  Odometr INT NOT NULL DEFAULT 0,
+  odoTime DATETIME NULL,
+  OutLinkId VARCHAR(50) NOT NULL DEFAULT '',
+  FuelWayLiter DOUBLE NOT NULL DEFAULT 0,
+  FuelMotorLiter DOUBLE NOT NULL DEFAULT 0,
+  KEY IX_Mobitel (Mobitel_id)
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS sensors (
+  id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  mobitel_id INT NOT NULL,
+  Name VARCHAR(100) NOT NULL DEFAULT '',
+  Description VARCHAR(200) NOT NULL DEFAULT '',
+  StartBit INT NOT NULL DEFAULT 0,
+  Length INT NOT NULL DEFAULT 1,
+  NameUnit VARCHAR(50) NOT NULL DEFAULT '',
+  K DOUBLE NOT NULL DEFAULT 1,
+  B DOUBLE NOT NULL DEFAULT 0,
+  S TINYINT(1) NOT NULL DEFAULT 0,
+  KEY IX_Mobitel (mobitel_id)
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS sensoralgorithms (
+  ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Name VARCHAR(100) NOT NULL DEFAULT '',
+  Description VARCHAR(200) NOT NULL DEFAULT '',
+  AlgorithmID INT NOT NULL
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS relationalgorithms (
+  ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  AlgorithmID INT NOT NULL,
+  SensorID INT NOT NULL,
+  KEY IX_Sensor (SensorID)
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS sensorcoefficient (
+  id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Sensor_id INT NOT NULL,
+  UserValue DOUBLE NOT NULL DEFAULT 0,
+  SensorValue DOUBLE NOT NULL DEFAULT 0,
+  K DOUBLE NOT NULL DEFAULT 1,
+  b DOUBLE NOT NULL DEFAULT 0,
+  KEY IX_Sensor (Sensor_id)
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS State (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  `MinValue` DOUBLE NOT NULL DEFAULT 0,
+  `MaxValue` DOUBLE NOT NULL DEFAULT 0,
+  Title VARCHAR(100) NOT NULL DEFAULT '',
+  SensorId INT NULL
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS Transition (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  InitialStateId INT NULL,
+  FinalStateId INT NULL,
+  Title VARCHAR(100) NOT NULL DEFAULT '',
+  SensorId INT NULL,
+  IconName VARCHAR(100) NOT NULL DEFAULT '',
+  SoundName VARCHAR(100) NOT NULL DEFAULT '',
+  Enabled TINYINT(1) NOT NULL DEFAULT 1,
+  ViewInReport TINYINT(1) NOT NULL DEFAULT 1
+) ENGINE=InnoDB;
+
+-- First login: role 1 and user "admin" with password "123" (the code's own default user password).
+INSERT INTO users_acs_roles (Id, Name) VALUES (1, 'Администратор');
+INSERT INTO users_list (Name, Password, Admin, WinLogin, Id_role)
+  VALUES ('admin', UNHEX(SHA2('123', 256)), 1, '', 1);
