@@ -269,6 +269,48 @@ namespace LocalCache
             return list.ToArray();
 
         } // GetDataViewRows
+
+        /// <summary>
+        /// Точки объектов с 64-битными пакетами по идентификатору объекта
+        /// </summary>
+        public static Dictionary<int, List<GpsData>> GpsDatas64 = new Dictionary<int, List<GpsData>>();
+
+        /// <summary>
+        /// Все загруженные точки объекта: из GpsDatas64 для 64-битных пакетов, иначе из строк dataview.
+        /// </summary>
+        public static GpsData[] GetDataGpsArray(cymerioDataSet.mobitelsRow m_row)
+        {
+            if (m_row.Is64bitPackets)
+            {
+                return GpsDatas64.ContainsKey(m_row.Mobitel_ID) ? GpsDatas64[m_row.Mobitel_ID].ToArray() : new GpsData[0];
+            }
+            return ConvertDataviewRowsToDataGpsArray(m_row.GetdataviewRows());
+        }
+
+        /// <summary>
+        /// Загруженные точки объекта за период, обе границы включительно.
+        /// </summary>
+        public static GpsData[] GetDataGpsForPeriod(cymerioDataSet.mobitelsRow m_row, DateTime start, DateTime end)
+        {
+            return GetDataViewRows(m_row, start, end);
+        }
+
+        /// <summary>
+        /// Точки объекта за период прямо из БД.
+        /// </summary>
+        public static List<GpsData> GetGpsDataFromDb(cymerioDataSet dataset, int mobitelId, DateTime startTime, DateTime finishTime)
+        {
+            return new List<GpsData>(ConvertDataviewRowsToDataGpsArray(
+                GetDataViewRowsFromDb(dataset, mobitelId, startTime, finishTime).ToArray()));
+        }
+
+        /// <summary>
+        /// Точки объекта (64-битные пакеты) за период прямо из БД.
+        /// </summary>
+        public static List<GpsData> GetGpsData64FromDbMobitelRow(cymerioDataSet.mobitelsRow m_row, DateTime startTime, DateTime finishTime)
+        {
+            return GetGpsDataFromDb((cymerioDataSet)m_row.Table.DataSet, m_row.Mobitel_ID, startTime, finishTime);
+        }
     }
 
 

@@ -282,6 +282,8 @@ namespace LocalCache {
                 base.Columns.Add(this.columnIs64bitPackets);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnMobitel_ID}, true));
+                this.columnCheck.DefaultValue = ((object)(false));
+                this.columnIs64bitPackets.DefaultValue = ((object)(false));
                 this.columnMobitel_ID.AllowDBNull = false;
                 this.columnMobitel_ID.Unique = true;
             }
@@ -605,6 +607,8 @@ namespace LocalCache {
                 base.Columns.Add(this.columnS);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnid}, true));
+                this.columnB.DefaultValue = ((object)(0D));
+                this.columnS.DefaultValue = ((object)(false));
                 this.columnid.AllowDBNull = false;
                 this.columnid.Unique = true;
             }

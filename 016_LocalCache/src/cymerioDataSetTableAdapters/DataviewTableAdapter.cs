@@ -5,6 +5,7 @@ using MySql.Data.MySqlClient;
 using System.Diagnostics;
 using System.Data;
 using System.Runtime.CompilerServices;
+using TrackControl.Vehicles;
 
 namespace LocalCache.cymerioDataSetTableAdapters
 {
@@ -157,6 +158,15 @@ ORDER BY UnixTime, LogId;
 		/// <param name="dataset"></param>
         public void Fill(cymerioDataSet dataset, DateTime begin,DateTime end, BackgroundWorker work, ref string name)
 		{
+            Fill(dataset, begin, end, work, ref name, null);
+        }
+
+        /// <summary>
+        /// Как Fill, но точки объектов с 64-битными пакетами кладутся списками GpsData в gpsDatas64
+        /// </summary>
+        public void Fill(cymerioDataSet dataset, DateTime begin, DateTime end, BackgroundWorker work, ref string name,
+            Dictionary<int, List<GpsData>> gpsDatas64)
+		{
             List<QuerySql> listSql = new List<QuerySql>();
             try
             {
@@ -164,6 +174,12 @@ ORDER BY UnixTime, LogId;
                 {
                     // Only units marked Check are loaded.
                     if (m_row.Check == false) continue;
+                    if (gpsDatas64 != null && m_row.Is64bitPackets)
+                    {
+                        gpsDatas64[m_row.Mobitel_ID] = new List<GpsData>(DataSetManager.ConvertDataviewRowsToDataGpsArray(
+                            GetDataViewRows(dataset, m_row.Mobitel_ID, begin, end).ToArray()));
+                        continue;
+                    }
                     QuerySql sql = new QuerySql();
                     sql.reader = null;
                     sql.cmd = GetSelectCommand(m_row.Mobitel_ID, begin, end);

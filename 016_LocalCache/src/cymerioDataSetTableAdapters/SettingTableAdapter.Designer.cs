@@ -35,7 +35,7 @@ namespace LocalCache.cymerioDataSetTableAdapters {
             }
         }
         
-        public MySql.Data.MySqlClient.MySqlConnection Connection {
+        public dynamic Connection {
             get {
                 if ((this._connection == null)) {
                     this.InitConnection();
@@ -43,19 +43,19 @@ namespace LocalCache.cymerioDataSetTableAdapters {
                 return this._connection;
             }
             set {
-                this._connection = value;
+                this._connection = (global::MySql.Data.MySqlClient.MySqlConnection)value;
                 if ((this.Adapter.InsertCommand != null)) {
-                    this.Adapter.InsertCommand.Connection = value;
+                    this.Adapter.InsertCommand.Connection = this._connection;
                 }
                 if ((this.Adapter.DeleteCommand != null)) {
-                    this.Adapter.DeleteCommand.Connection = value;
+                    this.Adapter.DeleteCommand.Connection = this._connection;
                 }
                 if ((this.Adapter.UpdateCommand != null)) {
-                    this.Adapter.UpdateCommand.Connection = value;
+                    this.Adapter.UpdateCommand.Connection = this._connection;
                 }
                 for (int i = 0; (i < this.CommandCollection.Length); i = (i + 1)) {
                     if ((this.CommandCollection[i] != null)) {
-                        ((global::MySql.Data.MySqlClient.MySqlCommand)(this.CommandCollection[i])).Connection = value;
+                        ((global::MySql.Data.MySqlClient.MySqlCommand)(this.CommandCollection[i])).Connection = this._connection;
                     }
                 }
             }
@@ -111,7 +111,7 @@ namespace LocalCache.cymerioDataSetTableAdapters {
             tableMapping.ColumnMappings.Add("FuelingMinMaxAlgorithm", "FuelingMinMaxAlgorithm");
             this._adapter.TableMappings.Add(tableMapping);
             this._adapter.DeleteCommand = new global::MySql.Data.MySqlClient.MySqlCommand();
-            this._adapter.DeleteCommand.Connection = this.Connection;
+            this._adapter.DeleteCommand.Connection = (global::MySql.Data.MySqlClient.MySqlConnection)this.Connection;
             this._adapter.DeleteCommand.CommandText = "DELETE FROM setting WHERE (id = ?id)";
             this._adapter.DeleteCommand.CommandType = global::System.Data.CommandType.Text;
             global::MySql.Data.MySqlClient.MySqlParameter parameter = new global::MySql.Data.MySqlClient.MySqlParameter();
@@ -123,7 +123,7 @@ namespace LocalCache.cymerioDataSetTableAdapters {
             parameter.SourceVersion = global::System.Data.DataRowVersion.Original;
             this._adapter.DeleteCommand.Parameters.Add(parameter);
             this._adapter.InsertCommand = new global::MySql.Data.MySqlClient.MySqlCommand();
-            this._adapter.InsertCommand.Connection = this.Connection;
+            this._adapter.InsertCommand.Connection = (global::MySql.Data.MySqlClient.MySqlConnection)this.Connection;
             this._adapter.InsertCommand.CommandText = @"INSERT INTO `setting` (`band`, `FuelingDischarge`, `idleRunningMain`, `idleRunningAdd`, `FuelingEdge`, 
            `RotationAdd`, `RotationMain`, `TimeBreak`, `Name`, `Desc`, `accelMax`, `breakMax`, `speedMax`,
            `AvgFuelRatePerHour`,`FuelApproximationTime`,`TimeGetFuelAfterStop`,`TimeGetFuelBeforeMotion`, 
@@ -312,7 +312,7 @@ namespace LocalCache.cymerioDataSetTableAdapters {
             parameter.SourceColumn = "FuelingMinMaxAlgorithm";
             this._adapter.InsertCommand.Parameters.Add(parameter);
             this._adapter.UpdateCommand = new global::MySql.Data.MySqlClient.MySqlCommand();
-            this._adapter.UpdateCommand.Connection = this.Connection;
+            this._adapter.UpdateCommand.Connection = (global::MySql.Data.MySqlClient.MySqlConnection)this.Connection;
             this._adapter.UpdateCommand.CommandText = @"UPDATE setting
           SET  TimeBreak = ?p1, RotationMain = ?p2, RotationAdd = ?p3, FuelingEdge = ?p4, band = ?p5, 
             FuelingDischarge = ?p6, accelMax = ?p7, breakMax = ?p8, speedMax = ?p9, 
@@ -515,7 +515,7 @@ namespace LocalCache.cymerioDataSetTableAdapters {
         private void InitCommandCollection() {
             this._commandCollection = new global::MySql.Data.MySqlClient.MySqlCommand[1];
             this._commandCollection[0] = new global::MySql.Data.MySqlClient.MySqlCommand();
-            this._commandCollection[0].Connection = this.Connection;
+            this._commandCollection[0].Connection = (global::MySql.Data.MySqlClient.MySqlConnection)this.Connection;
             this._commandCollection[0].CommandText = @"SELECT band, FuelingDischarge, idleRunningMain, idleRunningAdd, FuelingEdge, 
   RotationAdd, RotationMain, TimeBreak, id, Name, `Desc`, accelMax, 
   breakMax, speedMax, AvgFuelRatePerHour, FuelApproximationTime, TimeGetFuelAfterStop, 

@@ -47,7 +47,7 @@ namespace LocalCache.cymerioDataSetTableAdapters {
             }
         }
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public MySqlConnection Connection {
+        public dynamic Connection {
             get {
                 // A connection created here has no connection string, so a caller must set one, or
                 // assign a configured connection, before any command runs.
@@ -59,23 +59,23 @@ namespace LocalCache.cymerioDataSetTableAdapters {
             // The new connection is copied onto every command that already exists, so insert,
             // update, delete and select all use the same connection.
             set {
-                _connection = value;
+                _connection = (MySqlConnection)value;
                 // Reading Adapter here builds the adapter first, so all three commands exist and
                 // pick up the new connection.
                 if ((Adapter.InsertCommand != null)) {
-                    Adapter.InsertCommand.Connection = value;
+                    Adapter.InsertCommand.Connection = this._connection;
                 }
                 if ((Adapter.DeleteCommand != null)) {
-                    Adapter.DeleteCommand.Connection = value;
+                    Adapter.DeleteCommand.Connection = this._connection;
                 }
                 if ((Adapter.UpdateCommand != null)) {
-                    Adapter.UpdateCommand.Connection = value;
+                    Adapter.UpdateCommand.Connection = this._connection;
                 }
                 // Reading CommandCollection builds the SELECT command if needed, so it also
                 // receives the new connection.
                 for (int i = 0; (i < CommandCollection.Length); i = (i + 1)) {
                     if ((CommandCollection[i] != null)) {
-                        CommandCollection[i].Connection = value;
+                        CommandCollection[i].Connection = this._connection;
                     }
                 }
             }
@@ -120,7 +120,7 @@ namespace LocalCache.cymerioDataSetTableAdapters {
             tableMapping.ColumnMappings.Add("SensorId", "SensorId");
             this._adapter.TableMappings.Add(tableMapping);
             this._adapter.DeleteCommand = new MySqlCommand();
-            this._adapter.DeleteCommand.Connection = this.Connection;
+            this._adapter.DeleteCommand.Connection = (MySqlConnection)this.Connection;
             // Optimistic concurrency: a row is deleted only if every column still holds the value
             // that was originally read. If another writer has changed the row, zero rows are
             // affected and Adapter.Update raises DBConcurrencyException for that row.
@@ -187,7 +187,7 @@ namespace LocalCache.cymerioDataSetTableAdapters {
             this._adapter.DeleteCommand.Parameters.Add(parameter);
 
             this._adapter.InsertCommand = new MySqlCommand();
-            this._adapter.InsertCommand.Connection = this.Connection;
+            this._adapter.InsertCommand.Connection = (MySqlConnection)this.Connection;
             // The trailing SELECT reads back the inserted row by its LAST_INSERT_ID value, so the
             // server-generated Id is returned with the new row.
             this._adapter.InsertCommand.CommandText = "INSERT INTO `State` (`MinValue`, `MaxValue`, `Title`, `SensorId`) VALUES (@MinVa" +
@@ -228,7 +228,7 @@ namespace LocalCache.cymerioDataSetTableAdapters {
             parameter.SourceColumn = "SensorId";
             this._adapter.InsertCommand.Parameters.Add(parameter);
             this._adapter.UpdateCommand = new MySqlCommand();
-            this._adapter.UpdateCommand.Connection = this.Connection;
+            this._adapter.UpdateCommand.Connection = (MySqlConnection)this.Connection;
             // Uses the same full original-value match as DELETE. An update whose WHERE clause
             // matches no row affects zero rows and is reported as a concurrency conflict.
             this._adapter.UpdateCommand.CommandText = @"UPDATE `State` SET `MinValue` = @MinValue, `MaxValue` = @MaxValue, `Title` = @Title, `SensorId` = @SensorId WHERE ((`Id` = @Original_Id) AND (`MinValue` = @Original_MinValue) AND (`MaxValue` = @Original_MaxValue) AND (`Title` = @Original_Title) AND ((@IsNull_SensorId = 1 AND `SensorId` IS NULL) OR (`SensorId` = @Original_SensorId)))";
@@ -330,7 +330,7 @@ namespace LocalCache.cymerioDataSetTableAdapters {
             // One query only: an unfiltered read of every row in State.
             this._commandCollection = new MySqlCommand[1];
             this._commandCollection[0] = new global::MySql.Data.MySqlClient.MySqlCommand();
-            this._commandCollection[0].Connection = this.Connection;
+            this._commandCollection[0].Connection = (MySqlConnection)this.Connection;
             this._commandCollection[0].CommandText = "SELECT `Id`, `MinValue`, `MaxValue`, `Title`, `SensorId` FROM `State`";
             this._commandCollection[0].CommandType = System.Data.CommandType.Text;
         }

@@ -46,7 +46,7 @@ namespace LocalCache.cymerioDataSetTableAdapters {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public global::MySql.Data.MySqlClient.MySqlConnection Connection {
+        public dynamic Connection {
             get {
                 if ((this._connection == null)) {
                     this.InitConnection();
@@ -58,24 +58,24 @@ namespace LocalCache.cymerioDataSetTableAdapters {
             // repoint commands that were already built. Skipping them would leave older commands
             // on the previous connection.
             set {
-                this._connection = value;
+                this._connection = (global::MySql.Data.MySqlClient.MySqlConnection)value;
                 // Reading Adapter creates the insert, update and delete commands if they do not
                 // exist yet. These null checks therefore only guard against commands that were
                 // cleared later.
                 if ((this.Adapter.InsertCommand != null)) {
-                    this.Adapter.InsertCommand.Connection = value;
+                    this.Adapter.InsertCommand.Connection = this._connection;
                 }
                 if ((this.Adapter.DeleteCommand != null)) {
-                    this.Adapter.DeleteCommand.Connection = value;
+                    this.Adapter.DeleteCommand.Connection = this._connection;
                 }
                 if ((this.Adapter.UpdateCommand != null)) {
-                    this.Adapter.UpdateCommand.Connection = value;
+                    this.Adapter.UpdateCommand.Connection = this._connection;
                 }
                 // Reading CommandCollection likewise builds the select command if needed, so the
                 // select query always follows the assigned connection.
                 for (int i = 0; (i < this.CommandCollection.Length); i = (i + 1)) {
                     if ((this.CommandCollection[i] != null)) {
-                        ((global::MySql.Data.MySqlClient.MySqlCommand)(this.CommandCollection[i])).Connection = value;
+                        ((global::MySql.Data.MySqlClient.MySqlCommand)(this.CommandCollection[i])).Connection = this._connection;
                     }
                 }
             }
@@ -124,7 +124,7 @@ namespace LocalCache.cymerioDataSetTableAdapters {
             tableMapping.ColumnMappings.Add("ViewInReport", "ViewInReport");
             this._adapter.TableMappings.Add(tableMapping);
             this._adapter.DeleteCommand = new global::MySql.Data.MySqlClient.MySqlCommand();
-            this._adapter.DeleteCommand.Connection = this.Connection;
+            this._adapter.DeleteCommand.Connection = (global::MySql.Data.MySqlClient.MySqlConnection)this.Connection;
             // The row is deleted only if every column still holds the value it had when it was
             // read, so a row changed or deleted by someone else since then is left alone and the
             // command reports 0 rows affected. Nullable columns use a pair of parameters because
@@ -239,7 +239,7 @@ namespace LocalCache.cymerioDataSetTableAdapters {
             parameter.SourceVersion = global::System.Data.DataRowVersion.Original;
             this._adapter.DeleteCommand.Parameters.Add(parameter);
             this._adapter.InsertCommand = new global::MySql.Data.MySqlClient.MySqlCommand();
-            this._adapter.InsertCommand.Connection = this.Connection;
+            this._adapter.InsertCommand.Connection = (global::MySql.Data.MySqlClient.MySqlConnection)this.Connection;
             // The trailing SELECT reads the row just inserted, found by LAST_INSERT_ID() on the
             // same connection. This lets the database-generated Id, and any column defaults, flow
             // back into the DataRow. Without it, new rows would keep the temporary Id they had in
@@ -313,7 +313,7 @@ namespace LocalCache.cymerioDataSetTableAdapters {
             parameter.SourceVersion = global::System.Data.DataRowVersion.Original;
             this._adapter.InsertCommand.Parameters.Add(parameter);
             this._adapter.UpdateCommand = new global::MySql.Data.MySqlClient.MySqlCommand();
-            this._adapter.UpdateCommand.Connection = this.Connection;
+            this._adapter.UpdateCommand.Connection = (global::MySql.Data.MySqlClient.MySqlConnection)this.Connection;
             // This uses the same concurrency check as the delete. New values come from the current
             // row version and the WHERE values come from the original version. If no row matches,
             // the command affects 0 rows, and DataAdapter.Update treats that as a concurrency
@@ -494,7 +494,7 @@ namespace LocalCache.cymerioDataSetTableAdapters {
             // index 0.
             this._commandCollection = new global::MySql.Data.MySqlClient.MySqlCommand[1];
             this._commandCollection[0] = new global::MySql.Data.MySqlClient.MySqlCommand();
-            this._commandCollection[0].Connection = this.Connection;
+            this._commandCollection[0].Connection = (global::MySql.Data.MySqlClient.MySqlConnection)this.Connection;
             // The column list and its order match the table mapping in InitAdapter. A column added
             // here also needs a mapping entry, or it is mapped by its source name.
             this._commandCollection[0].CommandText = "SELECT `Id`, `InitialStateId`, `FinalStateId`, `Title`, `SensorId`, `IconName`, `" +
