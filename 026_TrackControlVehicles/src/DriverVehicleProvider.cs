@@ -57,7 +57,8 @@ namespace TrackControl.Vehicles
                     db.NewSqlParameterArray(2);
                     db.SetNewSqlParameter(db.ParamPrefics + "TypeName", driverType.TypeName ?? "");
                     db.SetNewSqlParameter(db.ParamPrefics + "id", driverType.Id);
-                    return db.ExecuteNonQueryCommand(string.Format(sqlFormat, db.ParamPrefics), db.GetSqlParameterArray) > 0;
+                    db.ExecuteNonQueryCommand(string.Format(sqlFormat, db.ParamPrefics), db.GetSqlParameterArray);
+                    return true;
                 }
             }
             catch
