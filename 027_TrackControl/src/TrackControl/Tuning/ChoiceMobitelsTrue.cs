@@ -4,8 +4,6 @@ using System.Data.SqlClient;
 using TrackControl.General;
 using TrackControl.General.DatabaseDriver;
 using TrackControl.General.Log;
-using TrackControl.General.HaspHelper;
-using TrackControl.General.EDS;
 
 namespace TrackControl.Tuning
 {

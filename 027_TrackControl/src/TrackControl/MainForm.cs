@@ -1,0 +1,140 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using TrackControl.General;
+using TrackControl.General.Core;
+using TrackControl.Properties;
+using TrackControl.Tuning;
+
+namespace TrackControl
+{
+    /// <summary>
+    /// Главное окно: меню и режимы (IMode), вид текущего режима занимает окно под меню
+    /// </summary>
+    public class MainForm : XtraForm, IMainView
+    {
+        private readonly TuningMode _tuningMode;
+        private IMode _mode;
+        private IMode _previousMode;
+
+        private MenuStrip _menu;
+        private Panel _content;
+
+        public MainForm()
+        {
+            InitializeComponent();
+
+            _tuningMode = new TuningMode();
+            _tuningMode.LeavedOut += tuningMode_LeavedOut;
+
+            UserBaseCurrent user = Singleton<UserBaseCurrent>.Instance;
+            Text = String.Format("TrackControl - {0} ({1} / {2})", user.Name, user.Server, user.Database);
+        }
+
+        /// <summary>
+        /// Вид режима в окне
+        /// </summary>
+        public void SetView(Control view)
+        {
+            view.Parent = _content;
+        }
+
+        /// <summary>
+        /// Переход в режим: текущий режим сохраняет вид и освобождает окно
+        /// </summary>
+        private void setMode(IMode mode)
+        {
+            if (_mode == mode) return;
+
+            if (_mode != null)
+            {
+                _mode.SaveLayout();
+                _mode.Unadvise();
+            }
+
+            _previousMode = _mode;
+            _mode = mode;
+
+            if (_mode != null)
+            {
+                _mode.Advise(this);
+                _mode.RestoreLayout();
+            }
+        }
+
+        #region Обработчики событий
+
+        private void tuningMode_LeavedOut()
+        {
+            setMode(_previousMode);
+        }
+
+        private void settings_Click(object sender, EventArgs e)
+        {
+            setMode(_tuningMode);
+        }
+
+        private void exit_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void about_Click(object sender, EventArgs e)
+        {
+            XtraMessageBox.Show(
+                String.Format("{0}\n\n{1} {2}\n{3}", Resources.Modal_About_Paragraph1,
+                    Resources.Modal_About_Version, Application.ProductVersion, Resources.Modal_About_Copyright),
+                Resources.Modal_About_Caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            setMode(null);
+        }
+
+        #endregion
+
+        private void InitializeComponent()
+        {
+            this._menu = new MenuStrip();
+            this._content = new Panel();
+            this._menu.SuspendLayout();
+            this.SuspendLayout();
+            // _menu
+            this._menu.Items.Add(menu(Resources.MainMenuMode,
+                item(Resources.MainMenuModeExit, this.exit_Click)));
+            this._menu.Items.Add(menu(Resources.MainMenuServices,
+                item(Resources.MainMenuServicesSettings, this.settings_Click)));
+            this._menu.Items.Add(menu(Resources.MainMenuHelp,
+                item(Resources.MainMenuHelpAbout, this.about_Click)));
+            this._menu.Name = "_menu";
+            // _content
+            this._content.Dock = DockStyle.Fill;
+            this._content.Name = "_content";
+            // MainForm
+            this.ClientSize = new Size(1000, 700);
+            this.Controls.Add(this._content);
+            this.Controls.Add(this._menu);
+            this.MainMenuStrip = this._menu;
+            this.Name = "MainForm";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.FormClosed += new FormClosedEventHandler(this.MainForm_FormClosed);
+            this._menu.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private static ToolStripMenuItem menu(string text, params ToolStripItem[] items)
+        {
+            ToolStripMenuItem menu = new ToolStripMenuItem(text);
+            menu.DropDownItems.AddRange(items);
+            return menu;
+        }
+
+        private static ToolStripMenuItem item(string text, EventHandler click)
+        {
+            return new ToolStripMenuItem(text, null, click);
+        }
+    }
+}
