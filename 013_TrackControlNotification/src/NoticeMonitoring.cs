@@ -86,7 +86,7 @@ namespace TrackControl.Notification
                         if (ni.CheckEvent(gps))
                             LogChanged();
                 });
-                _lastGPSId = gps.Id;
+                _lastGPSId = (int)gps.Id;
             }
 
             _nis.ForEach(ni =>
