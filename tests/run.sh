@@ -9,8 +9,8 @@ dlls=$(ls tests/*/bin/Release/*.Tests.dll)
 out=$(mktemp)
 xvfb-run -a mono "$runner" $dlls -parallel none -noappdomain 2>&1 | tee "$out"
 rc=${PIPESTATUS[0]}
-sums=$(grep -E 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' "$out" \
-  | sed -E 's/.*Total: ([0-9]+), Errors: ([0-9]+), Failed: ([0-9]+), Skipped: ([0-9]+).*/\1 \2 \3 \4/' \
+sums=$(grep -E 'Total: +[0-9]+, Errors: +[0-9]+, Failed: +[0-9]+, Skipped: +[0-9]+' "$out" \
+  | sed -E 's/.*Total: +([0-9]+), Errors: +([0-9]+), Failed: +([0-9]+), Skipped: +([0-9]+).*/\1 \2 \3 \4/' \
   | awk '{t+=$1; e+=$2; f+=$3; s+=$4; n++} END {if (n) print t, e, f, s}')
 [ -z "$sums" ] && { echo "0 passed, 1 failed"; exit 1; }
 read t e f s <<< "$sums"
