@@ -31,6 +31,10 @@ namespace RALRIRO.SrvKernel.ErrorHandling
 				return;
 
 			string text = String.Format("{0}: {1}", level, ex.Message);
+			for (Exception inner = ex.InnerException; inner != null; inner = inner.InnerException)
+			{
+				text += " <- " + inner.Message;
+			}
 			if (level == ErrorLevel.ERROR && SrvSettings.DebugMode)
 			{
 				text += "\r\n" + ex.GetType().FullName + "\r\n" + ex.StackTrace;
