@@ -15,17 +15,5 @@ namespace TrackControl.Online
         IList<GpsData> GetLastData(OnlineVehicle ov);
     }
 
-    /// <summary>
-    /// Motion states a vehicle can report.
-    /// </summary>
-    public enum MotionState
-    { 
-        NotDetected,
-        Moving,
-        Stopped,
-        Parking,
-        Unsafe
-    }
-
     public delegate void OnlineDataHandled();
 }

@@ -110,11 +110,10 @@ namespace TrackControl.Online
                     vehicle.OnlineData.RemoveRange(0, vehicle.OnlineData.Count - _tail);
 
             }
-            if (_isStarted)
+            if (_isStarted && Handled != null)
                 Handled();
-            // Re-armed as one-shot with a 2 s delay after the pass ends; the interval value passed
-            // in is not used.
-            _timer.Change(2000, Timeout.Infinite);
+            // Re-armed as one-shot, the given interval after the pass ends.
+            _timer.Change(_interval, Timeout.Infinite);
         }
     }
 }

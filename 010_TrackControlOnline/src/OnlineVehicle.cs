@@ -150,6 +150,13 @@ namespace TrackControl.Online
             get { return _vehicle.Style; }
         }
         /// <summary>
+        /// Датчики транспортного средства.
+        /// </summary>
+        public List<Sensor> Sensors
+        {
+            get { return _vehicle.Sensors; }
+        }
+        /// <summary>
         /// Рассчитывает разность между локальным временем и временем online данных.
         /// </summary>
         /// <returns>

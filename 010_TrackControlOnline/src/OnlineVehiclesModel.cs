@@ -8,7 +8,7 @@ namespace TrackControl.Online
     /// Builds one OnlineVehicle per vehicle in the given model at construction time. Vehicles added
     /// to the model later are not wrapped.
     /// </summary>
-    public class OnlineVehiclesModel
+    public class OnlineVehiclesModel : ITreeModel<OnlineVehicle>
     {
         private VehiclesModel _model;
         private List<OnlineVehicle> _vehicles;
@@ -24,6 +24,28 @@ namespace TrackControl.Online
             // Sets each wrapped vehicle's Tag to its OnlineVehicle, replacing any earlier Tag
             // value.
             _vehicles.ForEach(ov => ov.Bind());
+        }
+        /// <summary>
+        /// Первое выбранное транспортное средство.
+        /// </summary>
+        public OnlineVehicle Current
+        {
+            get { return _vehicles.Find(ov => ov.IsSelected); }
+        }
+        /// <summary>
+        /// Выбранные (отмеченные) транспортные средства; их опрашивает OnlineController.
+        /// </summary>
+        public IList<OnlineVehicle> Checked
+        {
+            get { return _vehicles.FindAll(ov => ov.IsSelected); }
+        }
+        public IList<OnlineVehicle> GetAll()
+        {
+            return _vehicles;
+        }
+        public OnlineVehicle GetById(int id)
+        {
+            return _vehicles.Find(ov => ov.Id == id);
         }
         private void init()
         {

@@ -44,6 +44,29 @@ namespace TrackControl.MySqlDal
     public IList<Driver> GetAll()
     {
       List<Driver> driverList = new List<Driver>();
+      using (MySqlConnection cn = _dbCommon.GetConnection())
+      {
+        using (MySqlCommand command = new MySqlCommand(SELECT_ALL, cn))
+        {
+          cn.Open();
+          using (MySqlDataReader reader = command.ExecuteReader())
+          {
+            while (reader.Read())
+            {
+              int birth = reader.GetOrdinal("ByrdDay");
+              int identifier = reader.GetOrdinal("Identifier");
+              int foto = reader.GetOrdinal("foto");
+              Driver driver = new Driver(reader.GetString("Name"), reader.GetString("Family"),
+                reader.IsDBNull(birth) ? (DateTime?)null : reader.GetDateTime(birth),
+                reader.GetString("Category"), reader.GetString("Permis"),
+                reader.IsDBNull(identifier) ? (ushort?)null : reader.GetUInt16(identifier),
+                reader.IsDBNull(foto) ? null : ImageService.ToImage((byte[])reader.GetValue(foto)), "", "");
+              driver.Id = reader.GetInt32("id");
+              driverList.Add(driver);
+            }
+          }
+        }
+      }
 
       return driverList;
     }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using MySql.Data.MySqlClient;
 
 using TrackControl.General;
+using TrackControl.General.DatabaseDriver;
 using TrackControl.Vehicles;
 
 namespace TrackControl.MySqlDal
@@ -18,6 +19,19 @@ namespace TrackControl.MySqlDal
 
         public GpsDataProvider(DbCommon dbCommon) {
             _dbCommon = dbCommon;
+        }
+
+        public GpsDataProvider(DriverDb driverDb)
+        {
+            _dbCommon = new DbCommon(driverDb.CS);
+        }
+
+        /// <summary>
+        /// GPS-данные объекта за период (записи datagps всех протоколов).
+        /// </summary>
+        public static IList<GpsData> GetGpsDataAllProtocols(int mobitelId, DateTime begin, DateTime end)
+        {
+            return new GpsDataProvider().GetValidDataForPeriod(mobitelId, begin, end);
         }
 
         public IList<GpsData> GetValidDataForPeriod(Vehicle vehicle, DateTime begin, DateTime end)

@@ -25,6 +25,11 @@ namespace TrackControl.MySqlDal
             @"SET `MakeCar` = @CarMaker, `CarModel` = @CarModel, `NumberPlate` = @RegNumber, `Team_id` = @GroupId, `setting_id` = @SettingsId, `driver_id` = @DriverId " +
             @"WHERE `id` = @Id";
 
+        private const string SELECT_ALL =
+            @"SELECT v.`id`, v.`MakeCar`, v.`CarModel`, v.`NumberPlate`, v.`Team_id`, v.`Mobitel_id`, m.`Name` AS `MobitelName`, " +
+            @"t.`Name` AS `TeamName`, t.`Descr` AS `TeamDescr` " +
+            @"FROM `vehicle` v INNER JOIN `mobitels` m ON m.`Mobitel_ID` = v.`Mobitel_id` LEFT JOIN `team` t ON t.`id` = v.`Team_id`";
+
         private DbCommon _dbCommon;
 
         public VehicleProvider(DbCommon dbCommon)
@@ -41,7 +46,31 @@ namespace TrackControl.MySqlDal
 
         public IList<Vehicle> GetAll()
         {
-            throw new Exception("The method or operation is not implemented.");
+            var vehicles = new List<Vehicle>();
+            using (MySqlConnection connection = _dbCommon.GetConnection())
+            {
+                using (MySqlCommand command = new MySqlCommand(SELECT_ALL, connection))
+                {
+                    command.Connection.Open();
+                    using (MySqlDataReader reader = command.ExecuteReader())
+                    {
+                        while (reader.Read())
+                        {
+                            var mobitel = new Mobitel(reader.GetInt32("Mobitel_id"), reader.GetString("MobitelName"), "");
+                            var vehicle = new Vehicle(mobitel, reader.GetString("MakeCar"), reader.GetString("CarModel"),
+                                reader.GetString("NumberPlate"), 0, 0, 0, "");
+                            vehicle.Id = reader.GetInt32("id");
+                            if (!reader.IsDBNull(reader.GetOrdinal("Team_id")))
+                            {
+                                vehicle.Group = new VehiclesGroup(reader.GetString("TeamName"), reader.GetString("TeamDescr"))
+                                    { Id = reader.GetInt32("Team_id") };
+                            }
+                            vehicles.Add(vehicle);
+                        }
+                    }
+                }
+            }
+            return vehicles;
         }
 
         /// <summary>

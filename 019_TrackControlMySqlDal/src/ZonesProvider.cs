@@ -20,7 +20,7 @@ namespace TrackControl.MySqlDal
         #region Query strings
 
         // get points that form the specified zone.
-        private const string SELECT_POINTS = "SELECT ROUND((`Latitude` / 600000.00000), 6) AS `Lat`, ROUND((`Longitude` / 600000.00000), 6) AS `Lng` FROM `Points` WHERE `Zone_ID` = @ZoneId";
+        private const string SELECT_POINTS = "SELECT ROUND((`Latitude` / 600000.00000), 6) AS `Lat`, ROUND((`Longitude` / 600000.00000), 6) AS `Lng` FROM `points` WHERE `Zone_ID` = @ZoneId";
         #endregion
         /// <summary>
         /// Class connection to database.

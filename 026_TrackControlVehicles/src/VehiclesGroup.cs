@@ -5,7 +5,7 @@ namespace TrackControl.Vehicles
     /// <summary>
     /// Группа объектов слежения (таблица team)
     /// </summary>
-    public class VehiclesGroup : Group<Vehicle>
+    public partial class VehiclesGroup : Group<Vehicle>
     {
         public VehiclesGroup(string name, string description)
         {
