@@ -74,7 +74,7 @@ BEGIN
 END //
 
 -- Buffer -> datagps. A tracker whose first new packet is not the next after its LastPacketID gets a
--- lost range up to it; ranges that buffered packets fall into are filled and go; LastPacketID moves on.
+-- lost range up to it; LastPacketID moves on.
 CREATE PROCEDURE OnTransferBuffer()
 BEGIN
   START TRANSACTION;
@@ -85,9 +85,6 @@ BEGIN
     WHERE m.LastPacketID > 0 AND b.SrvPacketID > m.LastPacketID
     GROUP BY m.Mobitel_ID, m.LastPacketID
     HAVING MIN(b.SrvPacketID) > m.LastPacketID + 1;
-
-  DELETE l FROM datagpslost_on l JOIN datagpsbuffer_on b ON b.Mobitel_ID = l.Mobitel_ID
-    AND b.SrvPacketID > l.Begin_SrvPacketID AND b.SrvPacketID < l.End_SrvPacketID;
 
   INSERT INTO datagps (Mobitel_ID, LogID, UnixTime, Latitude, Longitude, Speed, Direction, Altitude, Valid,
     Sensor1, Sensor2, Sensor3, Sensor4, Sensor5, Sensor6, Sensor7, Sensor8, Events, whatIs, SrvPacketID)
@@ -102,6 +99,13 @@ BEGIN
   DELETE FROM datagpsbuffer_on;
 
   COMMIT;
+END //
+
+-- A lost range is filled (and goes) as soon as a packet inside it reaches the buffer.
+CREATE TRIGGER datagpsbuffer_on_lost AFTER INSERT ON datagpsbuffer_on FOR EACH ROW
+BEGIN
+  DELETE FROM datagpslost_on WHERE Mobitel_ID = NEW.Mobitel_ID
+    AND NEW.SrvPacketID > Begin_SrvPacketID AND NEW.SrvPacketID < End_SrvPacketID;
 END //
 
 -- A lost range the server has no data for.
