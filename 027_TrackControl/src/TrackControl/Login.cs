@@ -216,6 +216,12 @@ namespace TrackControl
             this._table.Controls.Add(buttons, 0, this._table.RowCount);
             this._table.SetColumnSpan(buttons, 2);
             this._table.RowCount++;
+            // names
+            this._serverBox.Name = "_serverBox";
+            this._dataBaseBox.Name = "_dataBaseBox";
+            this._userBox.Name = "_userBox";
+            this._usersBox.Name = "_usersBox";
+            this._passBox.Name = "_passBox";
             // _usersBox
             this._usersBox.DropDownStyle = ComboBoxStyle.DropDownList;
             // _dataBaseBox

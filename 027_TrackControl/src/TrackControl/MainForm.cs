@@ -26,6 +26,7 @@ namespace TrackControl
             InitializeComponent();
 
             _tuningMode = new TuningMode();
+            _tuningMode.AddTuning(new UsersTuning());
             _tuningMode.LeavedOut += tuningMode_LeavedOut;
 
             UserBaseCurrent user = Singleton<UserBaseCurrent>.Instance;

@@ -45,11 +45,8 @@ namespace TrackControl.Tuning
             LinkLabel link = new LinkLabel
             {
                 Text = tuning.Caption,
-                Image = tuning.Icon,
-                ImageAlign = ContentAlignment.MiddleLeft,
-                TextAlign = ContentAlignment.MiddleRight,
-                AutoSize = false,
-                Size = new Size(180, 24)
+                AutoSize = true,
+                Margin = new Padding(10, 5, 3, 5)
             };
             link.LinkClicked += delegate
             {
