@@ -1,4 +1,7 @@
+using LocalCache;
+using TrackControl.General;
 using TrackControl.General.DatabaseDriver;
+using TrackControl.Vehicles;
 
 namespace TrackControl
 {
@@ -13,6 +16,21 @@ namespace TrackControl
         /// Драйвер базы данных, проверенный при запуске (Program.Main)
         /// </summary>
         public DriverDb DbCommon { get; set; }
+
+        /// <summary>
+        /// Справочники и данные отчетов (датчики, алгоритмы, транспорт)
+        /// </summary>
+        public cymerioDataSet DataSet { get; set; }
+
+        /// <summary>
+        /// Контрольные зоны
+        /// </summary>
+        public IZonesManager ZonesManager { get; set; }
+
+        /// <summary>
+        /// Транспортные средства и водители
+        /// </summary>
+        public VehiclesModel VehiclesModel { get; set; }
 
         /// <summary>
         /// Служба уведомлений
