@@ -60,6 +60,11 @@ namespace TrackControl.General
             {
                 return String.Empty;
             }
+            catch (ArgumentException)
+            {
+                // Mono: данные не кратны блоку шифра
+                return String.Empty;
+            }
         }
 
         /// <summary>
