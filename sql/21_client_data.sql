@@ -90,6 +90,8 @@ CREATE TABLE IF NOT EXISTS report_pass_zones (
 ) ENGINE=InnoDB;
 ALTER TABLE report_pass_zones ADD COLUMN IF NOT EXISTS ZoneID INT NOT NULL DEFAULT 0;
 
+SET NAMES utf8mb4;
+
 DELIMITER //
 
 -- The points of one tracker for a period, decoded: degrees, km/h, degrees of course, the eight sensor
@@ -122,3 +124,6 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- The daily history (016 DataviewTableAdapter.GetDailyHistory) forces this index on datagps.
+CREATE INDEX IF NOT EXISTS Index_3 ON datagps (Mobitel_ID, UnixTime);
