@@ -95,9 +95,9 @@ namespace TrackControl.MySqlDal
 		    command.Connection = cn;
             cn.Open();
 
-            // LAST_INSERT_ID() comes back as a 64-bit integer, so it is unboxed as long before
-            // narrowing to the int Id; ids above int.MaxValue would not fit.
-            driver.Id = (int)(long)command.ExecuteScalar(); 
+            // LAST_INSERT_ID() comes back as a 64-bit integer (unsigned on MariaDB) and is converted
+            // to the int Id; ids above int.MaxValue would not fit.
+            driver.Id = Convert.ToInt32(command.ExecuteScalar()); 
 		  }	
 
           return true;

@@ -143,7 +143,7 @@ namespace TrackControl.MySqlDal
                     adjustSaveCommand(command, vehicle);
                     command.Parameters.Add("@MobitelId", MySqlDbType.Int32).Value = vehicle.Mobitel.Id;
                     command.Connection.Open();
-                    vehicle.Id = (Int32)((Int64)command.ExecuteScalar());
+                    vehicle.Id = Convert.ToInt32(command.ExecuteScalar());
                 }
             }
             updateStyle(vehicle);

@@ -114,7 +114,7 @@ namespace TrackControl.MySqlDal
                         connection.Open();
 
                         // after execute query we get identifier of the inserted record
-                        group.Id = (int)(long)command.ExecuteScalar();
+                        group.Id = Convert.ToInt32(command.ExecuteScalar());
                     }
 
                     return true;

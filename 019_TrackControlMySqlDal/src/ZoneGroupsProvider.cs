@@ -110,7 +110,7 @@ namespace TrackControl.MySqlDal
                         connection.Open();
 
                         // after execute query we get identifier of the inserted record
-                        group.Id = (int)(long)command.ExecuteScalar();
+                        group.Id = System.Convert.ToInt32(command.ExecuteScalar());
                     }
 
                     return true;

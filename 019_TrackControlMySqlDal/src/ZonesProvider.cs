@@ -92,7 +92,7 @@ namespace TrackControl.MySqlDal
                         try
                         {
                             // after execute query we get identifier of the inserted record
-                            zone.Id = (int)(long)command.ExecuteScalar();
+                            zone.Id = Convert.ToInt32(command.ExecuteScalar());
 
                             // The zone parameters are dropped because the points statement carries
                             // its values inline.
