@@ -63,8 +63,7 @@ namespace Kernel.DataSet
             _dsInst.ArcDetail.Clear();
             _dsInst.Archives.Clear();
 
-            // Reload reads only the Archives table from archives.xml; ArcDetail stays empty after
-            // a refresh.
+            // Reload reads archives.xml: the Archives rows with their nested ArcDetail rows.
             LoadArchiveTable();
         }//Refresh
 
@@ -130,8 +129,7 @@ namespace Kernel.DataSet
         /// </summary>
         public void SaveArchiveTable()
         {
-            // WriteXml with the schema keeps column types such as dates and ID when the file is
-            // read back.
+            // WriteXml with the hierarchy writes each archive together with its ArcDetail rows.
             _dsInst.Archives.WriteXml(ARC_TABLE_FILE_NAME, true);
             // The XML must be written first, since the backup packs that file into arc.dat.
             DoArchiveTableBackup();
