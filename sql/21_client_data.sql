@@ -127,3 +127,6 @@ DELIMITER ;
 
 -- The daily history (016 DataviewTableAdapter.GetDailyHistory) forces this index on datagps.
 CREATE INDEX IF NOT EXISTS Index_3 ON datagps (Mobitel_ID, UnixTime);
+
+-- The vehicle's tracker identifier the fueler report matches (016 VehicleTableAdapter).
+ALTER TABLE vehicle ADD COLUMN IF NOT EXISTS Identifier INT NULL;

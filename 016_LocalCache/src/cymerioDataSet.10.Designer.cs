@@ -3364,6 +3364,10 @@ namespace LocalCache {
 
             private global::System.Data.DataColumn columnSetting_id;
 
+            private global::System.Data.DataColumn columnFuelWayKmGrp;
+
+            private global::System.Data.DataColumn columnFuelMotoHrGrp;
+
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public teamDataTable() {
                 this.TableName = "team";
@@ -3419,6 +3423,20 @@ namespace LocalCache {
             public global::System.Data.DataColumn Setting_idColumn {
                 get {
                     return this.columnSetting_id;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn FuelWayKmGrpColumn {
+                get {
+                    return this.columnFuelWayKmGrp;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn FuelMotoHrGrpColumn {
+                get {
+                    return this.columnFuelMotoHrGrp;
                 }
             }
 
@@ -3479,6 +3497,8 @@ namespace LocalCache {
                 this.columnName = base.Columns["Name"];
                 this.columnDescr = base.Columns["Descr"];
                 this.columnSetting_id = base.Columns["Setting_id"];
+                this.columnFuelWayKmGrp = base.Columns["FuelWayKmGrp"];
+                this.columnFuelMotoHrGrp = base.Columns["FuelMotoHrGrp"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -3491,6 +3511,10 @@ namespace LocalCache {
                 base.Columns.Add(this.columnDescr);
                 this.columnSetting_id = new global::System.Data.DataColumn("Setting_id", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSetting_id);
+                this.columnFuelWayKmGrp = new global::System.Data.DataColumn("FuelWayKmGrp", typeof(double), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnFuelWayKmGrp);
+                this.columnFuelMotoHrGrp = new global::System.Data.DataColumn("FuelMotoHrGrp", typeof(double), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnFuelMotoHrGrp);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnid}, true));
                 this.columnid.AllowDBNull = false;
@@ -4202,6 +4226,12 @@ namespace LocalCache {
 
             private global::System.Data.DataColumn columnOutLinkId;
 
+            private global::System.Data.DataColumn columnFuelWayLiter;
+
+            private global::System.Data.DataColumn columnFuelMotorLiter;
+
+            private global::System.Data.DataColumn columnIdentifier;
+
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public vehicleDataTable() {
                 this.TableName = "vehicle";
@@ -4296,6 +4326,27 @@ namespace LocalCache {
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn FuelWayLiterColumn {
+                get {
+                    return this.columnFuelWayLiter;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn FuelMotorLiterColumn {
+                get {
+                    return this.columnFuelMotorLiter;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn IdentifierColumn {
+                get {
+                    return this.columnIdentifier;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -4357,6 +4408,9 @@ namespace LocalCache {
                 this.columnsetting_id = base.Columns["setting_id"];
                 this.columndriver_id = base.Columns["driver_id"];
                 this.columnOutLinkId = base.Columns["OutLinkId"];
+                this.columnFuelWayLiter = base.Columns["FuelWayLiter"];
+                this.columnFuelMotorLiter = base.Columns["FuelMotorLiter"];
+                this.columnIdentifier = base.Columns["Identifier"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -4379,6 +4433,12 @@ namespace LocalCache {
                 base.Columns.Add(this.columndriver_id);
                 this.columnOutLinkId = new global::System.Data.DataColumn("OutLinkId", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnOutLinkId);
+                this.columnFuelWayLiter = new global::System.Data.DataColumn("FuelWayLiter", typeof(double), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnFuelWayLiter);
+                this.columnFuelMotorLiter = new global::System.Data.DataColumn("FuelMotorLiter", typeof(double), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnFuelMotorLiter);
+                this.columnIdentifier = new global::System.Data.DataColumn("Identifier", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnIdentifier);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnid}, true));
                 this.columnid.AllowDBNull = false;

@@ -548,6 +548,85 @@ namespace LocalCache {
                 }
             }
 
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public double FuelWayLiter {
+                get {
+                    try {
+                        return ((double)(this[this.tablevehicle.FuelWayLiterColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'FuelWayLiter\' in table \'vehicle\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tablevehicle.FuelWayLiterColumn] = value;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public double FuelMotorLiter {
+                get {
+                    try {
+                        return ((double)(this[this.tablevehicle.FuelMotorLiterColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'FuelMotorLiter\' in table \'vehicle\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tablevehicle.FuelMotorLiterColumn] = value;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int Identifier {
+                get {
+                    try {
+                        return ((int)(this[this.tablevehicle.IdentifierColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'Identifier\' in table \'vehicle\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tablevehicle.IdentifierColumn] = value;
+                }
+            }
+
+        }
+
+        public partial class teamRow : global::System.Data.DataRow {
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public double FuelWayKmGrp {
+                get {
+                    try {
+                        return ((double)(this[this.tableteam.FuelWayKmGrpColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'FuelWayKmGrp\' in table \'team\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableteam.FuelWayKmGrpColumn] = value;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public double FuelMotoHrGrp {
+                get {
+                    try {
+                        return ((double)(this[this.tableteam.FuelMotoHrGrpColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'FuelMotoHrGrp\' in table \'team\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableteam.FuelMotoHrGrpColumn] = value;
+                }
+            }
+
         }
 
         public partial class driverRow : global::System.Data.DataRow {

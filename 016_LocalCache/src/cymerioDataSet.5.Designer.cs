@@ -504,7 +504,7 @@ namespace LocalCache {
         ///Represents strongly named DataRow class.
         ///</summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class teamRow : global::System.Data.DataRow {
+        public partial class teamRow : global::System.Data.DataRow {
             
             private teamDataTable tableteam;
             

@@ -153,7 +153,7 @@ namespace LocalCache.cymerioDataSetTableAdapters
     public class TeamTableAdapter : MySqlTableAdapter
     {
         public TeamTableAdapter()
-            : base("SELECT id, Name, Descr, Setting_id FROM team", false)
+            : base("SELECT id, Name, Descr, Setting_id, FuelWayKmGrp, FuelMotoHrGrp FROM team", false)
         {
         }
 
@@ -179,7 +179,7 @@ namespace LocalCache.cymerioDataSetTableAdapters
     public class VehicleTableAdapter : MySqlTableAdapter
     {
         public VehicleTableAdapter()
-            : base("SELECT id, MakeCar, NumberPlate, Team_id, Mobitel_id, CarModel, setting_id, driver_id, OutLinkId FROM vehicle", false)
+            : base("SELECT id, MakeCar, NumberPlate, Team_id, Mobitel_id, CarModel, setting_id, driver_id, OutLinkId, FuelWayLiter, FuelMotorLiter, Identifier FROM vehicle", false)
         {
         }
 
