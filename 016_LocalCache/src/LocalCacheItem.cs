@@ -215,6 +215,9 @@ namespace LocalCache
 				FillRelationAlgorithmsTable();
 				FillSensorCoefficientTable();
 				FillSettingTable();
+				// vehicle rows point at their group and driver (constraints team_vehicle, driver_vehicle)
+				FillTeamTable();
+				FillDriverTable();
 				FillVehicleTable();
 			}
 		}

@@ -59,6 +59,11 @@ namespace ClientData.Tests
 
             List<GpsData> viaManager = DataSetManager.GetGpsDataFromDb(ds, 8001, Db.Day.AddHours(10), Db.Day.AddHours(10).AddMinutes(1));
             Assert.Equal(new[] { 1, 2 }, viaManager.Select(g => g.LogId));
+
+            var forReports = new cymerioDataSet();
+            item.CreateDSCymerioForReports(ref forReports);
+            Assert.Single(forReports.vehicle.Select("Mobitel_id = 8001"));
+            Assert.Equal(3, DataSetManager.GetGpsDataFromDb(forReports, 8001, Db.Day.AddHours(9), Db.Day.AddHours(11)).Count);
         }
 
         [Fact]
