@@ -130,3 +130,7 @@ CREATE INDEX IF NOT EXISTS Index_3 ON datagps (Mobitel_ID, UnixTime);
 
 -- The vehicle's tracker identifier the fueler report matches (016 VehicleTableAdapter).
 ALTER TABLE vehicle ADD COLUMN IF NOT EXISTS Identifier INT NULL;
+
+-- Driver 1 stands for "no driver": trackers without a vehicle point at it (016 DataSetManager.Fill),
+-- vehicles saved without a driver too (019 VehicleProvider); the driver list starts after it.
+INSERT IGNORE INTO driver (id, Name, Family) VALUES (1, '', 'Unknown');

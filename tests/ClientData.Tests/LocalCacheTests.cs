@@ -70,6 +70,8 @@ namespace ClientData.Tests
         public void FillsTheReferenceTablesAndSavesStatesTransitionsAndSettings()
         {
             Db.AddTracker(8002);
+            Db.AddTracker(8004);
+            Db.Exec("DELETE FROM vehicle WHERE Mobitel_id = 8004");
             var ds = new cymerioDataSet();
             DataSetManager.Fill(ds);
 
@@ -85,6 +87,11 @@ namespace ClientData.Tests
             Assert.Equal("AA8002", reference.NumberPlate);
             Assert.Equal("cd-team-8002", reference.Team);
             Assert.Single(ds.driver.Select("Family = 'cd-driver-8002'"));
+            // a tracker without a vehicle: its own name, description and id, the "no driver" driver
+            var alone = (cymerioDataSet.ReferenceVehicalRow)ds.ReferenceVehical.Select("Mobitel_id = 8004")[0];
+            Assert.Equal("8004", alone.NumberPlate);
+            Assert.Equal("cd-8004", alone.Model);
+            Assert.Equal(1, alone.Driver_id);
 
             var stateAdapter = new StateTableAdapter();
             stateAdapter.Connection.ConnectionString = Db.ConnectionString;
