@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraEditors.GroupControl: a System.Windows.Forms.GroupBox with an Appearance and init brackets.
+// Stand-in for DevExpress.XtraEditors.GroupControl: a System.Windows.Forms.GroupBox with a one-line caption, an Appearance and init brackets.
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -12,6 +12,13 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance
         {
             get { return _appearance; }
+        }
+
+        /// <summary>The caption is drawn on one line: only the first line of the text is kept.</summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set { base.Text = value == null ? null : value.Split('\n')[0]; }
         }
 
         public void BeginInit()
