@@ -24,6 +24,13 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void ServerListsItsDatabases()
+        {
+            string name = new MySql.Data.MySqlClient.MySqlConnectionStringBuilder(Db.ConnectionString).Database;
+            Assert.Contains(UserBaseProvider.GetDataBaseList(), d => d.NameDB == name);
+        }
+
+        [Fact]
         public void UserAndRoleLifeCycle()
         {
             UserRole role = new UserRole(-1, "client-test role");

@@ -21,7 +21,8 @@ namespace TrackControl.General.DAL
             // {0} - Id пользователя
             public const string UpdateUserList = "UPDATE users_list SET Name = ?Name, Password = ?Password, Admin = ?Admin, WinLogin = ?WinLogin, Id_role = ?Id_role WHERE Id = {0}";
             public const string SelectFromUserList = "SELECT Id, Name, Password, Admin, WinLogin, Id_role FROM users_list ORDER BY Name";
-            public const string ShowDatabases = "SHOW DATABASES";
+            // MariaDB names databases in utf8mb3, which MySql.Data 6.9 cannot read: the names come converted
+            public const string ShowDatabases = "SELECT CONVERT(SCHEMA_NAME USING utf8mb4) FROM information_schema.SCHEMATA";
             public const string SelectUsers_List = "SELECT Id, Name FROM users_list ORDER BY Name";
             // {0} - Id пользователя
             public const string DeleteFromUsersList = "DELETE FROM users_list WHERE Id = {0}";

@@ -466,7 +466,7 @@ namespace TrackControl.Setting
                 rowsaRelAlgoritm = cymerioDataSet.State.Select("SensorId = " + idRow);
                 if (rowsaRelAlgoritm.Length > 0)  // удаление состояний датчика!!!
                 {
-                    string sql3 = "DELETE FROM state WHERE SensorId = " + idRow;
+                    string sql3 = "DELETE FROM State WHERE SensorId = " + idRow;
                     marsDd1.ExecuteNonQueryCommand(sql3);
                     _stateTableAdapter.Fill(cymerioDataSet.State);
                 }
