@@ -68,6 +68,8 @@ CREATE TABLE IF NOT EXISTS zonesgroup (
 ) ENGINE=InnoDB;
 ALTER TABLE zonesgroup ADD COLUMN IF NOT EXISTS Title VARCHAR(100) NOT NULL DEFAULT '';
 ALTER TABLE zonesgroup ADD COLUMN IF NOT EXISTS Description VARCHAR(200) NOT NULL DEFAULT '';
+-- Group 1 is the root of the zones tree: zones with no group are saved under it.
+INSERT IGNORE INTO zonesgroup (Id, Title) VALUES (1, 'Все');
 
 CREATE TABLE IF NOT EXISTS zones (
   Zone_ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY
