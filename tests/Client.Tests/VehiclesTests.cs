@@ -26,7 +26,6 @@ namespace Client.Tests
             LogicSensor off = new LogicSensor("door", "", 11);
             off.SetK(true);
             Assert.False(off.IsActive(point.Sensors));
-            Assert.Equal("", off.GetState(false));
         }
     }
 

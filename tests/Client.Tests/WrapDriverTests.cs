@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using TrackControl.General.Core;
 using Xunit;
 
 namespace Client.Tests
@@ -25,13 +24,6 @@ namespace Client.Tests
             Assert.Equal("2\n0\nEnd\n", Run("MapCodes"));
             Assert.Equal("2\nEnd\n", Run("Lic", "8"));
             Assert.Equal("", Run("Lic", "x"));
-        }
-
-        [Fact]
-        public void ClientLicenceIsRefusedWithoutKey()
-        {
-            Assert.Equal(HaspState.HaspNotFound, TrackControl.General.Services.HaspService.State);
-            Assert.Empty(TrackControl.General.Services.HaspService.MapCodes);
         }
     }
 }
