@@ -26,11 +26,13 @@ namespace ClientData.Tests
             Clean();
         }
 
-        public static object Exec(string sql)
+        /// <summary>Runs the SQL with its values as parameters @p0, @p1, ...</summary>
+        public static object Exec(string sql, params object[] values)
         {
             using (var conn = new MySqlConnection(ConnectionString))
             using (var cmd = new MySqlCommand(sql, conn))
             {
+                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
                 conn.Open();
                 return cmd.ExecuteScalar();
             }
@@ -39,28 +41,27 @@ namespace ClientData.Tests
         /// <summary>Tracker id with its service record, config, phone, track colour, vehicle, group, driver, sensor.</summary>
         public static void AddTracker(int id)
         {
-            Exec(string.Format(@"
-INSERT INTO telnumbers (TelNumber) VALUES ('+{0}');
-INSERT INTO servicesend (ID, telMobitel) VALUES ({0}, LAST_INSERT_ID());
-INSERT INTO internalmobitelconfig (ID, devIdShort) VALUES ({0}, '{0}');
+            Exec(@"
+INSERT INTO telnumbers (TelNumber) VALUES (CONCAT('+', @p0));
+INSERT INTO servicesend (ID, telMobitel) VALUES (@p0, LAST_INSERT_ID());
+INSERT INTO internalmobitelconfig (ID, devIdShort) VALUES (@p0, @p0);
 INSERT INTO mobitels (Mobitel_ID, Name, Descr, servicesend_id, InternalMobitelConfig_ID, LastInsertTime)
-  VALUES ({0}, 'cd-{0}', 'client data', {0}, {0}, UNIX_TIMESTAMP('2026-01-10 12:00:00'));
-INSERT INTO `lines` (Mobitel_ID, Color) VALUES ({0}, 255);
-INSERT INTO driver (Name, Family, Category, Permis, Identifier) VALUES ('Ivan', 'cd-driver-{0}', 'B', 'P1', {0});
-INSERT INTO team (Name, Descr) VALUES ('cd-team-{0}', 'group');
-INSERT INTO vehicle (MakeCar, CarModel, NumberPlate, Team_id, driver_id, Mobitel_id) VALUES ('Make', 'Model', 'AA{0}', LAST_INSERT_ID(),
-  (SELECT MAX(id) FROM driver WHERE Family = 'cd-driver-{0}'), {0});
-INSERT INTO sensors (mobitel_id, Name, Description, StartBit, Length, NameUnit, K, B, S) VALUES ({0}, 'fuel', 'cd', 0, 8, 'l', 0.5, 2, 1);", id));
+  VALUES (@p0, CONCAT('cd-', @p0), 'client data', @p0, @p0, UNIX_TIMESTAMP('2026-01-10 12:00:00'));
+INSERT INTO `lines` (Mobitel_ID, Color) VALUES (@p0, 255);
+INSERT INTO driver (Name, Family, Category, Permis, Identifier) VALUES ('Ivan', CONCAT('cd-driver-', @p0), 'B', 'P1', @p0);
+INSERT INTO team (Name, Descr) VALUES (CONCAT('cd-team-', @p0), 'group');
+INSERT INTO vehicle (MakeCar, CarModel, NumberPlate, Team_id, driver_id, Mobitel_id) VALUES ('Make', 'Model', CONCAT('AA', @p0), LAST_INSERT_ID(),
+  (SELECT MAX(id) FROM driver WHERE Family = CONCAT('cd-driver-', @p0)), @p0);
+INSERT INTO sensors (mobitel_id, Name, Description, StartBit, Length, NameUnit, K, B, S) VALUES (@p0, 'fuel', 'cd', 0, 8, 'l', 0.5, 2, 1);", id);
         }
 
         /// <summary>A GPS point (Valid 1 unless given) at Day + minutes, coordinates in degrees, speed in knots.</summary>
         public static void AddPoint(string table, int mobitel, int logId, int minutes, double lat, double lng, int speed,
             uint events, int valid = 1)
         {
-            Exec(string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                @"INSERT INTO {0} (Mobitel_ID, LogID, UnixTime, Latitude, Longitude, Altitude, Direction, Speed, Valid, Sensor1, Sensor8, Events)
-VALUES ({1}, {2}, UNIX_TIMESTAMP('2026-01-10 10:00:00') + {3} * 60, {4}, {5}, 100, 64, {6}, {7}, 1, 2, {8})",
-                table, mobitel, logId, minutes, (int)Math.Round(lat * 600000), (int)Math.Round(lng * 600000), speed, valid, events));
+            Exec(@"INSERT INTO " + table + @" (Mobitel_ID, LogID, UnixTime, Latitude, Longitude, Altitude, Direction, Speed, Valid, Sensor1, Sensor8, Events)
+VALUES (@p0, @p1, UNIX_TIMESTAMP('2026-01-10 10:00:00') + @p2 * 60, @p3, @p4, 100, 64, @p5, @p6, 1, 2, @p7)",
+                mobitel, logId, minutes, (int)Math.Round(lat * 600000), (int)Math.Round(lng * 600000), speed, valid, events);
         }
 
         public static void Clean()
