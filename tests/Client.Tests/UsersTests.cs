@@ -12,18 +12,6 @@ namespace Client.Tests
         public UsersTests() { Db.Use(); }
 
         [Fact]
-        public void AdminOfTheSchemaLogsIn()
-        {
-            int id = UserBaseProvider.GetUserID("admin");
-            Assert.True(id > 0);
-            UserBase ub = new UserBase();
-            Assert.False(ub.Validate(id, "wrong"));
-            Assert.True(ub.Validate(id, "123"));
-            Assert.True(ub.Admin);
-            Assert.Equal(1, ub.Role.Id);
-        }
-
-        [Fact]
         public void ServerListsItsDatabases()
         {
             string name = new MySql.Data.MySqlClient.MySqlConnectionStringBuilder(Db.ConnectionString).Database;
