@@ -50,6 +50,8 @@ namespace Archiver.Tests
             int arc = _fx.RunArchiver(form);
 
             Assert.True(form.Done, string.Join("\n", form.Messages));
+            // Errors of the optimization are only written to the list.
+            Assert.DoesNotContain(form.Messages, m => m.StartsWith("ОШИБКА"));
             Assert.True(1L == ArchiverFixture.Count(9000), string.Join("\n", form.Messages));
             Assert.Equal(new DateTime(2001, 3, 2, 10, 0, 0), DSManager.DSManagerInst.GetDetailsArc(arc).Single(d => d.MobitelId == 9000).EndTime);
             string dir = Path.Combine(_fx.WorkDir, "unzipped");
@@ -170,6 +172,8 @@ namespace Archiver.Tests
 
             Assert.Equal(1L, ArchiverFixture.Count(9011));
             Assert.Equal(0, Restored(arc));
+            // Reached only when the table optimization after the deletion went through.
+            Assert.Equal("Обработка завершена", Find<StatusStrip>("statusStrip").Items["lblStatus"].Text);
         }
     }
 }
