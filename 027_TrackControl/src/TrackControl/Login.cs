@@ -76,6 +76,8 @@ namespace TrackControl
             builder.Database = _dataBaseBox.Text.Trim();
             builder.UserID = _userBox.Text.Trim();
             builder.Password = _passBox.Text;
+            // MySql.Data 6.9 не читает описания процедур MariaDB (utf8mb3): параметры передаются по порядку
+            builder.UseProcedureBodies = false;
             return builder;
         }
 
