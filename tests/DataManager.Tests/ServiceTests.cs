@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
+using System.Net.Sockets;
 using System.Threading;
 using RALRIRO.A1;
 using RALRIRO.A1.Entity;
@@ -9,6 +11,7 @@ using RALRIRO.SrvKernel.A1Handler;
 using RALRIRO.SrvKernel.DataManagement;
 using RALRIRO.SrvKernel.DataManagement.SrvDBCommand;
 using RALRIRO.SrvKernel.Logging;
+using RALRIRO.SrvKernel.SrvSystem.Messages;
 using RALRIRO.TDataMngrLib;
 using Xunit;
 
@@ -37,14 +40,35 @@ namespace DataManager.Tests
             return String.Format("{0} {1} {2} 33000000 22000000 40 90 15 8 1 2 3 4 5 6 7 8 0", login, logId, 1700000000 + logId);
         }
 
-        private static bool WaitFor(string file, string text, int seconds)
+        private static bool WaitFor(string file, string text, int seconds, int from = 0)
         {
             for (DateTime end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(200))
             {
-                if (File.Exists(file) && File.ReadAllText(file).Contains(text))
+                if (File.Exists(file) && File.ReadAllText(file).IndexOf(text, from) >= 0)
                     return true;
             }
             return false;
+        }
+
+        /// <summary>The stand-in server as its own process (so it can be killed), once it listens.</summary>
+        private static Process StartServer(string records)
+        {
+            int port = Convert.ToInt32(Db.Scalar("SELECT A2 FROM ServiceInit WHERE ServiceType_ID = 3"));
+            string exe = Path.Combine(Path.GetDirectoryName(typeof(ServiceTests).Assembly.Location), "TransitServer.exe");
+            Process server = Process.Start(new ProcessStartInfo("mono", String.Format("\"{0}\" {1} \"{2}\"", exe, port, records)) { UseShellExecute = false });
+            for (int i = 0; i < 50; i++, Thread.Sleep(100))
+            {
+                try { using (new TcpClient("127.0.0.1", port)) break; }
+                catch (SocketException) { }
+            }
+            return server;
+        }
+
+        private static void Kill(Process server)
+        {
+            if (!server.HasExited)
+                server.Kill();
+            server.WaitForExit(5000);
         }
 
         /// <summary>
@@ -60,11 +84,7 @@ namespace DataManager.Tests
             Db.Scalar("INSERT INTO mobitels (Mobitel_ID, Name, DevIdShort, LastPacketID) VALUES (7001, 't', '7001', 0), (7002, 't', '7002', 4)");
             Db.Scalar("INSERT INTO datagpslost_on VALUES (7002, 2, 4), (7002, 4, 10)");
             Db.Scalar("INSERT INTO messages (Mobitel_ID, Command_ID, Params) VALUES (7001, @p0, 'Text=Hello')", (int)CommandDescriptor.MessageToDriver);
-            int port = Convert.ToInt32(Db.Scalar("SELECT A2 FROM ServiceInit WHERE ServiceType_ID = 3"));
-
-            Thread server = new Thread(() => TransitServer.Program.Main(new[] { port.ToString(), records }));
-            server.IsBackground = true;
-            server.Start();
+            Process server = StartServer(records);
             string log = Path.Combine(dir, "service.log");
             Logger.Start(log, 1);
             TSettings.LoadSettings();
@@ -80,6 +100,7 @@ namespace DataManager.Tests
             finally
             {
                 controller.Stop();
+                Kill(server);
             }
 
             Assert.Equal("1,2,5", Db.Scalar("SELECT GROUP_CONCAT(SrvPacketID ORDER BY SrvPacketID) FROM datagps WHERE Mobitel_ID = 7001"));
@@ -87,6 +108,49 @@ namespace DataManager.Tests
             Assert.Equal(5L, Convert.ToInt64(Db.Scalar("SELECT LastPacketID FROM mobitels WHERE Mobitel_ID = 7001")));
             Assert.Equal(0L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM datagpslost_on WHERE Mobitel_ID = 7002")));
             Assert.Equal(1, Convert.ToInt32(Db.Scalar("SELECT isSend FROM messages WHERE Mobitel_ID = 7001")));
+        }
+
+        /// <summary>
+        /// The stand-in server is killed and started again: the watchdog reconnects and the cycle resumes
+        /// (the online record received before the loss is stored once); statistics go to the log; the
+        /// settings refresh reloads the trackers.
+        /// </summary>
+        [Fact]
+        public void CycleResumesAfterTheServerComesBackAndRefreshReloadsTrackers()
+        {
+            string records = Path.Combine(dir, "records.txt");
+            File.WriteAllLines(records, new[] { Record("7004", 1) });
+            Db.Scalar("INSERT INTO mobitels (Mobitel_ID, Name, DevIdShort) VALUES (7004, 't', '7004')");
+            Process server = StartServer(records);
+            string log = Path.Combine(dir, "service.log");
+            Logger.Start(log, 1);
+            TSettings.LoadSettings();
+
+            TMainController controller = new TMainController(null);
+            controller.Start();
+            try
+            {
+                Assert.True(WaitFor(log, "состояние ReceiveOnlineGpsData", 30));
+                File.AppendAllText(records, Record("7004", 2) + Environment.NewLine);
+                Assert.True(WaitFor(log, "PacketInfo", 30));
+
+                int mark = File.ReadAllText(log).Length;
+                Kill(server);
+                Assert.True(WaitFor(log, "Статистика", 30, mark));
+                server = StartServer(records);
+                Assert.True(WaitFor(log, "состояние ReceiveOnlineGpsData", 60, mark));
+
+                Db.Scalar("INSERT INTO mobitels (Mobitel_ID, Name, DevIdShort) VALUES (7005, 't', '7005')");
+                controller.Post(new MessageSpec { msgType = MessageType.CTRL_REFRESH_SETTINGS });
+                Assert.True(WaitFor(log, "DevIdShort: 7005", 30));
+            }
+            finally
+            {
+                ((IMainController)controller).Stop();
+                Kill(server);
+            }
+
+            Assert.Equal("1,2", Db.Scalar("SELECT GROUP_CONCAT(SrvPacketID ORDER BY SrvPacketID) FROM datagps WHERE Mobitel_ID = 7004"));
         }
 
         private class TestDataManager : BaseDataManager

@@ -146,10 +146,12 @@ namespace RALRIRO.SrvKernel.DataManagement
 		}
 
 		/// <summary>
-		/// Перенести данные из буферной таблицы (процедура OnTransferBuffer).
+		/// Перенести данные из буферной таблицы (процедура OnTransferBuffer); строки буфера в памяти
+		/// записываются в нее до этого, иначе LastPacketID отстает и они будут запрошены повторно.
 		/// </summary>
 		public void TransferBuffer()
 		{
+			ManualFlushDataGpsBuffer();
 			if (GetTransferBufferDBCommand().Execute() == ExecutionStatus.Failure)
 			{
 				CheckConnection();
