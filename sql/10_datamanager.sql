@@ -73,11 +73,18 @@ BEGIN
   SELECT Mobitel_ID AS MobitelID, DevIdShort, LastPacketID FROM mobitels WHERE DevIdShort <> '';
 END //
 
--- Buffer -> datagps. A tracker whose first new packet is not the next after its LastPacketID gets a
--- lost range up to it; LastPacketID moves on.
+-- Buffer -> datagps, and the same rows with their DataGps_ID into online, which keeps the last day
+-- (86400 s before the newest record) of each tracker. A tracker whose first new packet is not the next
+-- after its LastPacketID gets a lost range up to it; LastPacketID moves on. The event below calls it
+-- every few seconds, the service at its start and stop: the buffer is locked first, so calls run one
+-- after the other.
 CREATE PROCEDURE OnTransferBuffer()
 BEGIN
+  DECLARE moved INT DEFAULT 0;
+  DECLARE firstID BIGINT DEFAULT 0;
   START TRANSACTION;
+
+  SELECT COUNT(*) INTO moved FROM datagpsbuffer_on FOR UPDATE;
 
   INSERT IGNORE INTO datagpslost_on (Mobitel_ID, Begin_SrvPacketID, End_SrvPacketID)
     SELECT m.Mobitel_ID, m.LastPacketID, MIN(b.SrvPacketID)
@@ -91,6 +98,21 @@ BEGIN
     SELECT Mobitel_ID, LogID, UnixTime, Latitude, Longitude, Speed, Direction, Altitude, Valid,
       Sensor1, Sensor2, Sensor3, Sensor4, Sensor5, Sensor6, Sensor7, Sensor8, Events, whatIs, SrvPacketID
     FROM datagpsbuffer_on;
+  -- One INSERT ... SELECT takes consecutive ids (innodb_autoinc_lock_mode 0 or 1, the default).
+  SET moved = ROW_COUNT(), firstID = LAST_INSERT_ID();
+
+  IF moved > 0 THEN
+    INSERT INTO online (DataGps_ID, Mobitel_ID, LogID, UnixTime, Latitude, Longitude, Speed, Direction, Altitude,
+      Valid, Sensor1, Sensor2, Sensor3, Sensor4, Sensor5, Sensor6, Sensor7, Sensor8, Events, whatIs, SrvPacketID)
+      SELECT DataGps_ID, Mobitel_ID, LogID, UnixTime, Latitude, Longitude, Speed, Direction, Altitude,
+        Valid, Sensor1, Sensor2, Sensor3, Sensor4, Sensor5, Sensor6, Sensor7, Sensor8, Events, whatIs, SrvPacketID
+      FROM datagps WHERE DataGps_ID BETWEEN firstID AND firstID + moved - 1;
+    DELETE o FROM online o
+      JOIN (SELECT Mobitel_ID, MAX(UnixTime) AS MaxTime FROM online
+            WHERE Mobitel_ID IN (SELECT Mobitel_ID FROM datagpsbuffer_on) GROUP BY Mobitel_ID) t
+        ON t.Mobitel_ID = o.Mobitel_ID
+      WHERE o.UnixTime < t.MaxTime - 86400;
+  END IF;
 
   UPDATE mobitels m JOIN (SELECT Mobitel_ID, MAX(SrvPacketID) AS MaxID FROM datagpsbuffer_on GROUP BY Mobitel_ID) b
     ON b.Mobitel_ID = m.Mobitel_ID
@@ -100,6 +122,10 @@ BEGIN
 
   COMMIT;
 END //
+
+-- The periodic move while the service runs (its state cycle calls OnTransferBuffer only at start and
+-- stop). Needs the server's event scheduler on (sql/setup.sh; event_scheduler=ON in the server's config).
+CREATE EVENT OnTransferBufferEvent ON SCHEDULE EVERY 5 SECOND DO CALL OnTransferBuffer() //
 
 -- A lost range is filled (and goes) as soon as a packet inside it reaches the buffer.
 CREATE TRIGGER datagpsbuffer_on_lost AFTER INSERT ON datagpsbuffer_on FOR EACH ROW

@@ -12,6 +12,8 @@ DROP DATABASE IF EXISTS trackcontrol;
 CREATE DATABASE trackcontrol CHARACTER SET utf8mb4;
 -- MySql.Data 6.9.12 reads SHOW COLLATION ids as numbers and knows no 'utf8mb3' charset.
 SET GLOBAL old_mode = 'UTF8_IS_UTF8MB3,NO_NULL_COLLATION_IDS';
+-- The event OnTransferBufferEvent (sql/10_datamanager.sql) moves the data manager's buffer every few seconds.
+SET GLOBAL event_scheduler = ON;
 CREATE USER IF NOT EXISTS 'tc'@'localhost' IDENTIFIED VIA mysql_native_password USING PASSWORD('tc');
 CREATE USER IF NOT EXISTS 'tc'@'127.0.0.1' IDENTIFIED VIA mysql_native_password USING PASSWORD('tc');
 GRANT ALL PRIVILEGES ON *.* TO 'tc'@'localhost';

@@ -34,7 +34,7 @@ namespace DataManager.Tests
         /// <summary>Removes the rows of this project's test trackers (7000-7099).</summary>
         public static void Clean()
         {
-            foreach (string table in new[] { "datagps", "datagpsbuffer_on", "datagpslost_on", "messages", "mobitels" })
+            foreach (string table in new[] { "datagps", "online", "datagpsbuffer_on", "datagpslost_on", "messages", "mobitels" })
                 Scalar("DELETE FROM " + table + " WHERE Mobitel_ID BETWEEN 7000 AND 7099");
         }
     }

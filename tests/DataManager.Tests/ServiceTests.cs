@@ -35,9 +35,9 @@ namespace DataManager.Tests
             Directory.Delete(dir, true);
         }
 
-        private static string Record(string login, int logId)
+        private static string Record(string login, int logId, int flags = 8)
         {
-            return String.Format("{0} {1} {2} 33000000 22000000 40 90 15 8 1 2 3 4 5 6 7 8 0", login, logId, 1700000000 + logId);
+            return String.Format("{0} {1} {2} 33000000 22000000 40 90 15 {3} 1 2 3 4 5 6 7 8 0", login, logId, 1700000000 + logId, flags);
         }
 
         private static bool WaitFor(string file, string text, int seconds, int from = 0)
@@ -151,6 +151,47 @@ namespace DataManager.Tests
             }
 
             Assert.Equal("1,2", Db.Scalar("SELECT GROUP_CONCAT(SrvPacketID ORDER BY SrvPacketID) FROM datagps WHERE Mobitel_ID = 7004"));
+        }
+
+        /// <summary>
+        /// While the service runs, the database's event moves appended records into datagps and online (same
+        /// DataGps_ID, same values) within one state cycle; an invalid record keeps Valid = 0; online keeps the
+        /// tracker's last day only (record 1 is older).
+        /// </summary>
+        [Fact]
+        public void AppendedRecordsReachDatagpsAndOnlineWhileTheServiceRuns()
+        {
+            string records = Path.Combine(dir, "records.txt");
+            File.WriteAllLines(records, new[] { "7006 1 1699900000 33000000 22000000 40 90 15 8 1 2 3 4 5 6 7 8 0" });
+            Db.Scalar("INSERT INTO mobitels (Mobitel_ID, Name, DevIdShort) VALUES (7006, 't', '7006')");
+            Process server = StartServer(records);
+            string log = Path.Combine(dir, "service.log");
+            Logger.Start(log, 1);
+            TSettings.LoadSettings();
+
+            IMainController controller = new TMainController(null);
+            controller.Start();
+            try
+            {
+                Assert.True(WaitFor(log, "состояние ReceiveOnlineGpsData", 30));
+                File.AppendAllText(records, Record("7006", 2) + Environment.NewLine + Record("7006", 3, 0) + Environment.NewLine);
+                string inOnline = "SELECT GROUP_CONCAT(LogID ORDER BY LogID) FROM online WHERE Mobitel_ID = 7006";
+                for (DateTime end = DateTime.Now.AddSeconds(90); DateTime.Now < end && !"2,3".Equals(Db.Scalar(inOnline)); )
+                    Thread.Sleep(500);
+
+                Assert.Equal("2,3", Db.Scalar(inOnline));
+                Assert.Equal("1,2,3", Db.Scalar("SELECT GROUP_CONCAT(LogID ORDER BY LogID) FROM datagps WHERE Mobitel_ID = 7006"));
+                Assert.Equal("1700000002 33000000 22000000 40 90 15 1 1 2 3 4 5 6 7 8 0|1700000003 33000000 22000000 40 90 15 0 1 2 3 4 5 6 7 8 0",
+                    Db.Scalar(@"SELECT GROUP_CONCAT(CONCAT_WS(' ', o.UnixTime, o.Latitude, o.Longitude, o.Speed, o.Direction, o.Altitude, o.Valid,
+                        o.Sensor1, o.Sensor2, o.Sensor3, o.Sensor4, o.Sensor5, o.Sensor6, o.Sensor7, o.Sensor8, o.Events) ORDER BY o.LogID SEPARATOR '|')
+                      FROM online o JOIN datagps d ON d.DataGps_ID = o.DataGps_ID AND d.LogID = o.LogID AND d.Valid = o.Valid
+                      WHERE o.Mobitel_ID = 7006"));
+            }
+            finally
+            {
+                controller.Stop();
+                Kill(server);
+            }
         }
 
         private class TestDataManager : BaseDataManager
