@@ -14,6 +14,8 @@ using TrackControl.General;
 using TrackControl.General.Core;
 using TrackControl.General.DatabaseDriver;
 using TrackControl.MySqlDal;
+using TrackControl.Vehicles;
+using TrackControl.Zones;
 
 using TrackControl.Properties;
 
@@ -254,6 +256,10 @@ namespace TrackControl
             // database that were checked.
             Singleton<UserBaseCurrent>.Instance.Server = driverDb.ServerName;
             Singleton<UserBaseCurrent>.Instance.Database = driverDb.DbName;
+
+            // Transport, drivers and control zones shared by the modes
+            Singleton<AppModel>.Instance.VehiclesModel = new VehiclesModel(new VehicleProvider(ncc), new DriverProvider(ncc));
+            Singleton<AppModel>.Instance.ZonesManager = new ZonesManager(new ZonesProvider(ncc), new ZoneGroupsProvider(ncc));
 
             // Sounds are installed only for the life of the main window. They are removed only
             // when Run returns normally.
