@@ -32,6 +32,25 @@ namespace Monitoring.Tests
             }
         }
 
+        /// <summary>Tracker id with its vehicle (number plate AA id) in group 'mon-team'.</summary>
+        public static void AddVehicle(int id)
+        {
+            Exec(@"
+INSERT INTO mobitels (Mobitel_ID, Name) VALUES (@p0, CONCAT('mon-', @p0));
+INSERT INTO team (Name, Descr) VALUES ('mon-team', '');
+INSERT INTO vehicle (MakeCar, CarModel, NumberPlate, Team_id, Mobitel_id) VALUES ('Make', 'Model', CONCAT('AA', @p0), LAST_INSERT_ID(), @p0);", id);
+        }
+
+        /// <summary>An online point (valid) a minute after the last, coordinates in degrees, speed in knots, sensors as one number.</summary>
+        public static void AddOnline(int mobitel, int logId, double lat, double lng, int speed, ulong sensors = 0)
+        {
+            Exec(@"INSERT INTO online (Mobitel_ID, LogID, UnixTime, Latitude, Longitude, Speed, Valid,
+  Sensor1, Sensor2, Sensor3, Sensor4, Sensor5, Sensor6, Sensor7, Sensor8)
+VALUES (@p0, @p1, UNIX_TIMESTAMP() - 600 + @p1 * 60, @p2, @p3, @p4, 1,
+  (@p5 >> 56) & 255, (@p5 >> 48) & 255, (@p5 >> 40) & 255, (@p5 >> 32) & 255, (@p5 >> 24) & 255, (@p5 >> 16) & 255, (@p5 >> 8) & 255, @p5 & 255)",
+                mobitel, logId, (int)Math.Round(lat * 600000), (int)Math.Round(lng * 600000), speed, sensors);
+        }
+
         public static void Clean()
         {
             Exec(@"

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using TrackControl.General;
 using TrackControl.General.Core;
+using TrackControl.Online;
 using TrackControl.Properties;
 using TrackControl.Tuning;
 
@@ -15,6 +16,7 @@ namespace TrackControl
     public class MainForm : XtraForm, IMainView
     {
         private readonly TuningMode _tuningMode;
+        private readonly OnlineMode _onlineMode = new OnlineMode();
         private IMode _mode;
         private IMode _previousMode;
 
@@ -71,6 +73,11 @@ namespace TrackControl
             setMode(_previousMode);
         }
 
+        private void monitoring_Click(object sender, EventArgs e)
+        {
+            setMode(_onlineMode);
+        }
+
         private void settings_Click(object sender, EventArgs e)
         {
             setMode(_tuningMode);
@@ -104,6 +111,7 @@ namespace TrackControl
             this.SuspendLayout();
             // _menu
             this._menu.Items.Add(menu(Resources.MainMenuMode,
+                item(Resources.MainMenuModeMonitoring, this.monitoring_Click),
                 item(Resources.MainMenuModeExit, this.exit_Click)));
             this._menu.Items.Add(menu(Resources.MainMenuServices,
                 item(Resources.MainMenuServicesSettings, this.settings_Click)));

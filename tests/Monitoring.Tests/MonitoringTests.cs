@@ -1,0 +1,87 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Windows.Forms;
+using TrackControl;
+using TrackControl.General;
+using TrackControl.General.Core;
+using TrackControl.General.DatabaseDriver;
+using TrackControl.GMap;
+using TrackControl.MySqlDal;
+using TrackControl.Online;
+using TrackControl.Vehicles;
+using Xunit;
+
+namespace Monitoring.Tests
+{
+    [Collection("db")]
+    public class MonitoringTests
+    {
+        public MonitoringTests() { Db.Use(); }
+
+        /// <summary>What Program does after login: the administrator, the database driver and the vehicles.</summary>
+        internal static void Login()
+        {
+            UserBase ub = new UserBase();
+            Assert.True(ub.Validate(UserBaseProvider.GetUserID("admin"), "123"));
+            Singleton<UserBaseCurrent>.Instance.SetUserBase(ub);
+            Singleton<AppModel>.Instance.DbCommon = new DriverDb(Db.ConnectionString, true);
+            DbCommon db = new DbCommon(Db.ConnectionString);
+            Singleton<AppModel>.Instance.VehiclesModel = new VehiclesModel(new VehicleProvider(db), new DriverProvider(db));
+        }
+
+        /// <summary>Opens Режим → Мониторинг in a new main window.</summary>
+        internal static OnlineView OpenMonitoring(out MainForm main)
+        {
+            main = new MainForm();
+            main.Show();
+            ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems[0].PerformClick();
+            return main.Controls.Find("OnlineView", true).OfType<OnlineView>().Single();
+        }
+
+        internal static void Check(OnlineView view, int mobitel)
+        {
+            TreeView tree = (TreeView)view.Controls.Find("_tree", true)[0];
+            tree.Nodes.Cast<TreeNode>().SelectMany(g => g.Nodes.Cast<TreeNode>())
+                .Single(n => ((IVehicle)n.Tag).MobitelId == mobitel).Checked = true;
+        }
+
+        internal static void WaitFor(Func<bool> condition)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition() && watch.Elapsed.TotalSeconds < 15)
+                Application.DoEvents();
+        }
+
+        [Fact]
+        public void CheckedVehicleIsPolledAndDrawnWithItsTrail()
+        {
+            Db.AddVehicle(6000);
+            Db.AddOnline(6000, 1, 48.10, 31.10, 10);
+            Db.AddOnline(6000, 2, 48.11, 31.11, 20);
+            Db.AddOnline(6000, 3, 48.12, 31.12, 30);
+            Login();
+            MainForm main = null;
+            try
+            {
+                OnlineView view = OpenMonitoring(out main);
+                GoogleMapControl map = view.MapView.Map;
+                Check(view, 6000);
+                view.StartButton.PerformClick();
+                WaitFor(() => map.Tracks.Count > 0);
+
+                Assert.Single(map.Tracks);
+                Assert.Equal(3, map.Tracks[0].GeoPoints.Count);
+                Marker marker = Assert.Single(map.Markers);
+                Assert.Equal("AA6000", marker.Title);
+                Assert.Equal(48.12, marker.Point.Lat, 5);
+                Assert.Equal("AA6000", view.States.Items[0].Text);
+            }
+            finally
+            {
+                if (main != null) main.Close();
+                Db.Clean();
+            }
+        }
+    }
+}
