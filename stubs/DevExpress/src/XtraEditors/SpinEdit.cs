@@ -16,6 +16,9 @@ namespace DevExpress.XtraEditors
 
         public SpinEdit()
         {
+            // no limits until MaxValue is set, as in a new SpinEdit
+            Minimum = decimal.MinValue;
+            Maximum = decimal.MaxValue;
             _properties = new RepositoryItemSpinEdit(this);
             _shown = Value;
         }
