@@ -49,9 +49,6 @@ namespace TrackControl.Reports
             _view.CreateRoute += OnCreateRoute;
             _view.ClearRoute += OnClearRoute;
             _view.StopRoute += OnStopRoute;
-            // ClearRoute is subscribed twice, so OnClearRoute runs twice per event; the second run
-            // clears an already empty list.
-            _view.ClearRoute += OnClearRoute;
             _view.ChangeMapSource += OnChangeMapSource;
 
             _view.SetDataSource(_rpoints);
@@ -68,7 +65,7 @@ namespace TrackControl.Reports
             GetAddress(rp);
 
             Marker marker = new Marker(
-                MarkerType.flag,
+                MarkerType.BallGreen,
                 0,
                 new PointLatLng(pll.Lat, pll.Lng),
                 string.Format("{0} # {1}", Resources.Point, _rpoints.Count),
