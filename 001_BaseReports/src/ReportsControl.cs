@@ -8,13 +8,11 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using BaseReports.ReportListSetting;
 using BaseReports.ReportsDE;
-using BaseReports.ReportsProperty;
 using LocalCache;
 using TrackControl.Reports;
 using TrackControl.Reports.Graph;
 using BaseReports.Procedure;
 
-using DevExpress.XtraCharts;
 
 using TrackControl.Vehicles;
 using TrackControl.General;

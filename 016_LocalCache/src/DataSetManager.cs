@@ -311,6 +311,14 @@ namespace LocalCache
         {
             return GetGpsDataFromDb((cymerioDataSet)m_row.Table.DataSet, m_row.Mobitel_ID, startTime, finishTime);
         }
+
+        /// <summary>
+        /// Точки телетрека (64-битные пакеты) за период прямо из БД, через отдельный набор данных.
+        /// </summary>
+        public static List<GpsData> GetGpsData64FromDbMobitelRow(TrackControl.Vehicles.Mobitel mobitel, DateTime startTime, DateTime finishTime)
+        {
+            return GetGpsDataFromDb(new cymerioDataSet(), mobitel.Id, startTime, finishTime);
+        }
     }
 
 

@@ -826,7 +826,7 @@ namespace LocalCache {
             private void InitClass() {
                 this.columnid = new global::System.Data.DataColumn("id", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnid);
-                this.columnDataGPS_ID = new global::System.Data.DataColumn("DataGPS_ID", typeof(int), null, global::System.Data.MappingType.Element);
+                this.columnDataGPS_ID = new global::System.Data.DataColumn("DataGPS_ID", typeof(long), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDataGPS_ID);
                 this.columnSensor_ID = new global::System.Data.DataColumn("Sensor_ID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSensor_ID);
@@ -1083,7 +1083,7 @@ namespace LocalCache {
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public dataviewRow FindByDataGps_ID(int DataGps_ID) {
+            public dataviewRow FindByDataGps_ID(long DataGps_ID) {
                 return ((dataviewRow)(this.Rows.Find(new object[] {
                             DataGps_ID})));
             }
@@ -1124,7 +1124,7 @@ namespace LocalCache {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
-                this.columnDataGps_ID = new global::System.Data.DataColumn("DataGps_ID", typeof(int), null, global::System.Data.MappingType.Element);
+                this.columnDataGps_ID = new global::System.Data.DataColumn("DataGps_ID", typeof(long), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDataGps_ID);
                 this.columnMobitel_ID = new global::System.Data.DataColumn("Mobitel_ID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnMobitel_ID);
@@ -1748,7 +1748,7 @@ namespace LocalCache {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
-                this.columnDataGPS_ID = new global::System.Data.DataColumn("DataGPS_ID", typeof(int), null, global::System.Data.MappingType.Element);
+                this.columnDataGPS_ID = new global::System.Data.DataColumn("DataGPS_ID", typeof(long), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDataGPS_ID);
                 this.columnSensor_ID = new global::System.Data.DataColumn("Sensor_ID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSensor_ID);
@@ -2249,11 +2249,11 @@ namespace LocalCache {
                 base.Columns.Add(this.columnLocation);
                 this.columnInitialTime = new global::System.Data.DataColumn("InitialTime", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnInitialTime);
-                this.columnInitialPointId = new global::System.Data.DataColumn("InitialPointId", typeof(int), null, global::System.Data.MappingType.Element);
+                this.columnInitialPointId = new global::System.Data.DataColumn("InitialPointId", typeof(long), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnInitialPointId);
                 this.columnFinalTime = new global::System.Data.DataColumn("FinalTime", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnFinalTime);
-                this.columnFinalPointId = new global::System.Data.DataColumn("FinalPointId", typeof(int), null, global::System.Data.MappingType.Element);
+                this.columnFinalPointId = new global::System.Data.DataColumn("FinalPointId", typeof(long), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnFinalPointId);
                 this.columnInterval = new global::System.Data.DataColumn("Interval", typeof(global::System.TimeSpan), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnInterval);
@@ -2603,7 +2603,7 @@ namespace LocalCache {
             private void InitClass() {
                 this.columnid = new global::System.Data.DataColumn("id", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnid);
-                this.columnDataGPS_ID = new global::System.Data.DataColumn("DataGPS_ID", typeof(int), null, global::System.Data.MappingType.Element);
+                this.columnDataGPS_ID = new global::System.Data.DataColumn("DataGPS_ID", typeof(long), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDataGPS_ID);
                 this.columnmobitel_id = new global::System.Data.DataColumn("mobitel_id", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnmobitel_id);
@@ -3276,7 +3276,7 @@ namespace LocalCache {
                 base.Columns.Add(this.columnTime);
                 this.columnName = new global::System.Data.DataColumn("Name", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnName);
-                this.columnDataGps_ID = new global::System.Data.DataColumn("DataGps_ID", typeof(int), null, global::System.Data.MappingType.Element);
+                this.columnDataGps_ID = new global::System.Data.DataColumn("DataGps_ID", typeof(long), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDataGps_ID);
                 this.columnDescribeEvent = new global::System.Data.DataColumn("DescribeEvent", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDescribeEvent);
@@ -3286,7 +3286,7 @@ namespace LocalCache {
                 base.Columns.Add(this.columnMaxValue);
                 this.columnMiddleValue = new global::System.Data.DataColumn("MiddleValue", typeof(double), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnMiddleValue);
-                this.columnFinalPointId = new global::System.Data.DataColumn("FinalPointId", typeof(int), null, global::System.Data.MappingType.Element);
+                this.columnFinalPointId = new global::System.Data.DataColumn("FinalPointId", typeof(long), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnFinalPointId);
             }
 
@@ -4563,6 +4563,12 @@ namespace LocalCache {
 
             private global::System.Data.DataColumn columnTimeMinimMovingSize;
 
+            private global::System.Data.DataColumn columnMinTimeSwitch;
+
+            private global::System.Data.DataColumn columnInclinometerMaxAngleAxisX;
+
+            private global::System.Data.DataColumn columnInclinometerMaxAngleAxisY;
+
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public settingDataTable() {
                 this.TableName = "setting";
@@ -4776,6 +4782,27 @@ namespace LocalCache {
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn MinTimeSwitchColumn {
+                get {
+                    return this.columnMinTimeSwitch;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn InclinometerMaxAngleAxisXColumn {
+                get {
+                    return this.columnInclinometerMaxAngleAxisX;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn InclinometerMaxAngleAxisYColumn {
+                get {
+                    return this.columnInclinometerMaxAngleAxisY;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -4854,6 +4881,9 @@ namespace LocalCache {
                 this.columnFuelrateWithDischarge = base.Columns["FuelrateWithDischarge"];
                 this.columnFuelingMinMaxAlgorithm = base.Columns["FuelingMinMaxAlgorithm"];
                 this.columnTimeMinimMovingSize = base.Columns["TimeMinimMovingSize"];
+                this.columnMinTimeSwitch = base.Columns["MinTimeSwitch"];
+                this.columnInclinometerMaxAngleAxisX = base.Columns["InclinometerMaxAngleAxisX"];
+                this.columnInclinometerMaxAngleAxisY = base.Columns["InclinometerMaxAngleAxisY"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -4910,6 +4940,15 @@ namespace LocalCache {
                 base.Columns.Add(this.columnFuelingMinMaxAlgorithm);
                 this.columnTimeMinimMovingSize = new global::System.Data.DataColumn("TimeMinimMovingSize", typeof(global::System.TimeSpan), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnTimeMinimMovingSize);
+                this.columnMinTimeSwitch = new global::System.Data.DataColumn("MinTimeSwitch", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnMinTimeSwitch);
+                this.columnMinTimeSwitch.DefaultValue = 0;
+                this.columnInclinometerMaxAngleAxisX = new global::System.Data.DataColumn("InclinometerMaxAngleAxisX", typeof(double), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInclinometerMaxAngleAxisX);
+                this.columnInclinometerMaxAngleAxisX.DefaultValue = 0D;
+                this.columnInclinometerMaxAngleAxisY = new global::System.Data.DataColumn("InclinometerMaxAngleAxisY", typeof(double), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInclinometerMaxAngleAxisY);
+                this.columnInclinometerMaxAngleAxisY.DefaultValue = 0D;
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnid}, true));
                 this.columnid.AllowDBNull = false;
@@ -5414,7 +5453,7 @@ namespace LocalCache {
                 base.Columns.Add(this.columnsensor);
                 this.columnEvents = new global::System.Data.DataColumn("Events", typeof(uint), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnEvents);
-                this.columnDataGPS_ID = new global::System.Data.DataColumn("DataGPS_ID", typeof(int), null, global::System.Data.MappingType.Element);
+                this.columnDataGPS_ID = new global::System.Data.DataColumn("DataGPS_ID", typeof(long), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDataGPS_ID);
             }
 
@@ -5683,9 +5722,9 @@ namespace LocalCache {
                 base.Columns.Add(this.columnbeginTime);
                 this.columnendTime = new global::System.Data.DataColumn("endTime", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnendTime);
-                this.columnbegin_id = new global::System.Data.DataColumn("begin_id", typeof(int), null, global::System.Data.MappingType.Element);
+                this.columnbegin_id = new global::System.Data.DataColumn("begin_id", typeof(long), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnbegin_id);
-                this.columnend_id = new global::System.Data.DataColumn("end_id", typeof(int), null, global::System.Data.MappingType.Element);
+                this.columnend_id = new global::System.Data.DataColumn("end_id", typeof(long), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnend_id);
                 this.columnduration = new global::System.Data.DataColumn("duration", typeof(global::System.TimeSpan), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnduration);
@@ -6050,9 +6089,9 @@ namespace LocalCache {
                 base.Columns.Add(this.columnLatitude);
                 this.columnLongitude = new global::System.Data.DataColumn("Longitude", typeof(double), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnLongitude);
-                this.columnInitialPointId = new global::System.Data.DataColumn("InitialPointId", typeof(int), null, global::System.Data.MappingType.Element);
+                this.columnInitialPointId = new global::System.Data.DataColumn("InitialPointId", typeof(long), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnInitialPointId);
-                this.columnFinalPointId = new global::System.Data.DataColumn("FinalPointId", typeof(int), null, global::System.Data.MappingType.Element);
+                this.columnFinalPointId = new global::System.Data.DataColumn("FinalPointId", typeof(long), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnFinalPointId);
                 this.columnGeneralDistance = new global::System.Data.DataColumn("GeneralDistance", typeof(double), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnGeneralDistance);
@@ -6491,7 +6530,7 @@ namespace LocalCache {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
-                this.columnId = new global::System.Data.DataColumn("Id", typeof(int), null, global::System.Data.MappingType.Element);
+                this.columnId = new global::System.Data.DataColumn("Id", typeof(long), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnId);
                 this.columnSensorId = new global::System.Data.DataColumn("SensorId", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSensorId);
@@ -7336,9 +7375,9 @@ namespace LocalCache {
                 base.Columns.Add(this.columnIntervalMove);
                 this.columnDistance = new global::System.Data.DataColumn("Distance", typeof(double), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDistance);
-                this.columnInitialPointId = new global::System.Data.DataColumn("InitialPointId", typeof(int), null, global::System.Data.MappingType.Element);
+                this.columnInitialPointId = new global::System.Data.DataColumn("InitialPointId", typeof(long), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnInitialPointId);
-                this.columnFinalPointId = new global::System.Data.DataColumn("FinalPointId", typeof(int), null, global::System.Data.MappingType.Element);
+                this.columnFinalPointId = new global::System.Data.DataColumn("FinalPointId", typeof(long), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnFinalPointId);
                 this.columnAverageSpeed = new global::System.Data.DataColumn("AverageSpeed", typeof(double), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnAverageSpeed);
@@ -7782,6 +7821,14 @@ namespace LocalCache {
 
             private global::System.Data.DataColumn columnGetterCodeDB;
 
+            private global::System.Data.DataColumn columnvalueDutos;
+
+            private global::System.Data.DataColumn columnOperator;
+
+            private global::System.Data.DataColumn columnchangeValueFact;
+
+            private global::System.Data.DataColumn columnNameSensor;
+
             private FuelerReportRowChangeEventHandler dm;
 
             private FuelerReportRowChangeEventHandler dn;
@@ -7922,6 +7969,34 @@ namespace LocalCache {
             public global::System.Data.DataColumn GetterCodeDBColumn {
                 get {
                     return this.columnGetterCodeDB;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn valueDutosColumn {
+                get {
+                    return this.columnvalueDutos;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn OperatorColumn {
+                get {
+                    return this.columnOperator;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn changeValueFactColumn {
+                get {
+                    return this.columnchangeValueFact;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn NameSensorColumn {
+                get {
+                    return this.columnNameSensor;
                 }
             }
 
@@ -8237,7 +8312,7 @@ namespace LocalCache {
                 base.Columns.Add(this.columnendTime);
                 this.columnpointValue = new global::System.Data.DataColumn("pointValue", typeof(double), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnpointValue);
-                this.columnDataGPS_ID = new global::System.Data.DataColumn("DataGPS_ID", typeof(int), null, global::System.Data.MappingType.Element);
+                this.columnDataGPS_ID = new global::System.Data.DataColumn("DataGPS_ID", typeof(long), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDataGPS_ID);
                 this.columndate_ = new global::System.Data.DataColumn("date_", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columndate_);

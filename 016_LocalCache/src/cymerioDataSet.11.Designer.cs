@@ -451,10 +451,70 @@ namespace LocalCache {
         public partial class FuelerReportRow : global::System.Data.DataRow {
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int DataGPS_End {
+            public double valueDutos {
                 get {
                     try {
-                        return ((int)(this[this.tableFuelerReport.DataGPS_EndColumn]));
+                        return ((double)(this[this.tableFuelerReport.valueDutosColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'valueDutos\' in table \'FuelerReport\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableFuelerReport.valueDutosColumn] = value;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string Operator {
+                get {
+                    try {
+                        return ((string)(this[this.tableFuelerReport.OperatorColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'Operator\' in table \'FuelerReport\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableFuelerReport.OperatorColumn] = value;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int changeValueFact {
+                get {
+                    try {
+                        return ((int)(this[this.tableFuelerReport.changeValueFactColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'changeValueFact\' in table \'FuelerReport\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableFuelerReport.changeValueFactColumn] = value;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string NameSensor {
+                get {
+                    try {
+                        return ((string)(this[this.tableFuelerReport.NameSensorColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'NameSensor\' in table \'FuelerReport\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableFuelerReport.NameSensorColumn] = value;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public long DataGPS_End {
+                get {
+                    try {
+                        return ((long)(this[this.tableFuelerReport.DataGPS_EndColumn]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("The value for column \'DataGPS_End\' in table \'FuelerReport\' is DBNull.", e);
@@ -513,6 +573,51 @@ namespace LocalCache {
         }
 
         public partial class settingRow : global::System.Data.DataRow {
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int MinTimeSwitch {
+                get {
+                    try {
+                        return ((int)(this[this.tablesetting.MinTimeSwitchColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'MinTimeSwitch\' in table \'setting\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tablesetting.MinTimeSwitchColumn] = value;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public double InclinometerMaxAngleAxisX {
+                get {
+                    try {
+                        return ((double)(this[this.tablesetting.InclinometerMaxAngleAxisXColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'InclinometerMaxAngleAxisX\' in table \'setting\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tablesetting.InclinometerMaxAngleAxisXColumn] = value;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public double InclinometerMaxAngleAxisY {
+                get {
+                    try {
+                        return ((double)(this[this.tablesetting.InclinometerMaxAngleAxisYColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'InclinometerMaxAngleAxisY\' in table \'setting\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tablesetting.InclinometerMaxAngleAxisYColumn] = value;
+                }
+            }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public System.TimeSpan TimeMinimMovingSize {
@@ -798,10 +903,10 @@ namespace LocalCache {
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int DataGPS_ID {
+            public long DataGPS_ID {
                 get {
                     try {
-                        return ((int)(this[this.tableGrain_Report.DataGPS_IDColumn]));
+                        return ((long)(this[this.tableGrain_Report.DataGPS_IDColumn]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("The value for column \'DataGPS_ID\' in table \'Grain_Report\' is DBNull.", e);

@@ -135,6 +135,10 @@ namespace LocalCache {
                 this.columnTransportCodeDB = base.Columns["TransportCodeDB"];
                 this.columnOperatorCodeDB = base.Columns["OperatorCodeDB"];
                 this.columnGetterCodeDB = base.Columns["GetterCodeDB"];
+                this.columnvalueDutos = base.Columns["valueDutos"];
+                this.columnOperator = base.Columns["Operator"];
+                this.columnchangeValueFact = base.Columns["changeValueFact"];
+                this.columnNameSensor = base.Columns["NameSensor"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCode()]
@@ -145,7 +149,7 @@ namespace LocalCache {
                 base.Columns.Add(this.columnLocation);
                 this.columnchangeValue = new global::System.Data.DataColumn("changeValue", typeof(double), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnchangeValue);
-                this.columnDataGPS_ID = new global::System.Data.DataColumn("DataGPS_ID", typeof(int), null, global::System.Data.MappingType.Element);
+                this.columnDataGPS_ID = new global::System.Data.DataColumn("DataGPS_ID", typeof(long), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDataGPS_ID);
                 this.columnsensor_id = new global::System.Data.DataColumn("sensor_id", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnsensor_id);
@@ -161,7 +165,7 @@ namespace LocalCache {
                 base.Columns.Add(this.columnpointValue);
                 this.columndriverName = new global::System.Data.DataColumn("driverName", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columndriverName);
-                this.columnDataGPS_End = new global::System.Data.DataColumn("DataGPS_End", typeof(int), null, global::System.Data.MappingType.Element);
+                this.columnDataGPS_End = new global::System.Data.DataColumn("DataGPS_End", typeof(long), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDataGPS_End);
                 this.columnTransportCodeDB = new global::System.Data.DataColumn("TransportCodeDB", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnTransportCodeDB);
@@ -169,6 +173,16 @@ namespace LocalCache {
                 base.Columns.Add(this.columnOperatorCodeDB);
                 this.columnGetterCodeDB = new global::System.Data.DataColumn("GetterCodeDB", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnGetterCodeDB);
+                this.columnvalueDutos = new global::System.Data.DataColumn("valueDutos", typeof(double), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnvalueDutos);
+                this.columnvalueDutos.DefaultValue = 0D;
+                this.columnOperator = new global::System.Data.DataColumn("Operator", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnOperator);
+                this.columnchangeValueFact = new global::System.Data.DataColumn("changeValueFact", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnchangeValueFact);
+                this.columnchangeValueFact.DefaultValue = 0;
+                this.columnNameSensor = new global::System.Data.DataColumn("NameSensor", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnNameSensor);
                 this.columnfillUp.DefaultValue = ((object)(""));
                 this.columntankFuelAdd.DefaultValue = ((object)(0));
                 this.columnpointValue.DefaultValue = ((object)(0D));

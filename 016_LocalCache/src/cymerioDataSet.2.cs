@@ -692,12 +692,12 @@ namespace LocalCache {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int DataGPS_ID {
+            public long DataGPS_ID {
                 get {
                     try {
                         // DataGPS_ID is read as a plain int like Log_ID. A missing value throws,
                         // so test IsDataGPS_IDNull first.
-                        return ((int)(this[this.tableonline.DataGPS_IDColumn]));
+                        return ((long)(this[this.tableonline.DataGPS_IDColumn]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("The value for column \'DataGPS_ID\' in table \'online\' is DBNull.", e);
@@ -921,12 +921,12 @@ namespace LocalCache {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int begin_id {
+            public long begin_id {
                 get {
                     try {
                         // begin_id and end_id are the child keys of two distinct relations to the
                         // dataview table. Each one selects its own parent row.
-                        return ((int)(this[this.tableflowmeterReport.begin_idColumn]));
+                        return ((long)(this[this.tableflowmeterReport.begin_idColumn]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("The value for column \'begin_id\' in table \'flowmeterReport\' is DBNull.", e);
@@ -938,10 +938,10 @@ namespace LocalCache {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int end_id {
+            public long end_id {
                 get {
                     try {
-                        return ((int)(this[this.tableflowmeterReport.end_idColumn]));
+                        return ((long)(this[this.tableflowmeterReport.end_idColumn]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("The value for column \'end_id\' in table \'flowmeterReport\' is DBNull.", e);

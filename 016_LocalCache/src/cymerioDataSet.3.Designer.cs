@@ -225,9 +225,9 @@ namespace LocalCache {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int DataGPS_ID {
+            public long DataGPS_ID {
                 get {
-                    return ((int)(this[this.tableFuelValue.DataGPS_IDColumn]));
+                    return ((long)(this[this.tableFuelValue.DataGPS_IDColumn]));
                 }
                 set {
                     this[this.tableFuelValue.DataGPS_IDColumn] = value;
@@ -396,9 +396,9 @@ namespace LocalCache {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int DataGps_ID {
+            public long DataGps_ID {
                 get {
-                    return ((int)(this[this.tabledataview.DataGps_IDColumn]));
+                    return ((long)(this[this.tabledataview.DataGps_IDColumn]));
                 }
                 set {
                     this[this.tabledataview.DataGps_IDColumn] = value;

@@ -39,9 +39,9 @@ namespace LocalCache {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int DataGPS_ID {
+            public long DataGPS_ID {
                 get {
-                    return ((int)(this[this.tableRotateValue.DataGPS_IDColumn]));
+                    return ((long)(this[this.tableRotateValue.DataGPS_IDColumn]));
                 }
                 set {
                     this[this.tableRotateValue.DataGPS_IDColumn] = value;
@@ -324,9 +324,9 @@ namespace LocalCache {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int InitialPointId {
+            public long InitialPointId {
                 get {
-                    return ((int)(this[this.tableRotateReport.InitialPointIdColumn]));
+                    return ((long)(this[this.tableRotateReport.InitialPointIdColumn]));
                 }
                 set {
                     this[this.tableRotateReport.InitialPointIdColumn] = value;
@@ -344,9 +344,9 @@ namespace LocalCache {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int FinalPointId {
+            public long FinalPointId {
                 get {
-                    return ((int)(this[this.tableRotateReport.FinalPointIdColumn]));
+                    return ((long)(this[this.tableRotateReport.FinalPointIdColumn]));
                 }
                 set {
                     this[this.tableRotateReport.FinalPointIdColumn] = value;
@@ -424,10 +424,10 @@ namespace LocalCache {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int DataGPS_ID {
+            public long DataGPS_ID {
                 get {
                     try {
-                        return ((int)(this[this.tableFuelReport.DataGPS_IDColumn]));
+                        return ((long)(this[this.tableFuelReport.DataGPS_IDColumn]));
                     }
                     catch (InvalidCastException e) {
                         throw new StrongTypingException("The value for column \'DataGPS_ID\' in table \'FuelReport\' is DBNull.", e);

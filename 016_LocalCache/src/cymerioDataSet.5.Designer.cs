@@ -260,10 +260,10 @@ namespace LocalCache {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int DataGps_ID {
+            public long DataGps_ID {
                 get {
                     try {
-                        return ((int)(this[this.tableTrafficDetailReport.DataGps_IDColumn]));
+                        return ((long)(this[this.tableTrafficDetailReport.DataGps_IDColumn]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("The value for column \'DataGps_ID\' in table \'TrafficDetailReport\' is DBNull.", e);
@@ -335,10 +335,10 @@ namespace LocalCache {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int FinalPointId {
+            public long FinalPointId {
                 get {
                     try {
-                        return ((int)(this[this.tableTrafficDetailReport.FinalPointIdColumn]));
+                        return ((long)(this[this.tableTrafficDetailReport.FinalPointIdColumn]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("The value for column \'FinalPointId\' in table \'TrafficDetailReport\' is DBNull.", e);

@@ -294,10 +294,10 @@ namespace LocalCache {
 			}
 
 			[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-			public int InitialPointId {
+			public long InitialPointId {
 				get {
 					try {
-						return ((int)(this[this.tableKilometrageReport.InitialPointIdColumn]));
+						return ((long)(this[this.tableKilometrageReport.InitialPointIdColumn]));
 					}
 					catch (global::System.InvalidCastException e) {
 						throw new global::System.Data.StrongTypingException("The value for column \'InitialPointId\' in table \'KilometrageReport\' is DBNull.", e);
@@ -309,10 +309,10 @@ namespace LocalCache {
 			}
 
 			[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-			public int FinalPointId {
+			public long FinalPointId {
 				get {
 					try {
-						return ((int)(this[this.tableKilometrageReport.FinalPointIdColumn]));
+						return ((long)(this[this.tableKilometrageReport.FinalPointIdColumn]));
 					}
 					catch (global::System.InvalidCastException e) {
 						throw new global::System.Data.StrongTypingException("The value for column \'FinalPointId\' in table \'KilometrageReport\' is DBNull.", e);
@@ -623,10 +623,10 @@ namespace LocalCache {
 			}
 			
 			[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-			public int Id {
+			public long Id {
 				get {
 					try {
-						return ((int)(this[this.tableTachometerValue.IdColumn]));
+						return ((long)(this[this.tableTachometerValue.IdColumn]));
 					}
 					catch (global::System.InvalidCastException e) {
 						throw new global::System.Data.StrongTypingException("The value for column \'Id\' in table \'TachometerValue\' is DBNull.", e);

@@ -192,10 +192,10 @@ namespace LocalCache {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int InitialPointId {
+            public long InitialPointId {
                 get {
                     try {
-                        return ((int)(this[this.tableKilometrageReportDay.InitialPointIdColumn]));
+                        return ((long)(this[this.tableKilometrageReportDay.InitialPointIdColumn]));
                     }
                     catch (InvalidCastException e) {
                         throw new StrongTypingException("The value for column \'InitialPointId\' in table \'KilometrageReportDay\' is DBNull.", e);
@@ -207,10 +207,10 @@ namespace LocalCache {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int FinalPointId {
+            public long FinalPointId {
                 get {
                     try {
-                        return ((int)(this[this.tableKilometrageReportDay.FinalPointIdColumn]));
+                        return ((long)(this[this.tableKilometrageReportDay.FinalPointIdColumn]));
                     }
                     catch (InvalidCastException e) {
                         throw new StrongTypingException("The value for column \'FinalPointId\' in table \'KilometrageReportDay\' is DBNull.", e);
@@ -697,10 +697,10 @@ namespace LocalCache {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int DataGPS_ID {
+            public long DataGPS_ID {
                 get {
                     try {
-                        return ((int)(this[this.tableFuelerReport.DataGPS_IDColumn]));
+                        return ((long)(this[this.tableFuelerReport.DataGPS_IDColumn]));
                     }
                     catch (InvalidCastException e) {
                         throw new StrongTypingException("The value for column \'DataGPS_ID\' in table \'FuelerReport\' is DBNull.", e);

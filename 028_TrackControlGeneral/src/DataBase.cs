@@ -39,6 +39,15 @@ namespace TrackControl.General
 	/// <summary>
 	/// Типы меток
 	/// </summary>
+	/// <summary>
+	/// Вид сервера БД (= DriverDb.TypeDataBaseUsing)
+	/// </summary>
+	public enum TypeDataBase
+	{
+		COMMON_SQL = DatabaseDriver.DriverDb.MySqlUse,
+		POWER_BUILDER = DatabaseDriver.DriverDb.MssqlUse
+	}
+
 	public enum MarkerType
 	{
 		/// <summary>
@@ -78,7 +87,8 @@ namespace TrackControl.General
 		MdRepareGo = 28,
 		MdRepareStop = 29,
 		MdDinnerGo = 30,
-		MdDinnerStop = 31
+		MdDinnerStop = 31,
+		SensorLevel = 32 // Событие датчика (превышение уровня) в отчете
     }
 
 	/// <summary>

@@ -3,7 +3,6 @@ using TrackControl.General.Log;
 using System;
 using System.Diagnostics;
 using TrackControl.Reports;
-using LocalCache = LocalCache;
 using System.Collections.Generic;
 using System.IO;
 using C1.C1Excel;
@@ -284,31 +283,31 @@ namespace BaseReports.OutDataToExcel
 							Procedure.Fuel fuelDUT = new Procedure.Fuel();
 							fuelDUT.SelectItem(m_row);
 							fuelDUT.GettingValuesDUT(myFuelDictionarys);
-							if (myFuelDictionarys.ValueFuelSensor1.Count > 0)
+							if (myFuelDictionarys.valueFuelArrayDict.Count > 0)
 							{
 								int colPlus = 2;
-								s[5, col].Value = myFuelDictionarys.fuelSensor1.Name;
-								s[5, col + 1].Value = string.Format("{0}{1}", myFuelDictionarys.fuelSensor1.Name, Resources.OutDataFormAvg);
-								if (myFuelDictionarys.ValueFuelSensor2.Count > 0)
+								s[5, col].Value = myFuelDictionarys.fuelSensors[0].Name;
+								s[5, col + 1].Value = string.Format("{0}{1}", myFuelDictionarys.fuelSensors[0].Name, Resources.OutDataFormAvg);
+								if (myFuelDictionarys.valueFuelArrayDict.Count > 1)
 								{
-									s[5, col].Value = myFuelDictionarys.fuelSensor2.Name;
-									s[5, col + 1].Value = string.Format("{0}{1}", myFuelDictionarys.fuelSensor2.Name, Resources.OutDataFormAvg);
-									s[5, col + 2].Value = Resources.OutDataFormTotalFuel;
-									s[5, col + 3].Value = string.Format("{0} {1}", Resources.OutDataFormTotalFuel, Resources.OutDataFormAvg);
+									s[5, col + 2].Value = myFuelDictionarys.fuelSensors[1].Name;
+									s[5, col + 3].Value = string.Format("{0}{1}", myFuelDictionarys.fuelSensors[1].Name, Resources.OutDataFormAvg);
+									s[5, col + 4].Value = Resources.OutDataFormTotalFuel;
+									s[5, col + 5].Value = string.Format("{0} {1}", Resources.OutDataFormTotalFuel, Resources.OutDataFormAvg);
 									colPlus += 4;
 								}
 								for (int i = 0; i < dv_rows.Length; i++)
 								{
                                     s[6 + i, col].Style = s[4, 1].Style;
-									s[6 + i, col].Value = myFuelDictionarys.ValueFuelSensor1[dv_rows[i].DataGps_ID].value;
+									s[6 + i, col].Value = myFuelDictionarys.valueFuelArrayDict[0][dv_rows[i].DataGps_ID].value;
                                     s[6 + i, col + 1].Style = s[4, 1].Style;
-									s[6 + i, col + 1].Value = myFuelDictionarys.ValueFuelSensor1[dv_rows[i].DataGps_ID].averageValue;
-									if (myFuelDictionarys.ValueFuelSensor2.Count > 0)
+									s[6 + i, col + 1].Value = myFuelDictionarys.valueFuelArrayDict[0][dv_rows[i].DataGps_ID].averageValue;
+									if (myFuelDictionarys.valueFuelArrayDict.Count > 1)
 									{
                                         s[6 + i, col + 2].Style = s[4, 1].Style;
-										s[6 + i, col + 2].Value = myFuelDictionarys.ValueFuelSensor2[dv_rows[i].DataGps_ID].value;
+										s[6 + i, col + 2].Value = myFuelDictionarys.valueFuelArrayDict[1][dv_rows[i].DataGps_ID].value;
                                         s[6 + i, col + 3].Style = s[4, 1].Style;
-										s[6 + i, col + 3].Value = myFuelDictionarys.ValueFuelSensor2[dv_rows[i].DataGps_ID].averageValue;
+										s[6 + i, col + 3].Value = myFuelDictionarys.valueFuelArrayDict[1][dv_rows[i].DataGps_ID].averageValue;
                                         s[6 + i, col + 4].Style = s[4, 1].Style;
 										s[6 + i, col + 4].Value = myFuelDictionarys.ValueFuelSum[dv_rows[i].DataGps_ID].value;
                                         s[6 + i, col + 5].Style = s[4, 1].Style;
@@ -327,13 +326,13 @@ namespace BaseReports.OutDataToExcel
 							Procedure.FlowMeter flowmeterDUT = Procedure.FlowMeter.GetFlowMeter();
 							Procedure.FuelRateDictionarys myFuelRateDictionarys = new Procedure.FuelRateDictionarys();
 							flowmeterDUT.SelectItem(m_row);
-							flowmeterDUT.FindSensors(ref myFuelRateDictionarys.fuelRateSensor1, ref myFuelRateDictionarys.fuelRateSensor2, (AlgorithmType)dataType);
+							flowmeterDUT.FindSensorsDRT(myFuelRateDictionarys, (AlgorithmType)dataType);
 							flowmeterDUT.GettingValuesDRT(myFuelRateDictionarys);
-							if (myFuelRateDictionarys.ValueSeries1.Count > 0)
+							if (myFuelRateDictionarys.ValSeries1.Count > 0)
 							{
 								int colPlus = 1;
 								s[5, col].Value = myFuelRateDictionarys.fuelRateSensor1.Name;
-								if (myFuelRateDictionarys.ValueSeries2.Count > 0)
+								if (myFuelRateDictionarys.ValSeries2.Count > 0)
 								{
 									s[5, col + 1].Value = myFuelRateDictionarys.fuelRateSensor2.Name;
 									s[5, col + 2].Value = Resources.OutDataFormTotalFuelRate;
@@ -342,11 +341,11 @@ namespace BaseReports.OutDataToExcel
 								for (int i = 0; i < dv_rows.Length; i++)
 								{
                                     s[6 + i, col].Style = s[4, 1].Style;
-									s[6 + i, col].Value = myFuelRateDictionarys.ValueSeries1[dv_rows[i].DataGps_ID];
-									if (myFuelRateDictionarys.ValueSeries2.Count > 0)
+									s[6 + i, col].Value = myFuelRateDictionarys.ValSeries1[dv_rows[i].DataGps_ID].value;
+									if (myFuelRateDictionarys.ValSeries2.Count > 0)
 									{
                                         s[6 + i, col + 1].Style = s[4, 1].Style;
-										s[6 + i, col + 1].Value = myFuelRateDictionarys.ValueSeries2[dv_rows[i].DataGps_ID];
+										s[6 + i, col + 1].Value = myFuelRateDictionarys.ValSeries2[dv_rows[i].DataGps_ID].value;
                                         s[6 + i, col + 2].Style = s[4, 1].Style;
 										s[6 + i, col + 2].Value = myFuelRateDictionarys.ValueSeriesSum[dv_rows[i].DataGps_ID];
 									}

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using TrackControl.General;
-using TrackControl.General.DatabaseRequests;
 using TrackControl.Vehicles;
 using TrackControl.Reports;
 

@@ -825,6 +825,14 @@ namespace BaseReports.Procedure {
 
       protected LocalCache.cymerioDataSet.mobitelsRow bz;
 
+      /// <summary>
+      /// Выбранный телетрек (другое имя bz)
+      /// </summary>
+      protected LocalCache.cymerioDataSet.mobitelsRow m_row
+      {
+          get { return bz; }
+      }
+
       public static TrackControl.Vehicles.GpsData[] GpsDatas;
 
       #region запуск алгоритма

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using LocalCache;
-using BaseReports.Report;
 
 using TrackControl.General;
 using TrackControl.Reports;

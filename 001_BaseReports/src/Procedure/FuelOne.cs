@@ -65,7 +65,7 @@ namespace BaseReports.Procedure
         private TimeSpan timeForCombine = new TimeSpan(0, 2, 0); // временной интервал для объединения похожих операций 
         
         private List<Summary> _summary = new List<Summary>();
-        Summary summaryAll = new Summary();
+        protected Summary summaryAll = new Summary();
 
 
 

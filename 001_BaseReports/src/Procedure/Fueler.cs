@@ -189,7 +189,7 @@ namespace BaseReports.Procedure
                     // by nearby stopped vehicles runs instead.
                     if (sRowVehicleId != null)
                     {
-                        ulong vehicleIdent = Calibration.Calibrate.ulongSector(Algorithm.GpsDatas.First(gps => gps.Id == fuelRep_row.DataGPS_ID).Sensors, sRowVehicleId.Length, sRowVehicleId.StartBit);
+                        ulong vehicleIdent = Procedure.Calibration.Calibrate.ulongSector(Algorithm.GpsDatas.First(gps => gps.Id == fuelRep_row.DataGPS_ID).Sensors, sRowVehicleId.Length, sRowVehicleId.StartBit);
                         if (vehicleIdent > 0)
                         {
                             // FindVehicleName sets OutLinkIdTransport as a side effect, so it must
@@ -225,7 +225,7 @@ namespace BaseReports.Procedure
                     {
                         // The operator card is read only at the event's own GPS point. There is no
                         // scan across the event interval, unlike the driver card.
-                        ulong driverIdent = Calibration.Calibrate.ulongSector(Algorithm.GpsDatas.First(gps => gps.Id == fuelRep_row.DataGPS_ID).Sensors, sRow.Length, sRow.StartBit);
+                        ulong driverIdent = Procedure.Calibration.Calibrate.ulongSector(Algorithm.GpsDatas.First(gps => gps.Id == fuelRep_row.DataGPS_ID).Sensors, sRow.Length, sRow.StartBit);
                         if (driverIdent > 0)
                         {
                             string drvName = FindDriverName(driverIdent);
@@ -339,7 +339,7 @@ namespace BaseReports.Procedure
             {
                 if (fr_row.timeEnd.Subtract(fr_row.timeStart).TotalSeconds > 0)
                 {
-                    drvNum = Calibration.Calibrate.ulongSector(Algorithm.GpsDatas.First(gps => gps.Id == fr_row.DataGPS_ID).Sensors, 
+                    drvNum = Procedure.Calibration.Calibrate.ulongSector(Algorithm.GpsDatas.First(gps => gps.Id == fr_row.DataGPS_ID).Sensors, 
                                 sRowDrv.Length, sRowDrv.StartBit);
 
                     // Zero and 1023 are treated as no reading here. The scan then walks forward
@@ -352,7 +352,7 @@ namespace BaseReports.Procedure
                         {
                             try
                             {
-                                drvNum = Calibration.Calibrate.ulongSector(Algorithm.GpsDatas.First(gps => gps.Time == timeStart).Sensors,
+                                drvNum = Procedure.Calibration.Calibrate.ulongSector(Algorithm.GpsDatas.First(gps => gps.Time == timeStart).Sensors,
                                     sRowDrv.Length, sRowDrv.StartBit);
                                 indexFrTimeStart++;
                             }
@@ -372,7 +372,7 @@ namespace BaseReports.Procedure
                         {
                             foreach (GpsData gps_row in gps_rows)
                             {
-                                drvNum = Calibration.Calibrate.ulongSector(gps_row.Sensors,
+                                drvNum = Procedure.Calibration.Calibrate.ulongSector(gps_row.Sensors,
                                     sRowDrv.Length, sRowDrv.StartBit); 
                                 if (drvNum != (ulong)((1 << sRowDrv.Length) - 1)) break;
                             }
@@ -389,7 +389,7 @@ namespace BaseReports.Procedure
                         {
                             foreach (GpsData gps_row in gps_rows)
                             {
-                                drvNum = Calibration.Calibrate.ulongSector(gps_row.Sensors,
+                                drvNum = Procedure.Calibration.Calibrate.ulongSector(gps_row.Sensors,
                                     sRowDrv.Length, sRowDrv.StartBit);
                                 if (drvNum != (ulong)0) break;
                             }
@@ -405,7 +405,7 @@ namespace BaseReports.Procedure
                         {
                             foreach (GpsData gps_row in gps_rows)
                             {
-                                drvNum = Calibration.Calibrate.ulongSector(gps_row.Sensors,
+                                drvNum = Procedure.Calibration.Calibrate.ulongSector(gps_row.Sensors,
                                     sRowDrv.Length, sRowDrv.StartBit);
                                 if (drvNum != (ulong)4095) break;
                             }

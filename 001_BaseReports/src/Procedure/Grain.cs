@@ -6,7 +6,6 @@ using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.BandedGrid;
 using LocalCache;
 using TrackControl.General;
 using TrackControl.General.DatabaseDriver;
@@ -297,9 +296,9 @@ namespace BaseReports.Procedure
                 return;
                 
                 
-            if (bz.GetGrainReportRows() != null)
+            if (bz.GetGrain_ReportRows() != null)
             {
-                int grainRowsCount = bz.GetGrainReportRows().Length;
+                int grainRowsCount = bz.GetGrain_ReportRows().Length;
 
                    if(grainRowsCount != 0 || Algorithm.GpsDatas.Length == 0)
                         return;

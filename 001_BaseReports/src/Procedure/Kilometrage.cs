@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using BaseReports.Report;
 using LocalCache;
 using TrackControl.Reports;
 using TrackControl.Vehicles;

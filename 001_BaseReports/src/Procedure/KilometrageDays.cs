@@ -6,7 +6,6 @@ using BaseReports.Properties;
 using DevExpress.XtraEditors;
 using TrackControl.Vehicles;
 using LocalCache;
-using BaseReports.Algoritm;
 using TrackControl.Reports;
 
 namespace BaseReports.Procedure

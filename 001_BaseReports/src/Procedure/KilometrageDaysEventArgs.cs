@@ -1,7 +1,6 @@
 using System;
 
 using TrackControl.Reports;
-using TrackControl.Reports.Statistics;
 using TrackControl.General;
 using TrackControl.Vehicles;
 using TrackControl.General.Log;

@@ -8,7 +8,6 @@ using BaseReports.Procedure;
 using TrackControl.Vehicles;
 using TrackControl.Zones;
 using TrackControl.General;
-using TrackControl.General.Regeo;
 using TrackControl.General.Log;
 using DevExpress.XtraEditors;
 using System.Data;

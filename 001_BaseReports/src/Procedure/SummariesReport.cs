@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using LocalCache;
 using TrackControl.Vehicles;
 using System.Windows.Forms;
-using DevExpress.XtraReports.UI;
-using DevExpress.XtraCharts;
-using DevExpress.XtraCharts.Native;
 
 using System.Diagnostics;
 using System.Data;

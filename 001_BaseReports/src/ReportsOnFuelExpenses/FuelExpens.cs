@@ -39,7 +39,7 @@ namespace ReportsOnFuelExpenses
       if (tachSensor == null)
         return;
 
-      Calibration.Calibrate Cal = Calibration();
+      BaseReports.Procedure.Calibration.Calibrate Cal = Calibration();
 
       foreach (GpsData row in Algorithm.GpsDatas)
       {

@@ -55,6 +55,8 @@ namespace TrackControl.General.DAL
         {
             // {0} - условие " AND (Mobitel_ID = .. OR ..)", {1} - префикс параметра; Begin, End - период
             public const string DatagpsSelectDinParameters = "SELECT Mobitel_ID, Latitude / 600000.0 AS Lat, Longitude / 600000.0 AS Lon, FROM_UNIXTIME(UnixTime) AS time FROM datagps WHERE Valid = 1 AND UnixTime BETWEEN UNIX_TIMESTAMP({1}Begin) AND UNIX_TIMESTAMP({1}End){0}";
+            // The same query for trackers with 64-bit packets: datagps holds their points too
+            public const string DatagpsSelectDinParameters64 = DatagpsSelectDinParameters;
         }
 
         public static class LocalCacheItem

@@ -1,0 +1,10 @@
+namespace BaseReports.Procedure
+{
+    /// <summary>
+    /// Алгоритмы датчиков расхода топлива, которые разбираются особо (= relationalgorithms.AlgorithmID)
+    /// </summary>
+    public enum DUTAlgorithms
+    {
+        FuelRate29 = 29
+    }
+}
