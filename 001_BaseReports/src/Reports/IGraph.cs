@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using LocalCache;
 
 namespace TrackControl.Reports.Graph
 {
@@ -25,7 +24,6 @@ namespace TrackControl.Reports.Graph
         void AddSeriesR(string name, Color color, double[] values, DateTime[] time, AlgorithmType type);
         void AddSeriesR(string name, Color color, double[] values, DateTime[] time, AlgorithmType type, bool shown);
         void AddSeriesR(string name, Color color, float[] values, DateTime[] time, AlgorithmType type, bool shown);
-        void AddSeriesR(string name, Color color, cymerioDataSet.TachometerValueRow[] values, DateTime[] time, AlgorithmType type, bool shown);
 
         /// <summary>
         /// Показать добавленные кривые под заголовком

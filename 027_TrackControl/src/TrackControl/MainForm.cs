@@ -5,6 +5,7 @@ using DevExpress.XtraEditors;
 using TrackControl.General;
 using TrackControl.General.Core;
 using TrackControl.Properties;
+using TrackControl.Reports;
 using TrackControl.Tuning;
 
 namespace TrackControl
@@ -15,6 +16,7 @@ namespace TrackControl
     public class MainForm : XtraForm, IMainView
     {
         private readonly TuningMode _tuningMode;
+        private readonly ReportsMode _reportsMode = new ReportsMode();
         private IMode _mode;
         private IMode _previousMode;
 
@@ -71,6 +73,11 @@ namespace TrackControl
             setMode(_previousMode);
         }
 
+        private void reports_Click(object sender, EventArgs e)
+        {
+            setMode(_reportsMode);
+        }
+
         private void settings_Click(object sender, EventArgs e)
         {
             setMode(_tuningMode);
@@ -104,6 +111,7 @@ namespace TrackControl
             this.SuspendLayout();
             // _menu
             this._menu.Items.Add(menu(Resources.MainMenuMode,
+                item(Resources.Mode_Reports, this.reports_Click),
                 item(Resources.MainMenuModeExit, this.exit_Click)));
             this._menu.Items.Add(menu(Resources.MainMenuServices,
                 item(Resources.MainMenuServicesSettings, this.settings_Click)));

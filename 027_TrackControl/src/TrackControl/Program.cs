@@ -255,6 +255,12 @@ namespace TrackControl
             Singleton<UserBaseCurrent>.Instance.Server = driverDb.ServerName;
             Singleton<UserBaseCurrent>.Instance.Database = driverDb.DbName;
 
+            // Reference tables of the reports (sensors, algorithms, vehicles, settings) for this session
+            LocalCache.DataSetManager.ConnectionString = strConnect;
+            LocalCache.cymerioDataSet dataSet = new LocalCache.cymerioDataSet();
+            LocalCache.DataSetManager.Fill(dataSet);
+            Singleton<AppModel>.Instance.DataSet = dataSet;
+
             // Sounds are installed only for the life of the main window. They are removed only
             // when Run returns normally.
             EventTracker.Helper.InstallSounds(Globals.APP_DATA);
