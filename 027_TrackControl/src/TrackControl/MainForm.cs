@@ -6,6 +6,7 @@ using TrackControl.General;
 using TrackControl.General.Core;
 using TrackControl.Online;
 using TrackControl.Properties;
+using TrackControl.Reports;
 using TrackControl.Tuning;
 
 namespace TrackControl
@@ -17,6 +18,7 @@ namespace TrackControl
     {
         private readonly TuningMode _tuningMode;
         private readonly OnlineMode _onlineMode = new OnlineMode();
+        private readonly ReportsMode _reportsMode = new ReportsMode();
         private IMode _mode;
         private IMode _previousMode;
 
@@ -78,6 +80,11 @@ namespace TrackControl
             setMode(_onlineMode);
         }
 
+        private void reports_Click(object sender, EventArgs e)
+        {
+            setMode(_reportsMode);
+        }
+
         private void settings_Click(object sender, EventArgs e)
         {
             setMode(_tuningMode);
@@ -112,6 +119,7 @@ namespace TrackControl
             // _menu
             this._menu.Items.Add(menu(Resources.MainMenuMode,
                 item(Resources.MainMenuModeMonitoring, this.monitoring_Click),
+                item(Resources.Mode_Reports, this.reports_Click),
                 item(Resources.MainMenuModeExit, this.exit_Click)));
             this._menu.Items.Add(menu(Resources.MainMenuServices,
                 item(Resources.MainMenuServicesSettings, this.settings_Click)));
