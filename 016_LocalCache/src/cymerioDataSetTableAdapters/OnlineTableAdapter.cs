@@ -14,7 +14,7 @@ namespace LocalCache.cymerioDataSetTableAdapters
         /// Starts at 0 and only ever increases to the highest Datagps_Id fetched; it is sent to the
         /// procedure on each call.
         /// </summary>
-        private int _lastId;
+        private long _lastId;
         private string _cs;
 
         /// <summary>
@@ -40,13 +40,13 @@ namespace LocalCache.cymerioDataSetTableAdapters
             // With no rows, Compute would return DBNull and the cast would throw, so the last id
             // is kept and the next call repeats the same query.
             if (table.Count > 0)
-                _lastId = (int)table.Compute("MAX(Datagps_Id)", "");
+                _lastId = (long)table.Compute("MAX(Datagps_Id)", "");
             return table;
 
 
         }
 
-        private cymerioDataSet.onlineDataTable getHistoryData(int lastId)
+        private cymerioDataSet.onlineDataTable getHistoryData(long lastId)
         {
 
             cymerioDataSet.onlineDataTable historyDataTable = new cymerioDataSet.onlineDataTable();
@@ -54,7 +54,7 @@ namespace LocalCache.cymerioDataSetTableAdapters
             {
 
                 command.CommandType = CommandType.StoredProcedure;
-                command.Parameters.Add("?id", MySqlDbType.Int32).Value = lastId;
+                command.Parameters.Add("?id", MySqlDbType.Int64).Value = lastId;
 
                 using (var connection = new MySqlConnection(CS))
                 {
