@@ -1,5 +1,8 @@
 namespace TrackControl.Notification
 {
+     /// <summary>Переход мастера к следующему состоянию</summary>
+     public delegate void StateHandler(IState state);
+
      /// <summary>Интерфейс состояния</summary>
      public interface IState
      {

@@ -24,7 +24,7 @@ namespace TrackControl.Notification
         public int TimeForDelete
         {
             // Default 24 hours; a stored value that is not an integer makes Convert throw.
-            get { return Convert.ToInt32(Parameters.ReadParTotal(Parameters.NUMPAR.NOTICE_viewTime, "24")); }
+            get { return Convert.ToInt32(Parameters.ReadParTotal(Parameters.Numpar.NtfTimeForDelete, "24")); }
             set 
             {
                 int outInt;
@@ -32,7 +32,7 @@ namespace TrackControl.Notification
                 // always stored.
                 if (Int32.TryParse(value.ToString(), out outInt))
                 {
-                    Parameters.SetParTotal(Parameters.NUMPAR.NOTICE_viewTime, outInt.ToString());
+                    Parameters.SetParTotal(Parameters.Numpar.NtfTimeForDelete, outInt.ToString());
                 }
             }
         }
@@ -43,30 +43,30 @@ namespace TrackControl.Notification
         public int TimeForControl
         {
             // Default 12 hours.
-            get { return Convert.ToInt32(Parameters.ReadParTotal(Parameters.NUMPAR.NOTICE_controlHour, "12")); }
+            get { return Convert.ToInt32(Parameters.ReadParTotal(Parameters.Numpar.NtfTimeForControl, "12")); }
             set
             {
                 int outInt;
                 if (Int32.TryParse(value.ToString(), out outInt))
                 {
-                    Parameters.SetParTotal(Parameters.NUMPAR.NOTICE_controlHour, outInt.ToString());
+                    Parameters.SetParTotal(Parameters.Numpar.NtfTimeForControl, outInt.ToString());
                 }
             }
         }
 
         /// <summary>
-        /// Период в минутах, с которым происходит опрос объектов на наличие актуальных событий
+        /// Период в секундах, с которым происходит опрос объектов на наличие актуальных событий
         /// </summary>
         public int TimePeriod
         {
-            // Default 5 minutes.
-            get { return Convert.ToInt32(Parameters.ReadParTotal(Parameters.NUMPAR.NOTICE_controlPeriod, "5")); }
+            // Default 5 seconds.
+            get { return Convert.ToInt32(Parameters.ReadParTotal(Parameters.Numpar.NtfTimePeriod, "5")); }
             set
             {
                 int outInt;
                 if (Int32.TryParse(value.ToString(), out outInt))
                 {
-                    Parameters.SetParTotal(Parameters.NUMPAR.NOTICE_controlPeriod, outInt.ToString());
+                    Parameters.SetParTotal(Parameters.Numpar.NtfTimePeriod, outInt.ToString());
                 }
             }
         }
@@ -737,7 +737,7 @@ namespace TrackControl.Notification
             return result;
         }
 
-        private bool IsEventInLog(int gpsID)
+        private bool IsEventInLog(long gpsID)
         {
             return NoticeProvider.IsEventInLog(gpsID, Id);
         }

@@ -15,6 +15,11 @@ namespace TrackControl.Notification
 
         public static event MethodInvoker LogChanged;
 
+        public bool IsActive
+        {
+            get { return _isActive; }
+        }
+
         /// <summary>
         /// The polling period is read once, in seconds. A value of 30 becomes a 30000 ms timer
         /// interval.
@@ -83,7 +88,7 @@ namespace TrackControl.Notification
                 _nis.ForEach(ni =>
                 {
                     if (gps.Time.Subtract(ni.TimeStartControl).TotalSeconds > 0)
-                        if (ni.CheckEvent(gps))
+                        if (ni.CheckEvent(gps) && LogChanged != null)
                             LogChanged();
                 });
                 _lastGPSId = (int)gps.Id;
@@ -91,7 +96,7 @@ namespace TrackControl.Notification
 
             _nis.ForEach(ni =>
             {
-                if (ni.CheckState())
+                if (ni.CheckState() && LogChanged != null)
                     LogChanged();
             });
         }

@@ -823,7 +823,7 @@ namespace TrackControl.Notification
         /// Получение флага наличия записи в журнале срабатывания
         /// по идет записи и ID_main
         /// </summary>
-        public static bool IsEventInLog(int gpsId, int niId)
+        public static bool IsEventInLog(long gpsId, int niId)
         {
             using (ConnectMySQL cn = new ConnectMySQL())
             {

@@ -74,6 +74,7 @@ namespace TrackControl.Notification
 				// Passes 0 as the second argument, and the radio value is converted to bool, so 1
 				// gives true.
 				NoticeLogicSensor item = new NoticeLogicSensor(_formWizard.Ni, 0, Convert.ToBoolean(_formWizard.rgLogicSensors.EditValue));
+				_formWizard.Ni.ClearSubItems<NoticeLogicSensor>();
 				_formWizard.Ni.AddSubItem(item);
 				return true;
 			}

@@ -193,7 +193,7 @@ namespace TrackControl.General
             return (int)MySqlCmd.LastInsertedId;
         }
 
-        public int ExecuteNonQueryCommand(string sSQL, MySqlParameter[] paramArray)
+        public int ExecuteNonQueryCommand(string sSQL, params MySqlParameter[] paramArray)
         {
             MySqlCommand MySqlCmd = new MySqlCommand();
             MySqlCmd.Connection = cnn;

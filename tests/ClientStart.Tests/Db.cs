@@ -1,4 +1,5 @@
 using System;
+using TrackControl.General;
 using TrackControl.General.DatabaseDriver;
 
 namespace ClientStart.Tests
@@ -13,6 +14,7 @@ namespace ClientStart.Tests
         public static void Use()
         {
             new DriverDb(ConnectionString, true).Dispose();
+            ConnectMySQL.ConnectionString = ConnectionString;
         }
 
         public static void Exec(string sql)

@@ -58,6 +58,8 @@ namespace ClientStart.Tests
         public void MainFormOpensTheSettingsModeAndLeavesIt()
         {
             loginAdmin();
+            // the notifier runs only with an active rule
+            Db.Exec("INSERT INTO ntf_main (Title, IsActive) VALUES ('clientstart rule', 1)");
             Singleton<AppController>.Instance.RunNotifier();
             MainForm main = new MainForm();
             main.Show();
@@ -72,6 +74,8 @@ namespace ClientStart.Tests
 
             main.Close();
             Assert.True(Singleton<AppModel>.Instance.Notifier.IsActive);
+            Singleton<AppController>.Instance.StopNotifier();
+            Db.Exec("DELETE FROM ntf_main WHERE Title = 'clientstart rule'");
         }
 
         [Fact]

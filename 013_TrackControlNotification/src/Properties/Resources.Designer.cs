@@ -456,7 +456,7 @@ namespace TrackControl.Notification.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to  секунд.
+        ///   Looks up a localized string similar to  минут.
         /// </summary>
         internal static string LossDataTime {
             get {
@@ -474,7 +474,7 @@ namespace TrackControl.Notification.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to  секунд.
+        ///   Looks up a localized string similar to  минут.
         /// </summary>
         internal static string LossGPSTime {
             get {

@@ -25,7 +25,7 @@ namespace TrackControl
         /// </summary>
         public void RunNotifier()
         {
-            Singleton<AppModel>.Instance.Notifier.IsActive = true;
+            Singleton<AppModel>.Instance.Notifier.Start();
         }
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace TrackControl
         /// </summary>
         public void StopNotifier()
         {
-            Singleton<AppModel>.Instance.Notifier.IsActive = false;
+            Singleton<AppModel>.Instance.Notifier.Stop();
         }
     }
 }

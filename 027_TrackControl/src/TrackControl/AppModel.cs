@@ -1,6 +1,7 @@
 using LocalCache;
 using TrackControl.General;
 using TrackControl.General.DatabaseDriver;
+using TrackControl.Notification;
 using TrackControl.Vehicles;
 
 namespace TrackControl
@@ -10,7 +11,7 @@ namespace TrackControl
     /// </summary>
     public class AppModel
     {
-        private readonly Notifier _notifier = new Notifier();
+        private NoticeMonitoring _notifier;
 
         /// <summary>
         /// Драйвер базы данных, проверенный при запуске (Program.Main)
@@ -33,19 +34,16 @@ namespace TrackControl
         public VehiclesModel VehiclesModel { get; set; }
 
         /// <summary>
-        /// Служба уведомлений
+        /// Служба уведомлений: создается при первом обращении (читает настройки из parameters),
+        /// запускает и останавливает её AppController
         /// </summary>
-        public Notifier Notifier
+        public NoticeMonitoring Notifier
         {
-            get { return _notifier; }
+            get
+            {
+                if (_notifier == null) _notifier = new NoticeMonitoring();
+                return _notifier;
+            }
         }
-    }
-
-    /// <summary>
-    /// Состояние службы уведомлений: запускает и останавливает её AppController
-    /// </summary>
-    public class Notifier
-    {
-        public bool IsActive { get; internal set; }
     }
 }

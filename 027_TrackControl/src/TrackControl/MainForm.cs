@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using TrackControl.General;
 using TrackControl.General.Core;
+using TrackControl.Notification;
 using TrackControl.Online;
 using TrackControl.Properties;
 using TrackControl.Tuning;
@@ -21,6 +22,8 @@ namespace TrackControl
         private IMode _previousMode;
 
         private MenuStrip _menu;
+        private ToolStripMenuItem _notifications;
+        private ToolStripMenuItem _noticesSettings;
         private Panel _content;
 
         public MainForm()
@@ -83,6 +86,27 @@ namespace TrackControl
             setMode(_tuningMode);
         }
 
+        /// <summary>
+        /// Переключатель службы уведомлений: отмечен, пока она работает
+        /// </summary>
+        private void notifications_Click(object sender, EventArgs e)
+        {
+            if (Singleton<AppModel>.Instance.Notifier.IsActive)
+                Singleton<AppController>.Instance.StopNotifier();
+            else
+                Singleton<AppController>.Instance.RunNotifier();
+            _notifications.Checked = Singleton<AppModel>.Instance.Notifier.IsActive;
+        }
+
+        private void noticesSettings_Click(object sender, EventArgs e)
+        {
+            using (NoticesForm form = new NoticesForm(Singleton<AppModel>.Instance.Notifier))
+            {
+                form.ShowDialog(this);
+            }
+            _notifications.Checked = Singleton<AppModel>.Instance.Notifier.IsActive;
+        }
+
         private void exit_Click(object sender, EventArgs e)
         {
             Close();
@@ -110,11 +134,21 @@ namespace TrackControl
             this._menu.SuspendLayout();
             this.SuspendLayout();
             // _menu
-            this._menu.Items.Add(menu(Resources.MainMenuMode,
+            bool notices = Singleton<UserBaseCurrent>.Instance.IsModuleVisible((int)TrackControlModules.Notifications);
+            this._notifications = item(Resources.MainMenuNotifications, this.notifications_Click);
+            this._notifications.Visible = notices;
+            this._noticesSettings = item(Resources.MainMenuNoticesSettings, this.noticesSettings_Click);
+            this._noticesSettings.Visible = notices;
+            ToolStripMenuItem mode = menu(Resources.MainMenuMode,
                 item(Resources.MainMenuModeMonitoring, this.monitoring_Click),
-                item(Resources.MainMenuModeExit, this.exit_Click)));
+                this._notifications,
+                item(Resources.MainMenuModeExit, this.exit_Click));
+            // the settings mode stops the service and starts it again
+            mode.DropDownOpening += delegate { this._notifications.Checked = Singleton<AppModel>.Instance.Notifier.IsActive; };
+            this._menu.Items.Add(mode);
             this._menu.Items.Add(menu(Resources.MainMenuServices,
-                item(Resources.MainMenuServicesSettings, this.settings_Click)));
+                item(Resources.MainMenuServicesSettings, this.settings_Click),
+                this._noticesSettings));
             this._menu.Items.Add(menu(Resources.MainMenuHelp,
                 item(Resources.MainMenuHelpAbout, this.about_Click)));
             this._menu.Name = "_menu";

@@ -1,0 +1,32 @@
+namespace TrackControl.Notification
+{
+     /// <summary>Виды условий информатора (значения страницы выбора вида и ntf_events.TypeEvent)</summary>
+     public enum NoticeSubItemTypes
+     {
+          ZoneControl = 0,
+          ChackZoneControl = ZoneControl,
+          SpeedControl = 1,
+          SensorControl = 2,
+          LossData = 3,
+          StopControl = 4,
+          LossPower = 5,
+          LossGPS = 6,
+          SensorLogicControl = 7
+     }
+
+     /// <summary>События контрольной зоны (ntf_events.ParInt1)</summary>
+     public enum ZoneEventTypes
+     {
+          EntryToZone = 0,
+          ExitFromZone = 1,
+          LocateInZone = 2,
+          LocateOutZone = 3
+     }
+
+     /// <summary>Биты событий питания в GpsData.Events</summary>
+     public enum OnGps : uint
+     {
+          AccessOn = 0x80,
+          AccessOff = 0x100
+     }
+}

@@ -1,0 +1,123 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid.Views.Grid;
+using TrackControl.Notification;
+using Xunit;
+
+namespace Notification.Tests
+{
+    [Collection("db")]
+    public class WizardTests : IDisposable
+    {
+        public WizardTests() { Db.Use(); }
+
+        public void Dispose() { Db.Clean(); }
+
+        /// <summary>Checks the radio button of the value, as a click does.</summary>
+        internal static void Choose(RadioGroup rg, int value)
+        {
+            rg.Controls.OfType<RadioButton>().Single(rb => ((RadioGroupItem)rb.Tag).Value.Equals(value)).Checked = true;
+        }
+
+        /// <summary>Selects the grid rows whose field holds the value.</summary>
+        internal static void Select(GridView gv, string field, int value)
+        {
+            gv.Grid.ClearSelection();
+            foreach (DataGridViewRow row in gv.Grid.Rows)
+                if (Convert.ToInt32(gv.GetDataRow(row.Index)[field]) == value) row.Selected = true;
+        }
+
+        private static int[] SelectedValues(GridView gv, string field)
+        {
+            return gv.GetSelectedRows().Select(h => Convert.ToInt32(gv.GetDataRow(h)[field])).ToArray();
+        }
+
+        private static int NewRuleId(string title)
+        {
+            return Db.Count("SELECT Id FROM ntf_main WHERE Title = @p0", title);
+        }
+
+        [Fact]
+        public void SpeedRuleIsWrittenAndReopensWithItsValues()
+        {
+            using (NoticeWizard w = new NoticeWizard(new NoticeItem()))
+            {
+                w.Show();
+                Choose(w.grSelectType, (int)NoticeSubItemTypes.SpeedControl);
+                w.sbNext.PerformClick();
+                Assert.Equal(1, w.PageIndex);
+                // no vehicle chosen: the page does not let the user on
+                w.gvVehicles.ClearSelection();
+                w.sbNext.PerformClick();
+                Assert.Equal(1, w.PageIndex);
+                Select(w.gvVehicles, "TID", Db.Mobitel);
+                w.sbNext.PerformClick();
+                Assert.Equal(5, w.PageIndex);
+                w.teSpeedMin.Text = "0";
+                w.teSpeedMax.Text = "60";
+                w.sbNext.PerformClick();
+                Assert.Equal(12, w.PageIndex);
+                w.sbBack.PerformClick();
+                Assert.Equal(5, w.PageIndex);
+                w.sbNext.PerformClick();
+                w.teTitle.Text = "ntf test speed";
+                w.sbFinish.PerformClick();
+                Assert.Equal(DialogResult.OK, w.DialogResult);
+            }
+
+            int id = NewRuleId("ntf test speed");
+            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM ntf_mobitels WHERE Id_main = @p0 AND MobitelId = @p1", id, Db.Mobitel));
+            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM ntf_events WHERE Id_main = @p0 AND TypeEvent = 1 AND ParDbl1 = 0 AND ParDbl2 = 60", id));
+            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM ntf_events WHERE Id_main = @p0", id));
+
+            using (NoticeWizard w = new NoticeWizard(new NoticeItem(id, NoticeItem.LoadRegime.Events_ZonesBrief_Veh)))
+            {
+                w.Show();
+                Assert.Equal((int)NoticeSubItemTypes.SpeedControl, w.grSelectType.EditValue);
+                w.sbNext.PerformClick();
+                Assert.Equal(new[] { Db.Mobitel }, SelectedValues(w.gvVehicles, "TID"));
+                w.sbNext.PerformClick();
+                Assert.Equal("60", w.teSpeedMax.Text);
+                w.teSpeedMax.Text = "80";
+                w.sbNext.PerformClick();
+                Assert.Equal("ntf test speed", w.teTitle.Text);
+                Assert.True((bool)w.cheActiveNotice.EditValue);
+                w.sbFinish.PerformClick();
+            }
+            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM ntf_events WHERE Id_main = @p0 AND ParDbl2 = 80", id));
+            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM ntf_events WHERE Id_main = @p0", id));
+        }
+
+        [Fact]
+        public void SensorRangeRuleGoesThroughTheRangePage()
+        {
+            using (NoticeWizard w = new NoticeWizard(new NoticeItem()))
+            {
+                w.Show();
+                Choose(w.grSelectType, (int)NoticeSubItemTypes.SensorControl);
+                w.sbNext.PerformClick();
+                Assert.Equal(2, w.PageIndex);
+                Select(w.gvSensors, "SID", Db.Sensor);
+                w.sbNext.PerformClick();
+                Assert.Equal(9, w.PageIndex);
+                w.teSensorBottom.Text = "10";
+                w.teSensorTop.Text = "x";
+                w.sbNext.PerformClick();
+                Assert.Equal(9, w.PageIndex);
+                w.teSensorTop.Text = "20";
+                Choose(w.rgSensorRange, 0);
+                w.sbNext.PerformClick();
+                Assert.Equal(12, w.PageIndex);
+                w.teTitle.Text = "ntf test sensor";
+                w.sbFinish.PerformClick();
+                Assert.Equal(DialogResult.OK, w.DialogResult);
+            }
+            int id = NewRuleId("ntf test sensor");
+            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM ntf_mobitels WHERE Id_main = @p0 AND MobitelId = @p1 AND SensorId = @p2", id, Db.Mobitel, Db.Sensor));
+            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM ntf_events WHERE Id_main = @p0 AND TypeEvent = 2 AND ParDbl1 = 10 AND ParDbl2 = 20 AND ParBool = 0", id));
+        }
+    }
+}
