@@ -123,6 +123,10 @@ namespace Notification.Tests
                 notifications.PerformClick();
                 Assert.False(Singleton<AppModel>.Instance.Notifier.IsActive);
                 Assert.False(notifications.Checked);
+
+                ToolStripMenuItem services = (ToolStripMenuItem)main.MainMenuStrip.Items[1];
+                ToolStripMenuItem rules = services.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Уведомления: правила и журнал");
+                Assert.Equal(new[] { "NoticesForm" }, Ui.ClosingModals(() => rules.PerformClick()));
             }
             finally
             {

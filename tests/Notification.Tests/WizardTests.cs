@@ -92,6 +92,32 @@ namespace Notification.Tests
         }
 
         [Fact]
+        public void ALogicSensorRulePassedTwiceKeepsOneCondition()
+        {
+            Db.Exec("INSERT INTO sensors (id, mobitel_id, Name, StartBit, Length) VALUES (@p0, @p1, 'ntf door', 8, 1)", Db.Sensor + 1, Db.Mobitel);
+            using (NoticeWizard w = new NoticeWizard(new NoticeItem()))
+            {
+                w.Show();
+                Choose(w.grSelectType, (int)NoticeSubItemTypes.SensorLogicControl);
+                w.sbNext.PerformClick();
+                Assert.Equal(3, w.PageIndex);
+                Select(w.gvLogicSensors, "SID", Db.Sensor + 1);
+                w.sbNext.PerformClick();
+                Assert.Equal(10, w.PageIndex);
+                w.sbNext.PerformClick();
+                w.sbBack.PerformClick();
+                Assert.Equal(10, w.PageIndex);
+                Choose(w.rgLogicSensors, 0);
+                w.sbNext.PerformClick();
+                w.teTitle.Text = "ntf test door";
+                w.sbFinish.PerformClick();
+            }
+            int id = NewRuleId("ntf test door");
+            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM ntf_events WHERE Id_main = @p0 AND TypeEvent = 7", id));
+            Assert.Equal(0, Db.Count("SELECT ParBool FROM ntf_events WHERE Id_main = @p0 AND TypeEvent = 7", id));
+        }
+
+        [Fact]
         public void SensorRangeRuleGoesThroughTheRangePage()
         {
             using (NoticeWizard w = new NoticeWizard(new NoticeItem()))
