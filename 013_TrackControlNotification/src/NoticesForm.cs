@@ -161,9 +161,9 @@ namespace TrackControl.Notification
                 new[] { "", Resources.Description, Resources.Active, Resources.NoticePopup, Resources.Vehicle, Resources.CHZ,
                         Resources.SpeedMin, Resources.SpeedMax, Resources.Stop, Resources.LossData, Resources.LossGPS });
             sbAdd = button(page, Resources.Add, 10, sbAdd_Click);
-            sbEdit = button(page, Resources.Edit, 120, sbEdit_Click);
-            sbDelete = button(page, Resources.Delete, 230, sbDelete_Click);
-            sbActive = button(page, Resources.NoticeSwitch, 340, sbActive_Click);
+            sbEdit = button(page, Resources.Edit, 150, sbEdit_Click);
+            sbDelete = button(page, Resources.Delete, 290, sbDelete_Click);
+            sbActive = button(page, Resources.NoticeSwitch, 430, sbActive_Click);
             tabs.TabPages.Add(page);
 
             page = new TabPage(Resources.Notifications);
@@ -171,8 +171,8 @@ namespace TrackControl.Notification
                 new[] { "Id", "DateEvent", "NumberPlate", "Infor", "Speed", "IsRead" },
                 new[] { "", Resources.Date, Resources.Number, Resources.Event, Resources.Speed, "Прочитано" });
             sbRead = button(page, "Прочитано", 10, sbRead_Click);
-            sbClearLog = button(page, Resources.Delete, 120, sbClearLog_Click);
-            sbRefresh = button(page, Resources.Refresh, 230, sbRefresh_Click);
+            sbClearLog = button(page, Resources.Delete, 150, sbClearLog_Click);
+            sbRefresh = button(page, Resources.Refresh, 290, sbRefresh_Click);
             dgvLocation = new DataGridView();
             dgvLocation.ReadOnly = true;
             dgvLocation.AllowUserToAddRows = false;
@@ -222,7 +222,7 @@ namespace TrackControl.Notification
             SimpleButton sb = new SimpleButton();
             sb.Text = text;
             sb.Location = new Point(left, 8);
-            sb.Size = new Size(104, 26);
+            sb.Size = new Size(130, 26);
             sb.Click += click;
             page.Controls.Add(sb);
             return sb;

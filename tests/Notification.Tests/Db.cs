@@ -35,6 +35,9 @@ namespace Notification.Tests
             Exec("DELETE FROM ntf_mobitels WHERE Id_main IN (SELECT Id FROM ntf_main WHERE Title LIKE 'ntf test%')");
             Exec("DELETE FROM ntf_events WHERE Id_main IN (SELECT Id FROM ntf_main WHERE Title LIKE 'ntf test%')");
             Exec("DELETE FROM ntf_main WHERE Title LIKE 'ntf test%'");
+            // a deleted rule leaves its vehicles and conditions (NoticeProvider.DeleteRecord removes the main row only)
+            Exec("DELETE FROM ntf_mobitels WHERE Id_main NOT IN (SELECT Id FROM ntf_main)");
+            Exec("DELETE FROM ntf_events WHERE Id_main NOT IN (SELECT Id FROM ntf_main)");
             Exec("DELETE FROM online WHERE Mobitel_ID = @p0", Mobitel);
             Exec("DELETE FROM sensors WHERE mobitel_id = @p0", Mobitel);
             Exec("DELETE FROM vehicle WHERE Mobitel_id = @p0", Mobitel);
