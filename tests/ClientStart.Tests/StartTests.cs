@@ -74,6 +74,58 @@ namespace ClientStart.Tests
             Assert.True(Singleton<AppModel>.Instance.Notifier.IsActive);
         }
 
+        private static void type(DataGridView grid, DataGridViewCell cell, string text)
+        {
+            grid.CurrentCell = cell;
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+        }
+
+        [Fact]
+        public void UsersPageAddsSavesAndDeletesAUser()
+        {
+            loginAdmin();
+            MainForm main = new MainForm();
+            try
+            {
+                main.Show();
+                ((ToolStripMenuItem)main.MainMenuStrip.Items[1]).DropDownItems[0].PerformClick();
+                TuningForm tuning = main.Controls.Find("TuningForm", true).OfType<TuningForm>().Single();
+                DataGridView grid = (DataGridView)tuning.Controls.Find("_grid", true)[0];
+                BindingNavigator nav = (BindingNavigator)tuning.Controls.Find("_navigator", true)[0];
+                Button save = (Button)tuning.Controls.Find("_saveBtn", true)[0];
+
+                nav.Items["bindingNavigatorAddNewItem"].PerformClick();
+                DataGridViewRow row = grid.CurrentRow;
+                type(grid, row.Cells[0], "h10user");
+                // no password yet: PasswordNeeded
+                Assert.Single(Ui.ClosingModals(save.PerformClick));
+                Assert.Equal(-1, UserBaseProvider.GetUserID("h10user"));
+
+                type(grid, row.Cells[1], "pw");
+                grid.CurrentCell = row.Cells[2];
+                grid.BeginEdit(true);
+                ((IDataGridViewEditingCell)grid.CurrentCell).EditingCellFormattedValue = true;
+                grid.NotifyCurrentCellDirty(true);
+                grid.EndEdit();
+                Assert.Empty(Ui.ClosingModals(save.PerformClick));
+                UserBase ub = new UserBase();
+                Assert.True(ub.Validate(UserBaseProvider.GetUserID("h10user"), "pw"));
+                Assert.True(ub.Admin);
+
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => "h10user".Equals(r.Cells[0].Value)).Cells[0];
+                nav.Items["bindingNavigatorDeleteItem"].PerformClick();
+                Assert.Equal(-1, UserBaseProvider.GetUserID("h10user"));
+                Assert.DoesNotContain(grid.Rows.Cast<DataGridViewRow>(), r => "h10user".Equals(r.Cells[0].Value));
+            }
+            finally
+            {
+                main.Close();
+                Db.Exec("DELETE FROM users_list WHERE Name = 'h10user'");
+            }
+        }
+
         [Fact]
         public void UnexpectedErrorIsShown()
         {

@@ -15,6 +15,8 @@ namespace TrackControl.Tuning
     {
         private readonly UserControl _view;
         private readonly DataGridView _grid;
+        private readonly BindingSource _usersSource;
+        private readonly BindingNavigator _navigator;
         private BindingList<UserBase> _users;
 
         public UsersTuning()
@@ -24,12 +26,27 @@ namespace TrackControl.Tuning
                 Dock = DockStyle.Fill,
                 AutoGenerateColumns = false,
                 AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
-                Name = "_grid"
+                Name = "_grid",
+                AllowUserToAddRows = false,
+                AllowUserToDeleteRows = false
             };
             _grid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "Name", HeaderText = Resources.UsersColumn });
             _grid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "PasswordGrid", HeaderText = Resources.Password });
             _grid.Columns.Add(new DataGridViewCheckBoxColumn { DataPropertyName = "Admin", HeaderText = Resources.Admin });
-            _grid.UserDeletingRow += grid_UserDeletingRow;
+            _usersSource = new BindingSource();
+            _grid.DataSource = _usersSource;
+
+            // Строки добавляются и удаляются кнопками навигатора, как в SettingSensorUser
+            _navigator = new BindingNavigator(true) { BindingSource = _usersSource, Dock = DockStyle.Top, Name = "_navigator" };
+            ToolStripItem addNewItem = _navigator.AddNewItem;
+            addNewItem.Name = "bindingNavigatorAddNewItem";
+            _navigator.AddNewItem = null;
+            addNewItem.Click += bindingNavigatorAddNewItem_Click;
+            // Удаление сначала убирает пользователя из users_list, потом строку из списка
+            ToolStripItem deleteItem = _navigator.DeleteItem;
+            deleteItem.Name = "bindingNavigatorDeleteItem";
+            _navigator.DeleteItem = null;
+            deleteItem.Click += bindingNavigatorDeleteItem_Click;
 
             Button saveBtn = new Button { Text = Resources.Save, Image = Shared.Save, Dock = DockStyle.Bottom, Height = 30, Name = "_saveBtn" };
             saveBtn.Click += saveBtn_Click;
@@ -37,6 +54,7 @@ namespace TrackControl.Tuning
             _view = new UserControl();
             _view.Controls.Add(_grid);
             _view.Controls.Add(saveBtn);
+            _view.Controls.Add(_navigator);
 
             Advise();
         }
@@ -59,21 +77,22 @@ namespace TrackControl.Tuning
         public void Advise()
         {
             _users = UserBaseProvider.GetList();
-            _grid.DataSource = _users;
+            _usersSource.DataSource = _users;
         }
 
         public void Release()
         {
-            _grid.DataSource = null;
+            _usersSource.DataSource = null;
         }
 
         private void saveBtn_Click(object sender, EventArgs e)
         {
             _grid.EndEdit();
+            _usersSource.EndEdit();
 
             foreach (UserBase ub in _users)
             {
-                if (!ub.Save())
+                if ((ub.IsNew && String.IsNullOrEmpty(ub.Name)) || !ub.Save())
                 {
                     XtraMessageBox.Show(Resources.PasswordNeeded, Resources.Users, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
@@ -81,10 +100,18 @@ namespace TrackControl.Tuning
             }
         }
 
-        private void grid_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
+        private void bindingNavigatorAddNewItem_Click(object sender, EventArgs e)
         {
-            UserBase ub = e.Row.DataBoundItem as UserBase;
-            if (ub != null && !ub.IsNew) e.Cancel = !ub.Delete();
+            // BindingSource.AddNew в Mono не делает новую строку текущей
+            _usersSource.Position = _usersSource.IndexOf(_usersSource.AddNew());
+        }
+
+        private void bindingNavigatorDeleteItem_Click(object sender, EventArgs e)
+        {
+            UserBase ub = _usersSource.Current as UserBase;
+            if (ub == null) return;
+            if (!ub.IsNew && !ub.Delete()) return;
+            _usersSource.RemoveCurrent();
         }
     }
 }
