@@ -76,7 +76,7 @@ namespace TrackControl.General
             // SetPassword.
             get 
             {
-                if (_password == null || _password.Length == 0) return "";
+                if (_password == null || _password.Length == 0 || !IsPasswordSet()) return "";
                 else return "*****"; 
             }
             set 

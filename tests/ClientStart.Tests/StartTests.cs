@@ -82,6 +82,12 @@ namespace ClientStart.Tests
             grid.EndEdit();
         }
 
+        private static void click(ToolStripItem item)
+        {
+            Assert.True(item.Enabled);
+            item.PerformClick();
+        }
+
         [Fact]
         public void UsersPageAddsSavesAndDeletesAUser()
         {
@@ -96,8 +102,9 @@ namespace ClientStart.Tests
                 BindingNavigator nav = (BindingNavigator)tuning.Controls.Find("_navigator", true)[0];
                 Button save = (Button)tuning.Controls.Find("_saveBtn", true)[0];
 
-                nav.Items["bindingNavigatorAddNewItem"].PerformClick();
+                click(nav.Items["bindingNavigatorAddNewItem"]);
                 DataGridViewRow row = grid.CurrentRow;
+                Assert.Equal("", row.Cells[1].FormattedValue);
                 type(grid, row.Cells[0], "h10user");
                 // no password yet: PasswordNeeded
                 Assert.Single(Ui.ClosingModals(save.PerformClick));
@@ -115,7 +122,7 @@ namespace ClientStart.Tests
                 Assert.True(ub.Admin);
 
                 grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => "h10user".Equals(r.Cells[0].Value)).Cells[0];
-                nav.Items["bindingNavigatorDeleteItem"].PerformClick();
+                click(nav.Items["bindingNavigatorDeleteItem"]);
                 Assert.Equal(-1, UserBaseProvider.GetUserID("h10user"));
                 Assert.DoesNotContain(grid.Rows.Cast<DataGridViewRow>(), r => "h10user".Equals(r.Cells[0].Value));
             }

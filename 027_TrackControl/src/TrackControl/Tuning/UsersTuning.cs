@@ -46,6 +46,7 @@ namespace TrackControl.Tuning
             ToolStripItem deleteItem = _navigator.DeleteItem;
             deleteItem.Name = "bindingNavigatorDeleteItem";
             _navigator.DeleteItem = null;
+            deleteItem.Enabled = true;
             deleteItem.Click += bindingNavigatorDeleteItem_Click;
 
             Button saveBtn = new Button { Text = Resources.Save, Image = Shared.Save, Dock = DockStyle.Bottom, Height = 30, Name = "_saveBtn" };
