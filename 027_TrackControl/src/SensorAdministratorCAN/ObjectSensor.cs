@@ -1,5 +1,4 @@
 using TrackControl.Vehicles;
-using TrackControl.General.Impl;
 
 namespace SensorAdministratorCAN
 {

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Soap;
 
 using TrackControl.General;
-using TrackControl.General.Impl;
 using TrackControl.Vehicles;
 using TrackControl.Setting;
 using TrackControl.Setting.Control;

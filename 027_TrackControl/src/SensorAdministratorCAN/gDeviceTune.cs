@@ -116,10 +116,6 @@ namespace SensorAdministratorCAN
         public uint rs485_speed;
         List<CanSpeeds> list_can_speed;
 
-        /// <summary>
-        /// Only the receive and analog arrays are filled in the constructor; the other entries stay
-        /// null until GetSetting fills them, so SetSetting for those codes needs a prior read.
-        /// </summary>
         public sSetRs485rx[] ssRs485rx = new sSetRs485rx[8];
         public sSetRs485tx[] ssRs485tx = new sSetRs485tx[8];
         public sSetCount[] ssCnt = new sSetCount[4];
@@ -132,10 +128,20 @@ namespace SensorAdministratorCAN
             for (int i = 0; i < 8; i++)
             {
                 ssRs485rx[i] = new sSetRs485rx();
+                ssRs485tx[i] = new sSetRs485tx();
+            }
+            for (int i = 0; i < 4; i++)
+            {
+                ssCnt[i] = new sSetCount();
+                ssDin[i] = new sSetDin();
             }
             for (int i = 0; i < 8; i++)
             {
                 ssAin[i] = new sSetAin();
+            }
+            for (int i = 0; i < 2; i++)
+            {
+                ssDout[i] = new sSetDout();
             }
             list_can_speed = new List<CanSpeeds>();
             list_can_speed.Add(new CanSpeeds("500 kBs", 0x060506));

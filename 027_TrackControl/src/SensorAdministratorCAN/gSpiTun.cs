@@ -67,9 +67,7 @@ namespace SensorAdministratorCAN
             data[1] = 0x02;
             data[2] = 0x90;
             data[3] = (byte)GetSize();
-            // Byte 4 is filled from the address here, while GetSetting reads only packets whose
-            // byte 4 is zero.
-            data[4] = address;
+            data[4] = 0x00;
             Array.Copy(BitConverter.GetBytes(timeSend), 0, data, 5, 2);
             data[7] = address;
             for (int i = 0; i < numberDataUnit; i++)
