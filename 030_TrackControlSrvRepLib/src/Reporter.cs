@@ -6,7 +6,6 @@ using TrackControl.General.DatabaseDriver;
 using TrackControl.MySqlDal;
 using TrackControl.Reports;
 using TrackControl.SrvRepLib.Exceptions;
-using TrackControl.Statistics;
 using TrackControl.Vehicles;
 using TrackControl.Vehicles.DAL;
 
