@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using DevExpress.XtraEditors;
 using Agro.Utilites;
-using Agro.User;
 
 namespace Agro.Dictionaries
 {

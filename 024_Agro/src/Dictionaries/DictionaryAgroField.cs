@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using DevExpress.XtraEditors;
 using Agro.Utilites;
-using Agro.User;
 
 namespace Agro.Dictionaries
 {
@@ -66,6 +65,39 @@ namespace Agro.Dictionaries
         public DictionaryAgroField(int ID)
             : base(ID)
         {
+            GetProperties(ID);
+        }
+
+        /// <summary>
+        /// Группа полей, в которую входит поле
+        /// </summary>
+        public DictionaryAgroFieldGrp Group
+        {
+            get { return new DictionaryAgroFieldGrp(_Id_main); }
+        }
+
+        /// <summary>
+        /// Площадь поля, га
+        /// </summary>
+        public double AreaGa
+        {
+            get { return Square; }
+        }
+
+        /// <summary>
+        /// Код поля, привязанного к зоне (0 - нет)
+        /// </summary>
+        public int GetIdFromZoneId(int zoneId)
+        {
+            return _cnMySQL.GetScalarValueNull<int>("SELECT agro_field.Id FROM agro_field WHERE agro_field.Id_zone = " + zoneId + " ORDER BY agro_field.Id LIMIT 1", 0);
+        }
+
+        /// <summary>
+        /// Чтение свойств поля из БД
+        /// </summary>
+        public void GetProperties(int ID)
+        {
+            Id = ID;
             // The left join keeps a field without a matching zone; its Square then comes back NULL
             // and is read as 0.
             _sSQL = "SELECT   zones.Square, agro_field.* " +
@@ -191,9 +223,9 @@ namespace Agro.Dictionaries
         {
             // тест в заказ-наряде
             _sSQL = "SELECT " +
-                        "COUNT(agro_OrderT.Id) " +
+                        "COUNT(agro_ordert.Id) " +
                         "FROM " +
-                        "agro_OrderT WHERE   Id_field  = " + Id;
+                        "agro_ordert WHERE   Id_field  = " + Id;
 
             // Counts work orders for this field; NULL is taken as 0.
             int val = _cnMySQL.GetScalarValueNull<int>(_sSQL, 0);

@@ -207,14 +207,14 @@ namespace Agro.Dictionaries
         public override bool TestLinks()
         {
             _sSQL =
-            "SELECT   COUNT(agro_PriceT.Id) " +
-            "FROM   agro_PriceT " +
+            "SELECT   COUNT(agro_pricet.Id) " +
+            "FROM   agro_pricet " +
             "WHERE   `Id_unit`  = " + Id;
 
             // Null from the query is read as 0, which counts as having no linked price records.
             int iCnt = _cnMySQL.GetScalarValueNull<int>(_sSQL, 0);
 
-            // Deletion is allowed only while no row in agro_PriceT points to this unit through
+            // Deletion is allowed only while no row in agro_pricet points to this unit through
             // Id_unit.
             if (iCnt == 0)
                 return true;

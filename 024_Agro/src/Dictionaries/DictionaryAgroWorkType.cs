@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using DevExpress.XtraEditors;
 using Agro.Utilites;
-using Agro.User;
 
 namespace Agro.Dictionaries
 {
@@ -160,16 +159,16 @@ namespace Agro.Dictionaries
         {
             // тест в прайсе работ
             _sSQL = "SELECT " +
-                        "COUNT(agro_PriceT.Id) " +
+                        "COUNT(agro_pricet.Id) " +
                         "FROM " +
-                        "agro_PriceT WHERE   Id_work  = " + Id;
+                        "agro_pricet WHERE   Id_work  = " + Id;
 
             int val = _cnMySQL.GetScalarValueNull<int>(_sSQL, 0);
             // тест в заказ-нарядах
             _sSQL = "SELECT " +
-                        "COUNT(agro_OrderT.Id) " +
+                        "COUNT(agro_ordert.Id) " +
                         "FROM " +
-                        "agro_OrderT WHERE   Id_work  = " + Id;
+                        "agro_ordert WHERE   Id_work  = " + Id;
 
             // Both counts are added; any reference at all blocks deletion.
             val += _cnMySQL.GetScalarValueNull<int>(_sSQL, 0);

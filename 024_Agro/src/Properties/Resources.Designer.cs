@@ -46,6 +46,42 @@ namespace Agro.Properties {
             }
         }
         
+        internal static string ReportCombines {
+            get {
+                return ResourceManager.GetString("ReportCombines", resourceCulture);
+            }
+        }
+        
+        internal static string NoTransportSensorHopper {
+            get {
+                return ResourceManager.GetString("NoTransportSensorHopper", resourceCulture);
+            }
+        }
+        
+        internal static string RfidDisable {
+            get {
+                return ResourceManager.GetString("RfidDisable", resourceCulture);
+            }
+        }
+        
+        internal static string RfidNoCard {
+            get {
+                return ResourceManager.GetString("RfidNoCard", resourceCulture);
+            }
+        }
+        
+        internal static string FieldsProcessingExt {
+            get {
+                return ResourceManager.GetString("FieldsProcessingExt", resourceCulture);
+            }
+        }
+        
+        internal static string DriverVehicleAgregat {
+            get {
+                return ResourceManager.GetString("DriverVehicleAgregat", resourceCulture);
+            }
+        }
+        
         internal static string Add {
             get {
                 return ResourceManager.GetString("Add", resourceCulture);

@@ -83,6 +83,13 @@ namespace TrackControl
             setMode(_tuningMode);
         }
 
+        private void agro_Click(object sender, EventArgs e)
+        {
+            Agro.Documents.DocItem.VehiclesModel = Singleton<AppModel>.Instance.VehiclesModel;
+            Agro.Documents.DocItem.ZonesModel = Singleton<AppModel>.Instance.ZonesManager;
+            new Agro.AgroForm().Show();
+        }
+
         private void exit_Click(object sender, EventArgs e)
         {
             Close();
@@ -115,6 +122,10 @@ namespace TrackControl
                 item(Resources.MainMenuModeExit, this.exit_Click)));
             this._menu.Items.Add(menu(Resources.MainMenuServices,
                 item(Resources.MainMenuServicesSettings, this.settings_Click)));
+            ToolStripMenuItem modules = menu(Resources.MainMenuModules);
+            if (Singleton<UserBaseCurrent>.Instance.IsModuleVisible((int)TrackControlModules.Agro))
+                modules.DropDownItems.Add(item(Resources.MainMenuModulesAgro, this.agro_Click));
+            if (modules.DropDownItems.Count > 0) this._menu.Items.Add(modules);
             this._menu.Items.Add(menu(Resources.MainMenuHelp,
                 item(Resources.MainMenuHelpAbout, this.about_Click)));
             this._menu.Name = "_menu";

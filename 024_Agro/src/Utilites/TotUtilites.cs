@@ -1,0 +1,44 @@
+using System;
+using System.Data;
+using TrackControl.General;
+using TrackControl.General.DatabaseDriver;
+
+namespace Agro.Utilites
+{
+    /// <summary>
+    /// Общие утилиты модуля: чтение полей с NULL, выбор файла, дата наряда
+    /// </summary>
+    public static class TotUtilites
+    {
+        /// <summary>
+        /// Значение поля записи, а для NULL - значение по умолчанию
+        /// </summary>
+        public static object NDBNullReader(IDataRecord reader, string column, object valueIfNull)
+        {
+            object value = reader[column];
+            return value == DBNull.Value ? valueIfNull : value;
+        }
+
+        /// <summary>
+        /// Значение поля текущей записи драйвера БД, а для NULL - значение по умолчанию
+        /// </summary>
+        public static object NdbNullReader(this DriverDb db, string column, object valueIfNull)
+        {
+            object value = db[column];
+            return value == null || value == DBNull.Value ? valueIfNull : value;
+        }
+
+        public static string ShowOpenFileDialog(string title, string filter)
+        {
+            return StaticMethods.ShowOpenFileDialog(title, filter);
+        }
+
+        /// <summary>
+        /// Начало рабочих суток наряда, в которые попадает момент (настройки часа начала нет: 00:00)
+        /// </summary>
+        public static DateTime GetOrderDate(DateTime time)
+        {
+            return time.Date;
+        }
+    }
+}

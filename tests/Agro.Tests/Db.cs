@@ -1,0 +1,51 @@
+using System;
+using MySql.Data.MySqlClient;
+using TrackControl.General;
+using TrackControl.General.DatabaseDriver;
+
+namespace Agro.Tests
+{
+    /// <summary>The test database (env TC_MYSQL); test rows are named 'agr-%', trackers 8000-8099.</summary>
+    internal static class Db
+    {
+        public static readonly string ConnectionString =
+            (Environment.GetEnvironmentVariable("TC_MYSQL")
+            ?? "server=127.0.0.1;port=3306;database=trackcontrol;user id=tc;password=tc;").TrimEnd(';') + ";Use Procedure Bodies=false;";
+
+        public static void Use()
+        {
+            new DriverDb(ConnectionString, true).Dispose();
+            ConnectMySQL.ConnectionString = ConnectionString;
+            LocalCache.DataSetManager.ConnectionString = ConnectionString;
+            Clean();
+        }
+
+        /// <summary>Runs the SQL with its values as parameters @p0, @p1, ...; returns the first value.</summary>
+        public static object Exec(string sql, params object[] values)
+        {
+            using (var conn = new MySqlConnection(ConnectionString))
+            using (var cmd = new MySqlCommand(sql, conn))
+            {
+                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                conn.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        public static int Id(string sql, params object[] values)
+        {
+            return Convert.ToInt32(Exec(sql + "; SELECT LAST_INSERT_ID()", values));
+        }
+
+        public static void Clean()
+        {
+            Exec(@"
+DELETE FROM agro_pricet WHERE Comment LIKE 'agr-%';
+DELETE FROM agro_unit WHERE Name LIKE 'agr-%';
+DELETE FROM agro_field WHERE Id_main IN (SELECT Id FROM agro_fieldgroupe WHERE Name LIKE 'agr-%') OR Name LIKE 'agr-%';
+DELETE FROM agro_fieldgroupe WHERE Name LIKE 'agr-%';
+DELETE FROM zones WHERE Name LIKE 'agr-%';
+DELETE FROM zonesgroup WHERE Title LIKE 'agr-%';");
+        }
+    }
+}

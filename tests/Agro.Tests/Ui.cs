@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Agro.Tests
+{
+    /// <summary>Runs an action that may open modal windows; each one is handed to answer (or closed), their texts returned.</summary>
+    internal static class Ui
+    {
+        public static List<string> Modals(Action action, Func<Form, bool> answer = null)
+        {
+            List<string> seen = new List<string>();
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        seen.Add(f.GetType().Name + ": " + Texts(f));
+                        if (answer == null || !answer(f)) f.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return seen;
+        }
+
+        public static string Texts(Control c)
+        {
+            return c.Text + " " + string.Join(" ", c.Controls.Cast<Control>().Select(Texts));
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+    }
+}
