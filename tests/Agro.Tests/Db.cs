@@ -32,6 +32,25 @@ namespace Agro.Tests
             }
         }
 
+        public static System.Collections.Generic.List<object[]> Rows(string sql, params object[] values)
+        {
+            var rows = new System.Collections.Generic.List<object[]>();
+            using (var conn = new MySqlConnection(ConnectionString))
+            using (var cmd = new MySqlCommand(sql, conn))
+            {
+                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                conn.Open();
+                using (var reader = cmd.ExecuteReader())
+                    while (reader.Read())
+                    {
+                        object[] row = new object[reader.FieldCount];
+                        reader.GetValues(row);
+                        rows.Add(row);
+                    }
+            }
+            return rows;
+        }
+
         public static int Id(string sql, params object[] values)
         {
             return Convert.ToInt32(Exec(sql + "; SELECT LAST_INSERT_ID()", values));

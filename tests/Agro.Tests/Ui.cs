@@ -32,6 +32,15 @@ namespace Agro.Tests
             return c.Text + " " + string.Join(" ", c.Controls.Cast<Control>().Select(Texts));
         }
 
+        public static System.Collections.Generic.IEnumerable<T> All<T>(Control parent) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T) yield return (T)c;
+                foreach (T inner in All<T>(c)) yield return inner;
+            }
+        }
+
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
