@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Agro.Properties;
+using Agro.Reports.OrderReports;
+using Agro.Reports.OrderReports.DriversAgregatsWorks;
 using DevExpress.XtraEditors;
 using TrackControl.General;
 
@@ -26,6 +28,9 @@ namespace Agro
 
         private void InitReports()
         {
+            _reports.Add(new RepFieldsProcessingExt());
+            _reports.Add(new RepDriversAgregatsWorks());
+            _reports.Add(new RepDrivers());
             TabPage page = new TabPage(Resources.Reports) { Name = "_tpReports" };
             _lbReports = new ListBox { Dock = DockStyle.Left, Width = 200, Name = "_lbReports", IntegralHeight = false };
             FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 34, Name = "_reportBar" };

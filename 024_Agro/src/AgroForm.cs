@@ -326,6 +326,8 @@ namespace Agro
             grid.Name = "_gridDictionary";
             grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             grid.AllowUserToAddRows = false;
+            grid.ReadOnly = false;
+            grid.RowHeadersVisible = true;
             grid.DataError += delegate(object sender, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; };
 
             dictionaries.Controls.Add(grid);

@@ -59,6 +59,14 @@ namespace Agro.Tests
         public static void Clean()
         {
             Exec(@"
+DELETE FROM agro_ordert WHERE Comment LIKE 'agr-%';
+DELETE FROM agro_order WHERE Comment LIKE 'agr-%';
+DELETE FROM agro_work WHERE Name LIKE 'agr-%';
+DELETE FROM agro_agregat WHERE Name LIKE 'agr-%';
+DELETE FROM driver WHERE Family LIKE 'agr-%';
+DELETE FROM vehicle WHERE Mobitel_id BETWEEN 8000 AND 8099;
+DELETE FROM team WHERE Name LIKE 'agr-%';
+DELETE FROM mobitels WHERE Mobitel_ID BETWEEN 8000 AND 8099;
 DELETE FROM agro_pricet WHERE Comment LIKE 'agr-%';
 DELETE FROM agro_unit WHERE Name LIKE 'agr-%';
 DELETE FROM agro_field WHERE Id_main IN (SELECT Id FROM agro_fieldgroupe WHERE Name LIKE 'agr-%') OR Name LIKE 'agr-%';

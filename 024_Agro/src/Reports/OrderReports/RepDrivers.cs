@@ -4,9 +4,6 @@ using System.Windows.Forms;
 
 using TrackControl.General;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraGrid.Views.BandedGrid;
-using DevExpress.XtraPrinting;
 using System.Drawing;
 using Agro.Properties;
 

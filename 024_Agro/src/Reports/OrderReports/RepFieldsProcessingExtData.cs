@@ -4,6 +4,7 @@ using System.Data;
 using TrackControl.General;
 using TrackControl.General.DatabaseDriver;
 using TrackControl.General.DAL;
+using Agro.Documents;
 
 namespace Agro.Reports.OrderReports
 {

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Data;
 using TrackControl.General;
-using Agro.Agro.Reports.OrderReports.DriversAgregatsWorks;
 using DevExpress.XtraReports.UI;
 
 namespace Agro.Reports.OrderReports.DriversAgregatsWorks

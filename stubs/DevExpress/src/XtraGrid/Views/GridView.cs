@@ -13,6 +13,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             get { return _optionsPrint; }
         }
 
+        public int RowCount
+        {
+            get { return Grid.Rows.Count; }
+        }
+
         public void BestFitColumns()
         {
             Grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
