@@ -113,3 +113,12 @@ CREATE TABLE IF NOT EXISTS agro_agregat_vehicle (
   Id_vehicle INT NOT NULL DEFAULT 0,
   Id_sensor INT NOT NULL DEFAULT 0
 ) ENGINE=InnoDB;
+
+-- Work marks set by hand for a vehicle (start, optional end, work type): break points of its order day.
+CREATE TABLE IF NOT EXISTS agro_events_manual (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Id_mobitel INT NOT NULL DEFAULT 0,
+  Id_work INT NOT NULL DEFAULT 0,
+  TimeStart DATETIME NOT NULL,
+  TimeEnd DATETIME NULL
+) ENGINE=InnoDB;

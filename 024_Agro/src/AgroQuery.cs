@@ -79,6 +79,34 @@ namespace Agro
                 " AS Name FROM driver ORDER BY Name";
         }
 
+        public static class OrderItemControl
+        {
+            // {0} - строка наряда, {1} - объект, {2} - вид объекта, {3} - префикс параметров TimeStart/TimeEnd
+            public const string InsertIntoAgroOrdertControl = "INSERT INTO agro_ordert_control (Id_main, Id_object, Type_object, TimeStart, TimeEnd)" +
+                " VALUES ({0}, {1}, {2}, {3}TimeStart, {3}TimeEnd)";
+
+            // {0} - объект, {1} - запись, {2} - префикс параметров TimeStart/TimeEnd
+            public const string UpdateAgroOrdertControl = "UPDATE agro_ordert_control SET Id_object = {0}, TimeStart = {2}TimeStart," +
+                " TimeEnd = {2}TimeEnd WHERE Id = {1}";
+
+            // {0} - строка наряда, {1} - вид объекта, {2} - префикс параметров TimeStart/TimeEnd (записи, пересекающие интервал)
+            public const string SelectAgroOrdertControl = "SELECT Id, Id_object, Type_object, TimeStart, TimeEnd FROM agro_ordert_control" +
+                " WHERE Id_main = {0} AND Type_object = {1} AND TimeStart <= {2}TimeEnd AND TimeEnd >= {2}TimeStart ORDER BY TimeStart";
+        }
+
+        public static class OrderItem
+        {
+            // {0} - машина, {1} - префикс параметров DateStart/DateEnd (отметки работ, пересекающие сутки наряда)
+            public const string SelectAgroEventsManual = "SELECT Id, Id_work, TimeStart, TimeEnd FROM agro_events_manual" +
+                " WHERE Id_mobitel = {0} AND TimeStart <= {1}DateEnd AND (TimeEnd IS NULL OR TimeEnd >= {1}DateStart) ORDER BY TimeStart";
+        }
+
+        public static class TrackZonesFinder
+        {
+            // зоны полей
+            public const string SelectDistinctZones = "SELECT DISTINCT agro_field.Id_zone AS Zone_ID FROM agro_field WHERE agro_field.Id_zone > 0";
+        }
+
         public static class OrderReports
         {
             // {0} - префикс параметров DB/DE (начало рабочих суток, момент), {1} - поле, {2} - машина

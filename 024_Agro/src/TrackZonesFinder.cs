@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using TrackControl.General;
 using TrackControl.General.DatabaseDriver;
 using TrackControl.Vehicles;
+using Agro.Documents;
 
 namespace Agro
 {
