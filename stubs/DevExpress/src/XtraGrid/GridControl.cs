@@ -8,6 +8,40 @@ namespace DevExpress.XtraGrid
     {
         private ColumnView _mainView;
         private object _dataSource;
+        private readonly GridLevelNode _levelTree;
+
+        public GridControl()
+        {
+            _levelTree = new GridLevelNode(ShowDetail);
+        }
+
+        /// <summary>Detail views of the relations of the data: each shows, under the main view, the child rows of its current row.</summary>
+        public GridLevelNode LevelTree
+        {
+            get { return _levelTree; }
+        }
+
+        public void ForceInitialize()
+        {
+            if (_mainView != null) _mainView.Bind(_dataSource);
+        }
+
+        private void ShowDetail(string relationName, ColumnView view)
+        {
+            if (_mainView == null) return;
+            DataGridView detail = view.Grid;
+            if (!Controls.Contains(detail))
+            {
+                detail.Dock = DockStyle.Bottom;
+                detail.Height = Height / 2;
+                Controls.Add(detail);
+            }
+            if (_mainView.Grid.BindingContext == null) _mainView.Grid.BindingContext = new BindingContext();
+            detail.BindingContext = _mainView.Grid.BindingContext;
+            detail.AutoGenerateColumns = true;
+            detail.DataSource = _dataSource;
+            detail.DataMember = relationName;
+        }
 
         public ColumnView MainView
         {
