@@ -168,6 +168,18 @@ namespace BaseReports
             dataGridView = grid;
         }
 
+        /// <summary>
+        /// Кнопки печати, Excel, карты и графика: есть ли результаты у выбранного телетрека
+        /// </summary>
+        protected void EnableButton(bool enable)
+        {
+            printToolStripButton.Enabled = enable;
+            ExcelToolStripButton.Enabled = enable;
+            excelSplitButton.Enabled = enable;
+            showMapToolStripButton.Enabled = enable;
+            ShowGraphToolStripButton.Enabled = enable;
+        }
+
         protected void hideExcelSplitBtn()
         {
             excelSplitButton.Visible = false;

@@ -210,7 +210,7 @@ namespace ReportsOnFuelExpenses
             vehicleInfo = new VehicleInfo(mobitel_row);
 
             ReportsControl.GraphClearSeries();
-            buildGraph.AddGraphFuel(ReportTabControl.Graph, ReportTabControl.dataset, mobitel_row);
+            buildGraph.AddGraphFuel(AlgorithmType.MODE_FULL, ReportTabControl.Graph, ReportTabControl.dataset, mobitel_row);
             ReportsControl.ShowGraph(curMrow);
         }
 

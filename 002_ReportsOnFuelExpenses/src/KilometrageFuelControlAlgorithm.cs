@@ -1,7 +1,6 @@
 namespace ReportsOnFuelExpenses
 {
     using BaseReports.Procedure;
-    using BaseReports.ReportsDescription;
     using LocalCache;
     using ReportsOnFuelExpenses.Properties;
     using System;

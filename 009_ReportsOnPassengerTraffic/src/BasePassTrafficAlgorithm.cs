@@ -245,11 +245,11 @@ namespace ReportsOnPassengerTraffic
             {
                 // Выбрать данные с датчика пассажиропотока политы ExS.
                 if (PassengerSensor1Exists)
-                    CorrectValueSeries1.Add(gpsData.Id, (uint)calibrate.GetUserValue(gpsData.Sensors,
+                    CorrectValueSeries1.Add((int)gpsData.Id, (uint)calibrate.GetUserValue(gpsData.Sensors,
                         PassSensor1.Length, PassSensor1.StartBit, PassSensor1.K));
                 // Выбрать данные с датчика пассажиропотока типа ARI151.
                 if (PassengerSensor2Exists)
-                    CorrectValueSeries2.Add(gpsData.Id, (uint)calibrate.GetUserValue(gpsData.Sensors,
+                    CorrectValueSeries2.Add((int)gpsData.Id, (uint)calibrate.GetUserValue(gpsData.Sensors,
                         PassSensor2.Length, PassSensor2.StartBit, PassSensor2.K));
             }
         }

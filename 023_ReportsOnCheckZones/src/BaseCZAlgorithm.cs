@@ -27,20 +27,20 @@ namespace ReportsOnCheckZones
             this.czDataSet = CheckZonesDataSetCreator.GetDataSet();
         }
 
-        protected string BuildZoneDescr(string zoneName, PointLocationType pointLocationType, int dataGpsID)
+        protected string BuildZoneDescr(string zoneName, PointLocationType pointLocationType, long dataGpsID)
         {
             switch (pointLocationType)
             {
-                case PointLocationType.Before:
-                case PointLocationType.In:
-                case PointLocationType.After:
-                case PointLocationType.CrossOff:
+                case PointLocationType.CrossIn:
+                case PointLocationType.CrossOut:
+                case PointLocationType.BeginIn:
+                case PointLocationType.EndIn:
                     return string.Format(ZONE_DESCR_FORMAT, zoneName, CrossZonesAlgorithm.GetCrossTypeAsString(pointLocationType));
 
                 // Crossings without a real zone are described by the point's resolved location,
                 // falling back to raw coordinates.
-                case PointLocationType.BeforeNonExistent:
-                case PointLocationType.AfterNonExistent:
+                case PointLocationType.BeginOut:
+                case PointLocationType.EndOut:
                 {
                     cymerioDataSet.dataviewRow row = Algorithm.cymerioDataSet.dataview.FindByDataGps_ID(dataGpsID);
                     string str = Algorithm.FindLocation(new PointLatLng(row.Lat, row.Lon));

@@ -22,6 +22,11 @@ namespace ReportsOnCheckZones
     private DataTable dtReport, dtData;
 
     /// <summary>
+    /// выбранные контрольные зоны по телетрекам
+    /// </summary>
+    private List<ZonePoint> zonePointVehicle = new List<ZonePoint>();
+
+    /// <summary>
     /// конструктор
     /// </summary>
     public KZ_ReportAlgorithm()

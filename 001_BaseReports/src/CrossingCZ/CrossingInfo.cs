@@ -64,5 +64,24 @@ namespace BaseReports.CrossingCZ
             List<CrossingInfo> list;
             return _crossings.TryGetValue(mobitelId, out list) ? list.ToArray() : new CrossingInfo[0];
         }
+
+        /// <summary>
+        /// Число телетреков с пересечениями
+        /// </summary>
+        public int Count
+        {
+            get { return _crossings.Count; }
+        }
+
+        public int GetCrossingCount(int mobitelId)
+        {
+            List<CrossingInfo> list;
+            return _crossings.TryGetValue(mobitelId, out list) ? list.Count : 0;
+        }
+
+        public IEnumerable<CrossingInfo> GetCrossInfoCollection(int mobitelId)
+        {
+            return GetCrossInfoArray(mobitelId);
+        }
     }
 }

@@ -306,6 +306,14 @@ namespace BaseReports.Procedure {
 
         public static LocalCache.cymerioDataSet CymerioDataSet { get; set; }
 
+        /// <summary>
+        /// Набор данных отчетов (другое имя CymerioDataSet)
+        /// </summary>
+        protected static LocalCache.cymerioDataSet cymerioDataSet
+        {
+            get { return CymerioDataSet; }
+        }
+
         protected LocalCache.cymerioDataSet.sensorsRow[] S_rows
         {
             get { return s_rows; }
@@ -831,6 +839,14 @@ namespace BaseReports.Procedure {
       protected LocalCache.cymerioDataSet.mobitelsRow m_row
       {
           get { return bz; }
+      }
+
+      /// <summary>
+      /// Точки GPS выбранного телетрека (другое имя GpsDatas)
+      /// </summary>
+      protected TrackControl.Vehicles.GpsData[] d_rows
+      {
+          get { return GpsDatas; }
       }
 
       public static TrackControl.Vehicles.GpsData[] GpsDatas;

@@ -310,6 +310,18 @@ namespace ReportsOnFuelExpenses.Properties {
             }
         }
 
+        internal static string Movement {
+            get {
+                return ResourceManager.GetString("Movement", resourceCulture);
+            }
+        }
+
+        internal static string Parking {
+            get {
+                return ResourceManager.GetString("Parking", resourceCulture);
+            }
+        }
+
         internal static string Working {
             get {
                 return ResourceManager.GetString("Working", resourceCulture);

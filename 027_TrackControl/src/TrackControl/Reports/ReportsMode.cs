@@ -10,9 +10,12 @@ using DevExpress.XtraEditors;
 using Graph;
 using LocalCache;
 using LocalCache.cymerioDataSetTableAdapters;
+using ReportsOnFuelExpenses;
+using ReportsOnPassengerTraffic;
 using TrackControl.General;
 using TrackControl.General.Core;
 using TrackControl.General.DatabaseDriver;
+using TrackControl.MySqlDal;
 using TrackControl.Properties;
 using TrackControl.Reports;
 
@@ -92,8 +95,12 @@ namespace TrackControl.Reports
             _main = main;
             createView();
 
+            if (Singleton<AppModel>.Instance.ZonesManager != null)
+                Algorithm.ZonesModel = new ReportsZonesModel(Singleton<AppModel>.Instance.ZonesManager);
             _reports = new ReportsControl(DataSet, _graph);
             _reports.AddReport(new ParamOfMovingControl());
+            _reports.AddReport(new FuelExpensesControlDutDay());
+            _reports.AddReport(new PassTrafficDaily(new ReportPassZonesModel(new ReportPassZonesProvider(new DbCommon(DriverDb.ConnectionString)))));
             _reportsHost.Controls.Add(_reports);
 
             fillVehicles();
