@@ -4940,6 +4940,7 @@ namespace LocalCache {
                 base.Columns.Add(this.columnFuelingMinMaxAlgorithm);
                 this.columnTimeMinimMovingSize = new global::System.Data.DataColumn("TimeMinimMovingSize", typeof(global::System.TimeSpan), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnTimeMinimMovingSize);
+                this.columnTimeMinimMovingSize.DefaultValue = global::System.TimeSpan.Zero;
                 this.columnMinTimeSwitch = new global::System.Data.DataColumn("MinTimeSwitch", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnMinTimeSwitch);
                 this.columnMinTimeSwitch.DefaultValue = 0;
@@ -5453,7 +5454,7 @@ namespace LocalCache {
                 base.Columns.Add(this.columnsensor);
                 this.columnEvents = new global::System.Data.DataColumn("Events", typeof(uint), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnEvents);
-                this.columnDataGPS_ID = new global::System.Data.DataColumn("DataGPS_ID", typeof(long), null, global::System.Data.MappingType.Element);
+                this.columnDataGPS_ID = new global::System.Data.DataColumn("DataGPS_ID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDataGPS_ID);
             }
 

@@ -577,12 +577,9 @@ namespace LocalCache {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int MinTimeSwitch {
                 get {
-                    try {
-                        return ((int)(this[this.tablesetting.MinTimeSwitchColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'MinTimeSwitch\' in table \'setting\' is DBNull.", e);
-                    }
+                    // Not in the settings query: the column default stands for it (Mono's adapter leaves DBNull)
+                    object value = this[this.tablesetting.MinTimeSwitchColumn];
+                    return ((int)(value is global::System.DBNull ? this.tablesetting.MinTimeSwitchColumn.DefaultValue : value));
                 }
                 set {
                     this[this.tablesetting.MinTimeSwitchColumn] = value;
@@ -592,12 +589,9 @@ namespace LocalCache {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public double InclinometerMaxAngleAxisX {
                 get {
-                    try {
-                        return ((double)(this[this.tablesetting.InclinometerMaxAngleAxisXColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'InclinometerMaxAngleAxisX\' in table \'setting\' is DBNull.", e);
-                    }
+                    // Not in the settings query: the column default stands for it (Mono's adapter leaves DBNull)
+                    object value = this[this.tablesetting.InclinometerMaxAngleAxisXColumn];
+                    return ((double)(value is global::System.DBNull ? this.tablesetting.InclinometerMaxAngleAxisXColumn.DefaultValue : value));
                 }
                 set {
                     this[this.tablesetting.InclinometerMaxAngleAxisXColumn] = value;
@@ -607,12 +601,9 @@ namespace LocalCache {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public double InclinometerMaxAngleAxisY {
                 get {
-                    try {
-                        return ((double)(this[this.tablesetting.InclinometerMaxAngleAxisYColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'InclinometerMaxAngleAxisY\' in table \'setting\' is DBNull.", e);
-                    }
+                    // Not in the settings query: the column default stands for it (Mono's adapter leaves DBNull)
+                    object value = this[this.tablesetting.InclinometerMaxAngleAxisYColumn];
+                    return ((double)(value is global::System.DBNull ? this.tablesetting.InclinometerMaxAngleAxisYColumn.DefaultValue : value));
                 }
                 set {
                     this[this.tablesetting.InclinometerMaxAngleAxisYColumn] = value;
@@ -622,12 +613,9 @@ namespace LocalCache {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public System.TimeSpan TimeMinimMovingSize {
                 get {
-                    try {
-                        return ((global::System.TimeSpan)(this[this.tablesetting.TimeMinimMovingSizeColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'TimeMinimMovingSize\' in table \'setting\' is DBNull.", e);
-                    }
+                    // Not in the settings query: the column default stands for it (Mono's adapter leaves DBNull)
+                    object value = this[this.tablesetting.TimeMinimMovingSizeColumn];
+                    return ((global::System.TimeSpan)(value is global::System.DBNull ? this.tablesetting.TimeMinimMovingSizeColumn.DefaultValue : value));
                 }
                 set {
                     this[this.tablesetting.TimeMinimMovingSizeColumn] = value;

@@ -1,0 +1,110 @@
+using System;
+using System.Linq;
+using BaseReports.Procedure;
+using LocalCache;
+using LocalCache.cymerioDataSetTableAdapters;
+using TrackControl.General.DatabaseDriver;
+using TrackControl.Reports;
+using Xunit;
+
+namespace Reports.Tests
+{
+    /// <summary>The algorithms the reports of part 2 run: mileage, rotation, fuel level.</summary>
+    [Collection("db")]
+    public class EngineTests : IDisposable
+    {
+        public EngineTests()
+        {
+            Db.Use();
+        }
+
+        public void Dispose()
+        {
+            Db.Clean();
+        }
+
+        /// <summary>The reference tables and the day's points of the tracker, as the Reports mode loads them.</summary>
+        private static cymerioDataSet.mobitelsRow load(int mobitel)
+        {
+            cymerioDataSet ds = new cymerioDataSet();
+            DataSetManager.Fill(ds);
+            foreach (cymerioDataSet.mobitelsRow row in ds.mobitels)
+                row.Check = row.Mobitel_ID == mobitel;
+            string name = "";
+            new DataviewTableAdapter(DriverDb.ConnectionString).Fill(ds, Db.Day.AddHours(9), Db.Day.AddHours(12),
+                new System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true }, ref name, DataSetManager.GpsDatas64);
+            Algorithm.CymerioDataSet = ds;
+            Algorithm.Period = new ReportPeriod(Db.Day.AddHours(9), Db.Day.AddHours(12));
+            return ds.mobitels.FindByMobitel_ID(mobitel);
+        }
+
+        private static void run(IAlgorithm algorithm, cymerioDataSet.mobitelsRow m_row)
+        {
+            algorithm.SelectItem(m_row);
+            algorithm.Run();
+        }
+
+        /// <summary>10 min moving, 20 min stopped, 10 min moving, a point a minute; level in Sensor8.</summary>
+        private static void addTrip(int mobitel, Func<int, int> level)
+        {
+            Db.AddTracker(mobitel);
+            Db.AddTrack(mobitel, Enumerable.Range(0, 41)
+                .Select(m => new[] { m * 60, m <= 10 || m >= 30 ? 20 : 0, level(m) }).ToArray());
+        }
+
+        [Fact]
+        public void MileageSplitsTheTripIntoMovementAndParking()
+        {
+            addTrip(8250, m => 100);
+            cymerioDataSet.mobitelsRow m_row = load(8250);
+
+            run(new Kilometrage(), m_row);
+
+            cymerioDataSet.KilometrageReportRow[] rows = m_row.GetKilometrageReportRows();
+            Assert.Equal(new[] { "Движение", "Стоянка", "Движение" }, rows.Select(r => r.State));
+            // the stop runs from its first stopped point (10:11) to the next moving one (10:30)
+            Assert.Equal(TimeSpan.FromMinutes(19), rows[1].Interval);
+            Assert.Equal(0, rows[1].Distance);
+            Assert.True(rows[0].Distance > 5.5 && rows[0].Distance < 6.5, rows[0].Distance.ToString());
+        }
+
+        [Fact]
+        public void FuelLevelRisingInAStopIsAFueling()
+        {
+            Db.AddSensor(8251, "level", 0, 8, 15);
+            addTrip(8251, m => m < 15 ? 100 : 150);
+            cymerioDataSet.mobitelsRow m_row = load(8251);
+
+            run(new Kilometrage(), m_row);
+            run(new Fuel(), m_row);
+
+            cymerioDataSet.FuelReportRow fueling = m_row.GetFuelReportRows().Single();
+            Assert.Equal(50, fueling.dValue, 0);
+        }
+
+        [Fact]
+        public void RotationCountsEngineTimeInTheBands()
+        {
+            Db.AddTracker(8252);
+            Db.AddSensor(8252, "rpm", 0, 8, 7);
+            Db.Exec("INSERT INTO mobitels_rotate_bands (Mobitel_ID, Bound) VALUES (8252, 100), (8252, 200)");
+            Db.AddTrack(8252, Enumerable.Range(0, 21).Select(m => new[] { m * 60, 20, m < 10 ? 150 : 250 }).ToArray());
+            cymerioDataSet.mobitelsRow m_row = load(8252);
+
+            RotationEventArgs summary = null;
+            EventHandler handler = (s, e) => { if (e is RotationEventArgs) summary = (RotationEventArgs)e; };
+            Algorithm.Action += handler;
+            try
+            {
+                run(new Rotation(), m_row);
+            }
+            finally
+            {
+                Algorithm.Action -= handler;
+            }
+
+            Assert.NotEmpty(Algorithm.CymerioDataSet.RotateReport);
+            Assert.Equal(TimeSpan.FromMinutes(20), summary.Summary.EngineOnTime);
+        }
+    }
+}
