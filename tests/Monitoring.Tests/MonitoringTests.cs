@@ -28,6 +28,9 @@ namespace Monitoring.Tests
             Singleton<AppModel>.Instance.DbCommon = new DriverDb(Db.ConnectionString, true);
             DbCommon db = new DbCommon(Db.ConnectionString);
             Singleton<AppModel>.Instance.VehiclesModel = new VehiclesModel(new VehicleProvider(db), new DriverProvider(db));
+            LocalCache.cymerioDataSet ds = new LocalCache.cymerioDataSet();
+            LocalCache.DataSetManager.Fill(ds);
+            Singleton<AppModel>.Instance.DataSet = ds;
         }
 
         /// <summary>Opens Режим → Мониторинг in a new main window.</summary>

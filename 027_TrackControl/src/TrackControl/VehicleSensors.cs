@@ -206,7 +206,6 @@ namespace TrackControl
                     idAlgorithm = (int)Algorithms.FuelSensor;
                     userValue = calibrate.GetUserValue(_vehicle.LastPoint.Sensors, sensor.Length, sensor.StartBit, 
                         sensor.K, sensor.B, sensor.S);
-                    userValue = 0;
                 }
                 else if (relationAlgorithmRows != null && 
                     relationAlgorithmRows.Length > 0 && 

@@ -35,6 +35,7 @@ namespace TrackControl.Online
             _view.StopButton.Click += stop_Click;
             _view.TailBox.SelectedIndexChanged += tail_Changed;
             _view.CaptureButton.Click += capture_Click;
+            _view.SensorsButton.Click += sensors_Click;
             _main.SetView(_view);
         }
 
@@ -100,6 +101,28 @@ namespace TrackControl.Online
                 _view.MapView.Map.PanTo(ov.Track.LastPoint.LatLng);
         }
 
+        private void sensors_Click(object sender, EventArgs e)
+        {
+            showSensors();
+        }
+
+        /// <summary>
+        /// Датчики выбранной машины по её последней точке
+        /// </summary>
+        private void showSensors()
+        {
+            OnlineVehicle ov = _model.Current;
+            if (ov == null || ov.LastPoint == null)
+            {
+                _view.ShowSensors(new Sensor[0]);
+                return;
+            }
+            VehicleSensors sensors = new VehicleSensors(ov);
+            sensors.AssignVehicleModel(Singleton<AppModel>.Instance.VehiclesModel);
+            sensors.SetSensorValues();
+            _view.ShowSensors(ov.Sensors);
+        }
+
         /// <summary>
         /// Данные получены (поток пула): карта перерисовывается в потоке окна
         /// </summary>
@@ -146,6 +169,8 @@ namespace TrackControl.Online
                 map.ZoomAndCenterAll();
 
             _view.ShowStates(vehicles);
+            if (_view.SensorsButton.Checked)
+                showSensors();
         }
     }
 }

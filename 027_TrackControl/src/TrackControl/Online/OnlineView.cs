@@ -19,6 +19,8 @@ namespace TrackControl.Online
         public readonly ToolStripComboBox TailBox;
         public readonly ToolStripButton CaptureButton;
         public readonly ToolStripButton AutoZoomButton;
+        public readonly ToolStripButton SensorsButton;
+        public readonly ListView Sensors;
         public readonly VehicleTreeView Tree;
         public readonly ListView States;
         public readonly MapView MapView;
@@ -32,9 +34,11 @@ namespace TrackControl.Online
             TailBox.SelectedItem = 100;
             CaptureButton = new ToolStripButton(Resources.Online_Capture) { Name = "Online_Capture" };
             AutoZoomButton = new ToolStripButton(Resources.Online_AutoZoomHint) { Name = "Online_AutoZoom", CheckOnClick = true };
+            SensorsButton = new ToolStripButton(Resources.Online_SensorsState) { Name = "Online_SensorsState",
+                ToolTipText = Resources.Online_SensorsStateHint, CheckOnClick = true };
             Tools = new ToolStrip { Name = "_tools" };
             Tools.Items.AddRange(new ToolStripItem[] { StartButton, StopButton, new ToolStripLabel(Resources.Online_Tail), TailBox,
-                CaptureButton, AutoZoomButton });
+                CaptureButton, AutoZoomButton, SensorsButton });
 
             Tree = new VehicleTreeView(model) { Name = "_vehicles", Dock = DockStyle.Fill };
             States = new ListView { Name = "_states", Dock = DockStyle.Bottom, Height = 160, View = View.Details, FullRowSelect = true };
@@ -42,11 +46,16 @@ namespace TrackControl.Online
             States.Columns.Add(Resources.Speed, 60);
             States.Columns.Add(Resources.Time, 120);
             States.Columns.Add("", 200);
+            Sensors = new ListView { Name = "_sensors", Dock = DockStyle.Bottom, Height = 160, View = View.Details, Visible = false };
+            Sensors.Columns.Add(Resources.Sensors, 120);
+            Sensors.Columns.Add("", 150);
+            SensorsButton.CheckedChanged += delegate { Sensors.Visible = SensorsButton.Checked; };
             MapView = new MapView { Name = "_mapView", Dock = DockStyle.Fill };
 
             Panel left = new Panel { Name = "_left", Dock = DockStyle.Left, Width = 300 };
             left.Controls.Add(Tree);
             left.Controls.Add(States);
+            left.Controls.Add(Sensors);
             Controls.Add(MapView);
             Controls.Add(new Splitter { Dock = DockStyle.Left });
             Controls.Add(left);
@@ -70,6 +79,19 @@ namespace TrackControl.Online
                     ov.Speed.HasValue ? ov.Speed.Value.ToString("F0") : "",
                     ov.LastTime.HasValue ? ov.LastTime.Value.ToString("g") : "", ov.StateInfo }));
             States.EndUpdate();
+        }
+
+        /// <summary>
+        /// Показания датчиков выбранной машины
+        /// </summary>
+        public void ShowSensors(IEnumerable<Sensor> sensors)
+        {
+            Sensors.BeginUpdate();
+            Sensors.Items.Clear();
+            foreach (Sensor sensor in sensors)
+                Sensors.Items.Add(new ListViewItem(new[] { sensor.Name,
+                    String.IsNullOrEmpty(sensor.SensorValue) ? sensor.ValueStr : sensor.SensorValue }));
+            Sensors.EndUpdate();
         }
     }
 }
