@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -6,6 +7,7 @@ using DevExpress.XtraEditors;
 using TrackControl;
 using TrackControl.GMap;
 using TrackControl.Online;
+using TrackControl.Reports;
 using TrackControl.Reports.SpeedAnalyzer;
 using Xunit;
 
@@ -47,6 +49,52 @@ namespace Monitoring.Tests
                 find<SimpleButton>(speed, "_startBtn").PerformClick();
                 Assert.Equal(DrawTrackModes.None, map.DrawTrackMode);
                 speed.Close();
+            }
+            finally
+            {
+                if (main != null) main.Close();
+            }
+        }
+
+        /// <summary>A left click on the map at a point of its window.</summary>
+        private static void click(GoogleMapControl map, int x, int y)
+        {
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(map, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+        }
+
+        [Fact]
+        public void RouteCollectsClickedPointsAndDrawsNoTrackWithoutRoads()
+        {
+            MonitoringTests.Login();
+            MainForm main = null;
+            try
+            {
+                OnlineView view = MonitoringTests.OpenMonitoring(out main);
+                GoogleMapControl map = view.MapView.Map;
+                find<ToolStrip>(view.MapView, "_tools").Items["bbiCreateRoute"].PerformClick();
+                RouteCreater route = Application.OpenForms.OfType<RouteCreater>().Single();
+                Assert.Equal(DrawTrackModes.CreateRoute, map.DrawTrackMode);
+
+                click(map, 10, 10);
+                click(map, 60, 40);
+                ListView points = find<ListView>(route, "_points");
+                Assert.Equal(2, points.Items.Count);
+                Assert.Equal(2, map.Markers.Count);
+                Assert.True(map.Markers[0].Point.Lat > map.Markers[1].Point.Lat);
+
+                find<SimpleButton>(route, "_createBtn").PerformClick();
+                Assert.Empty(map.Tracks);
+                Assert.Equal(2, map.Markers.Count);
+
+                find<SimpleButton>(route, "_clearBtn").PerformClick();
+                Assert.Empty(points.Items);
+                Assert.Empty(map.Markers);
+
+                find<SimpleButton>(route, "_stopBtn").PerformClick();
+                Assert.Equal(DrawTrackModes.None, map.DrawTrackMode);
+                click(map, 20, 20);
+                Assert.Empty(map.Markers);
             }
             finally
             {

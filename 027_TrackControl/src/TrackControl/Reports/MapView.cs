@@ -20,6 +20,7 @@ namespace TrackControl.Reports
             _map = new GoogleMapControl { Name = "_map", Dock = DockStyle.Fill };
             _tools = new ToolStrip { Name = "_tools" };
             _tools.Items.Add(new ToolStripButton(Resources.SpeedMode, null, speedMode_Click) { Name = "SpeedMode" });
+            _tools.Items.Add(new ToolStripButton(Resources.bbiCreateRoute, null, createRoute_Click) { Name = "bbiCreateRoute" });
             Controls.Add(_map);
             Controls.Add(_tools);
         }
@@ -34,6 +35,11 @@ namespace TrackControl.Reports
             if (_speedAnalyzer == null)
                 _speedAnalyzer = new SpeedAnalyzerController(_map);
             _speedAnalyzer.ShowView(FindForm());
+        }
+
+        private void createRoute_Click(object sender, EventArgs e)
+        {
+            new RouterCreatorController(_map, FindForm()).Start();
         }
     }
 }
