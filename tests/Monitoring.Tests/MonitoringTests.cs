@@ -86,5 +86,45 @@ namespace Monitoring.Tests
                 Db.Clean();
             }
         }
+
+        [Fact]
+        public void MonitoringOpenedAgainPollsItsOwnVehicles()
+        {
+            Db.AddVehicle(6002);
+            Db.AddOnline(6002, 1, 48.10, 31.10, 10);
+            Login();
+            MainForm main = null;
+            try
+            {
+                OnlineView first = OpenMonitoring(out main);
+                first.StartButton.PerformClick();
+                // Сервис → Настройки, then Выход returns to the monitoring mode with a new view
+                ((ToolStripMenuItem)main.MainMenuStrip.Items[1]).DropDownItems[0].PerformClick();
+                Control tuning = main.Controls.Find("TuningForm", true)[0];
+                AllControls(tuning).OfType<Button>().First(b => b.Text == "Выход").PerformClick();
+                OnlineView view = main.Controls.Find("OnlineView", true).OfType<OnlineView>().Single();
+                Assert.NotSame(first, view);
+
+                Check(view, 6002);
+                view.StartButton.PerformClick();
+                WaitFor(() => view.MapView.Map.Tracks.Count > 0);
+                Assert.Single(view.MapView.Map.Markers);
+            }
+            finally
+            {
+                if (main != null) main.Close();
+                Db.Clean();
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control child in AllControls(c))
+                    yield return child;
+            }
+        }
     }
 }

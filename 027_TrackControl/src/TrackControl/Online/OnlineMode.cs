@@ -42,6 +42,12 @@ namespace TrackControl.Online
         public void Unadvise()
         {
             stop();
+            if (_controller != null)
+            {
+                // the next visit polls its own model
+                _controller.Handled -= controller_Handled;
+                _controller = null;
+            }
             _view.Parent = null;
             _view.Dispose();
             _view = null;
