@@ -14,6 +14,8 @@ using TrackControl.General;
 using TrackControl.General.Core;
 using TrackControl.General.DatabaseDriver;
 using TrackControl.MySqlDal;
+using TrackControl.Vehicles;
+using TrackControl.Zones;
 
 using TrackControl.Properties;
 
@@ -255,6 +257,9 @@ namespace TrackControl
             Singleton<UserBaseCurrent>.Instance.Server = driverDb.ServerName;
             Singleton<UserBaseCurrent>.Instance.Database = driverDb.DbName;
 
+            // Transport, drivers and control zones shared by the modes
+            Singleton<AppModel>.Instance.VehiclesModel = new VehiclesModel(new VehicleProvider(ncc), new DriverProvider(ncc));
+            Singleton<AppModel>.Instance.ZonesManager = new ZonesManager(new ZonesProvider(ncc), new ZoneGroupsProvider(ncc));
             // Reference tables of the reports (sensors, algorithms, vehicles, settings) for this session
             LocalCache.DataSetManager.ConnectionString = strConnect;
             LocalCache.cymerioDataSet dataSet = new LocalCache.cymerioDataSet();
