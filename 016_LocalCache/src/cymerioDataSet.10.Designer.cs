@@ -5454,7 +5454,7 @@ namespace LocalCache {
                 base.Columns.Add(this.columnsensor);
                 this.columnEvents = new global::System.Data.DataColumn("Events", typeof(uint), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnEvents);
-                this.columnDataGPS_ID = new global::System.Data.DataColumn("DataGPS_ID", typeof(int), null, global::System.Data.MappingType.Element);
+                this.columnDataGPS_ID = new global::System.Data.DataColumn("DataGPS_ID", typeof(long), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDataGPS_ID);
             }
 

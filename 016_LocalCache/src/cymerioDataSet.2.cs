@@ -692,12 +692,12 @@ namespace LocalCache {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int DataGPS_ID {
+            public long DataGPS_ID {
                 get {
                     try {
                         // DataGPS_ID is read as a plain int like Log_ID. A missing value throws,
                         // so test IsDataGPS_IDNull first.
-                        return ((int)(this[this.tableonline.DataGPS_IDColumn]));
+                        return ((long)(this[this.tableonline.DataGPS_IDColumn]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("The value for column \'DataGPS_ID\' in table \'online\' is DBNull.", e);
