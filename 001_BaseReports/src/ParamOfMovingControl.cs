@@ -147,7 +147,7 @@ namespace BaseReports
             // 
             ColumnDuration.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
             ColumnDuration.DataPropertyName = "Duration";
-            durationCellStyle.Format = "dd.HH:mm:ss";
+            durationCellStyle.Format = @"dd\.hh\:mm\:ss";
             durationCellStyle.NullValue = null;
             ColumnDuration.DefaultCellStyle = durationCellStyle;
             ColumnDuration.HeaderText = "Длительность";

@@ -175,6 +175,10 @@ namespace Reports.Tests
             Assert.Equal(TimeSpan.FromMinutes(1), speeding.Duration);
             Assert.Equal(111.12, speeding.MaxValue, 2);
             Assert.DoesNotContain(DataSet.TrafficDetailReport.Cast<cymerioDataSet.TrafficDetailReportRow>(), r => r.DescribeEvent.StartsWith("Критическое"));
+
+            // the tab's grid shows the row of the vehicle, duration as days.hours:minutes:seconds
+            DataGridView grid = (DataGridView)tab.Controls.Find("trafficDetailReportDataGridView", true)[0];
+            Assert.Equal("00.00:01:00", grid.Rows.Cast<DataGridViewRow>().Single().Cells["ColumnDuration"].FormattedValue);
         }
 
         [Fact]

@@ -113,7 +113,8 @@ namespace TrackControl.Reports
 
         public void RestoreLayout()
         {
-            _split.SplitterDistance = Math.Max(_split.Panel1MinSize, _split.Height * 2 / 3);
+            if (_split.Height > _split.Panel1MinSize + _split.Panel2MinSize)
+                _split.SplitterDistance = Math.Max(_split.Panel1MinSize, _split.Height * 2 / 3);
         }
 
         public void SaveLayout()
