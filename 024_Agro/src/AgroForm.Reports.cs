@@ -28,6 +28,7 @@ namespace Agro
 
         private void InitReports()
         {
+            _reports.Add(new RepVehicleUnloading());
             _reports.Add(new RepFieldsProcessingExt());
             _reports.Add(new RepDriversAgregatsWorks());
             _reports.Add(new RepDrivers());

@@ -260,6 +260,13 @@ namespace TrackControl
             // Transport, drivers and control zones shared by the modes
             Singleton<AppModel>.Instance.VehiclesModel = new VehiclesModel(new VehicleProvider(ncc), new DriverProvider(ncc));
             Singleton<AppModel>.Instance.ZonesManager = new ZonesManager(new ZonesProvider(ncc), new ZoneGroupsProvider(ncc));
+            BaseReports.Procedure.Algorithm.ZonesLocator = (ZonesManager)Singleton<AppModel>.Instance.ZonesManager;
+            // hopper unloading sensors of the vehicles (Agro unloading report)
+            foreach (Vehicle vehicle in Singleton<AppModel>.Instance.VehiclesModel.Vehicles)
+            {
+                LogicSensor unload = new LogicSensor((int)TrackControl.Reports.AlgorithmType.SensorUnload, vehicle.MobitelId);
+                if (unload.Id > 0) vehicle.LogicSensorUpload = unload;
+            }
             // Reference tables of the reports (sensors, algorithms, vehicles, settings) for this session
             LocalCache.DataSetManager.ConnectionString = strConnect;
             LocalCache.cymerioDataSet dataSet = new LocalCache.cymerioDataSet();

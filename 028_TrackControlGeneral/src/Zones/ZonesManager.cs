@@ -8,7 +8,7 @@ namespace TrackControl.Zones
     /// Менеджер контрольных зон из БД: дерево групп под корнем и их зоны.
     /// Группа 1 (zonesgroup) - сам корень: её зоны лежат прямо в корне.
     /// </summary>
-    public class ZonesManager : IZonesManager
+    public class ZonesManager : IZonesManager, IZonesLocator
     {
         private readonly ZonesGroup _root;
 
@@ -50,6 +50,26 @@ namespace TrackControl.Zones
                 if (zone.Id == id)
                     return zone;
             return null;
+        }
+
+        /// <summary>
+        /// Зоны, в которые попадает точка
+        /// </summary>
+        public List<IZone> GetZonesWithPoint(PointLatLng point)
+        {
+            List<IZone> zones = new List<IZone>();
+            foreach (IZone zone in Zones)
+                if (zone.BoundContains(point) && zone.Contains(point))
+                    zones.Add(zone);
+            return zones;
+        }
+
+        /// <summary>
+        /// Выбора зон пользователем в клиенте нет: отмеченными считаются все зоны
+        /// </summary>
+        public List<IZone> GetCheckedZonesWithPoint(PointLatLng point)
+        {
+            return GetZonesWithPoint(point);
         }
 
         public event Action<IEnumerable<IZone>> ZonesAdded;
