@@ -67,6 +67,7 @@ namespace Agro
             _reportPanel.Controls.Clear();
             report.ParentDataViewer = _reportPanel;
             _reportActive = report;
+            _btExport.Enabled = report.IsHasData;
         }
 
         public DateTime Begin
