@@ -93,13 +93,6 @@ namespace TrackControl
             setMode(_tuningMode);
         }
 
-        private void agro_Click(object sender, EventArgs e)
-        {
-            Agro.Documents.DocItem.VehiclesModel = Singleton<AppModel>.Instance.VehiclesModel;
-            Agro.Documents.DocItem.ZonesModel = Singleton<AppModel>.Instance.ZonesManager;
-            new Agro.AgroForm().Show();
-        }
-
         /// <summary>
         /// Переключатель службы уведомлений: отмечен, пока она работает
         /// </summary>
@@ -119,6 +112,13 @@ namespace TrackControl
                 form.ShowDialog(this);
             }
             _notifications.Checked = Singleton<AppModel>.Instance.Notifier.IsActive;
+        }
+
+        private void agro_Click(object sender, EventArgs e)
+        {
+            Agro.Documents.DocItem.VehiclesModel = Singleton<AppModel>.Instance.VehiclesModel;
+            Agro.Documents.DocItem.ZonesModel = Singleton<AppModel>.Instance.ZonesManager;
+            new Agro.AgroForm().Show();
         }
 
         private void exit_Click(object sender, EventArgs e)
