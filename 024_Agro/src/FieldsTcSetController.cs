@@ -1,4 +1,3 @@
-using Agro.AgroQuery;
 using Agro.Utilites;
 using System;
 using System.Data;
