@@ -28,6 +28,7 @@ namespace Agro
 
         private void InitReports()
         {
+            _reports.Add(new RepVehicleUnloading());
             _reports.Add(new RepFieldsProcessingExt());
             _reports.Add(new RepDriversAgregatsWorks());
             _reports.Add(new RepDrivers());
@@ -66,6 +67,7 @@ namespace Agro
             _reportPanel.Controls.Clear();
             report.ParentDataViewer = _reportPanel;
             _reportActive = report;
+            _btExport.Enabled = report.IsHasData;
         }
 
         public DateTime Begin

@@ -7,6 +7,9 @@ namespace TrackControl.GMap.MapProviders
 {
     public static class GMapProviders
     {
+        public static readonly OpenStreetMapProvider getOpenStreetMap = new OpenStreetMapProvider();
+        public static readonly RalriroNominatimProvider getRalriroNominatim = new RalriroNominatimProvider();
+
         /// <summary>
         /// Настройка провайдеров при старте
         /// </summary>
