@@ -105,7 +105,7 @@ namespace Reports.Tests
                 modes.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Отчеты").PerformClick();
 
                 ReportsControl reports = main.Controls.Find("ReportsControl", true).OfType<ReportsControl>().Single();
-                Assert.Equal(new[] { "Параметры движения" }, reports.Tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
+                Assert.Equal(new[] { "Параметры движения", "Расход топлива ДУТ по дням", "Пассажиропоток по дням" }, reports.Tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
                 CheckedListBox vehicles = (CheckedListBox)main.Controls.Find("vehicles", true)[0];
                 Assert.Contains("AA8201 \"Make Model\"", vehicles.Items.Cast<string>());
             }
@@ -123,7 +123,7 @@ namespace Reports.Tests
             try
             {
                 _mode.Advise(_view);
-                Assert.Equal(0, _mode.Reports.Tabs.TabPages.Count);
+                Assert.DoesNotContain("Параметры движения", _mode.Reports.Tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
             }
             finally
             {
