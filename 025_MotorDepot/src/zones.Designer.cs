@@ -2,6 +2,7 @@ using System;
 using System.Data.EntityClient;
 using System.Data.Objects;
 using System.Data.Objects.DataClasses;
+using System.Data.Metadata.Edm;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
 
@@ -10,6 +11,46 @@ using System.Runtime.Serialization;
 #region EDM Relationship Metadata
 
 [assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_object_zones_Zone_ID", "zones", RelationshipMultiplicity.One, typeof(MotorDepot.zones), "md_object", RelationshipMultiplicity.Many, typeof(MotorDepot.md_object))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_acs_roles_objects_md_acs_roles_Id", "md_acs_roles", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.acs_roles), "md_acs_roles_objects", RelationshipMultiplicity.Many, typeof(MotorDepot.acs_roles_objects))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_acs_users_md_acs_roles_Id", "acs_roles", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.acs_roles), "md_acs_users", RelationshipMultiplicity.Many, typeof(MotorDepot.acs_users))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_acs_users_md_enterprise_Id", "enterprise", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.enterprise), "md_acs_users", RelationshipMultiplicity.Many, typeof(MotorDepot.acs_users))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_acs_users_users_list_Id", "users_list", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.users_list), "acs_users", RelationshipMultiplicity.Many, typeof(MotorDepot.acs_users))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_loading_time_md_cargo_Id", "md_cargo", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.cargo), "md_loading_time", RelationshipMultiplicity.Many, typeof(MotorDepot.loading_time))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_loading_time_md_object_Id", "md_object", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.md_object), "loading_time", RelationshipMultiplicity.Many, typeof(MotorDepot.loading_time))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_log_md_object_Id", "md_object", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.md_object), "md_log", RelationshipMultiplicity.Many, typeof(MotorDepot.log))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_log_md_order_Id", "order", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.order), "md_log", RelationshipMultiplicity.Many, typeof(MotorDepot.log))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_log_md_waybill_Id", "waybill", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.waybill), "md_log", RelationshipMultiplicity.Many, typeof(MotorDepot.log))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_object_md_object_group_Id", "object_group", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.object_group), "md_object", RelationshipMultiplicity.Many, typeof(MotorDepot.md_object))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_order_job_md_object_Id", "md_object", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.md_object), "order_job", RelationshipMultiplicity.Many, typeof(MotorDepot.order_job))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_order_job_md_order_Id", "md_order", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.order), "order_job", RelationshipMultiplicity.Many, typeof(MotorDepot.order_job))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_order_job_md_waybill_Id", "md_waybill", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.waybill), "order_job", RelationshipMultiplicity.Many, typeof(MotorDepot.order_job))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_order_md_enterprise_Id", "enterprise", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.enterprise), "order", RelationshipMultiplicity.Many, typeof(MotorDepot.order))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_order_md_objectStart_Id", "md_object", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.md_object), "md_order", RelationshipMultiplicity.Many, typeof(MotorDepot.order))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_order_md_object_Id", "md_object", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.md_object), "md_order", RelationshipMultiplicity.Many, typeof(MotorDepot.order))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_order_md_order_category_Id", "order_category", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.order_category), "md_order", RelationshipMultiplicity.Many, typeof(MotorDepot.order))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_order_md_order_priority_Id", "order_priority", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.order_priority), "md_order", RelationshipMultiplicity.Many, typeof(MotorDepot.order))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_order_md_order_state_Id", "md_order_state", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.order_state), "order", RelationshipMultiplicity.Many, typeof(MotorDepot.order))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_order_md_transportation_types_Id", "transportation_types", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.transportation_types), "md_order", RelationshipMultiplicity.Many, typeof(MotorDepot.order))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_order_md_waybill_Id", "md_waybill", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.waybill), "order", RelationshipMultiplicity.Many, typeof(MotorDepot.order))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_ordert_md_alarming_types_Id", "alarming_types", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.alarming_types), "md_ordert", RelationshipMultiplicity.Many, typeof(MotorDepot.ordert))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_ordert_md_cargoUnload_Id", "cargo", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.cargo), "md_ordert", RelationshipMultiplicity.Many, typeof(MotorDepot.ordert))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_ordert_md_cargo_Id", "cargo", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.cargo), "md_ordert", RelationshipMultiplicity.Many, typeof(MotorDepot.ordert))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_ordert_md_object_Id", "md_object", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.md_object), "md_ordert", RelationshipMultiplicity.Many, typeof(MotorDepot.ordert))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_ordert_md_order_Id", "order", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.order), "md_ordert", RelationshipMultiplicity.Many, typeof(MotorDepot.ordert))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_route_md_object_from", "md_object", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.md_object), "route", RelationshipMultiplicity.Many, typeof(MotorDepot.route))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_route_md_object_to", "md_object", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.md_object), "route", RelationshipMultiplicity.Many, typeof(MotorDepot.route))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_tariff_vehicle_category_Id", "vehicle_category", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.vehicle_category), "md_tariff", RelationshipMultiplicity.Many, typeof(MotorDepot.tariff))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_waybill_delays_md_waybill_Id", "waybill", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.waybill), "md_waybill_delays", RelationshipMultiplicity.Many, typeof(MotorDepot.waybill_delays))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_waybill_delays_vehicle_state_Id", "vehicle_state", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.vehicle_state), "md_waybill_delays", RelationshipMultiplicity.Many, typeof(MotorDepot.waybill_delays))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_waybill_driver_id", "driver", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.driver), "md_waybill", RelationshipMultiplicity.Many, typeof(MotorDepot.waybill))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_waybill_md_enterprise_Id", "enterprise", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.enterprise), "md_waybill", RelationshipMultiplicity.Many, typeof(MotorDepot.waybill))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_waybill_md_tariff_Id", "tariff", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.tariff), "md_waybill", RelationshipMultiplicity.Many, typeof(MotorDepot.waybill))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_waybill_md_working_shift_Id", "working_shift", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.working_shift), "md_waybill", RelationshipMultiplicity.Many, typeof(MotorDepot.waybill))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_md_waybill_vehicle_id", "vehicle", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.vehicle), "waybill", RelationshipMultiplicity.Many, typeof(MotorDepot.waybill))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_vehicle_mobitels_Mobitel_ID", "mobitels", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.mobitels), "vehicle", RelationshipMultiplicity.Many, typeof(MotorDepot.vehicle))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_vehicle_team_id", "team", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.team), "vehicle", RelationshipMultiplicity.Many, typeof(MotorDepot.vehicle))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_vehicle_vehicle_category_Id", "vehicle_category", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.vehicle_category), "vehicle", RelationshipMultiplicity.Many, typeof(MotorDepot.vehicle))]
+[assembly: EdmRelationshipAttribute("MotorDepotModel", "FK_vehicle_vehicle_state_Id", "vehicle_state", RelationshipMultiplicity.ZeroOrOne, typeof(MotorDepot.vehicle_state), "vehicle", RelationshipMultiplicity.Many, typeof(MotorDepot.vehicle))]
 
 #endregion
 
