@@ -348,6 +348,21 @@ namespace TrackControl.Online
             set { _isSelected = value; }
         }
         /// <summary>
+        /// Состояние транспорта в модуле "Автопредприятие" (vehicle_state.Id) и номер его заказа в работе.
+        /// </summary>
+        public int OrderState { get; set; }
+        public string OrderNumber { get; set; }
+        /// <summary>
+        /// Время движения с начала текущего движения (по последним данным); null, если транспорт не движется.
+        /// </summary>
+        public TimeSpan? TimeMoving()
+        {
+            if (_motionState != MotionState.Moving || _lastTime == null) return null;
+            DateTime? begin = _motionBeginTime ?? _firstPointTime;
+            if (begin == null) return null;
+            return _lastTime.Value - begin.Value;
+        }
+        /// <summary>
         /// Обновляет данные о состоянии движения.
         /// </summary>
         public void UpdateMotionState()

@@ -33,15 +33,13 @@ namespace MotorDepot
         {
  
            var  start = DateTime.Today;
-           // The upper bound is 23:59 today; because of the inclusive comparison, events in the
-           // last minute of the day are left out.
-           var end = start.AddDays(1).AddMinutes(-1);
+           var end = start.AddDays(1);
 
             // The null checks come after the IsClose access; in LINQ to Entities this becomes
             // outer-join SQL, so entries with no waybill or no order still appear when they are
             // not closed.
             var allLog = MDController.Instance.ContextMotorDepot.logSet.Include("md_order").Include("md_waybill")
-                .Where(l => l.DateEvent >= start && l.DateEvent <= end
+                .Where(l => l.DateEvent >= start && l.DateEvent < end
                                        && (!l.md_waybill.IsClose || l.md_waybill == null) &&
                                        (!l.md_order.IsClose || l.md_order == null));
 

@@ -344,10 +344,8 @@ namespace MotorDepot
             case EntityState.Deleted:
               WriteToLogEntityRelDeleted(stateEntryEntity);
               break;
-            // Any other state ends the whole handler, not just this entry, so later entries and
-            // the final flush below are skipped.
             default:
-              return;
+              continue;
           }
         }
         else
@@ -364,10 +362,9 @@ namespace MotorDepot
             case EntityState.Modified:
               WriteToLogEntityModified(stateEntryEntity);
               break;
-            // As above, an Added entity returns from the handler; added entities are not logged
-            // here and the pending relationship flush is skipped.
+            // Added entities are not logged here.
             default:
-              return;
+              continue;
           }
         }
       }
@@ -685,7 +682,7 @@ namespace MotorDepot
         UserLog.InsertLog(UserLogTypes.Order_Edit, message, (int)key1.EntityKeyValues[0].Value);
       }
       else
-        if (dbTableName == "md_ordert" || dbTableName == "md_ordert")
+        if (dbTableName == "md_ordert" || dbTableName == "ordert")
         {
           message = string.Format("Id {0}: Изменение содержания {1}",
           (int)key1.EntityKeyValues[0].Value, message);
@@ -905,9 +902,13 @@ namespace MotorDepot
         _view = null; 
       }
 
-      // Only the OrderRecordPointChecker handler is removed here; the MapDrawController
-      // subscription from Start stays.
       OrderRecordPointChecker.UpdateLog -= UpdateLogInvoke;
+      MapDrawController.UpdateLog -= UpdateLogInvoke;
+      if (_MapDrawController != null)
+      {
+        _MapDrawController.Dispose();
+        _MapDrawController = null;
+      }
     }
   }
 }

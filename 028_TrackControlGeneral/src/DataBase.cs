@@ -23,7 +23,11 @@ namespace TrackControl.General
 		AGRO_FieldTc = 7,
 		Settings = 8,
 		SensorCalibration = 9,
-		AgroAgregatCalibration = 10
+		AgroAgregatCalibration = 10,
+		// Motor depot journal (025): order and dictionary changes under the names it writes them with, order states.
+		Order_Edit = MD_ORDER,
+		Dictionary_Edit = MD_DICTIONARY,
+		OrderState = 11
 	}
 
 	/// <summary>
@@ -78,7 +82,10 @@ namespace TrackControl.General
 		MdRepareGo = 28,
 		MdRepareStop = 29,
 		MdDinnerGo = 30,
-		MdDinnerStop = 31
+		MdDinnerStop = 31,
+		// Motor depot vehicles by state (025 MapDrawController): 1 moving, 3 standing.
+		Red1 = 32, Red3 = 33, Green1 = 34, Green3 = 35, Orange1 = 36,
+		Orange3 = 37, Violet1 = 38, Violet3 = 39, Yellow1 = 40, Yellow3 = 41
     }
 
 	/// <summary>

@@ -69,7 +69,7 @@ namespace MotorDepot.MonitoringGps
 
         public static IZone ConvertZoneEfToModel(zones zone)
         {
-            return ZonesModel.GetZoneById(zone.Zone_ID);
+            return ZonesModel.GetById(zone.Zone_ID);
         }
 
         /// <summary>
@@ -143,8 +143,8 @@ namespace MotorDepot.MonitoringGps
             {
                 if (efVehicle.id == ov.Id)
                 {
-                    // Takes the first waybill linked to the vehicle, or null when there is none.
-                    waybill wb = efVehicle.md_waybill.Where(wbl => wbl.vehicle.id == efVehicle.id).FirstOrDefault();
+                    // The vehicle's open waybill, or null when there is none.
+                    waybill wb = efVehicle.md_waybill.Where(wbl => !wbl.IsClose).FirstOrDefault();
                     return wb;
                 }
             }

@@ -42,8 +42,7 @@ namespace MotorDepot.MonitoringGps
         #region ctor
 
         /// <summary>
-        /// Without a waybill and vehicle, the checker list stays null and a later Start fails once
-        /// it passes the date check.
+        /// Without a waybill and vehicle, the checker list stays null and Start does nothing.
         /// </summary>
         public OrderFactCalculator(order order)
         {
@@ -68,8 +67,8 @@ namespace MotorDepot.MonitoringGps
 
         public void Start()
         {
-            // Without a start date there is no window to scan.
-            if (_order.DateStartWork == null) return;
+            // Without a start date or a waybill with a vehicle there is nothing to scan.
+            if (_order.DateStartWork == null || _recordCheckers == null) return;
 
             _recordCheckers.Clear();
 
@@ -121,7 +120,7 @@ namespace MotorDepot.MonitoringGps
                     }
 
                     // Время приезда
-                    CreatePointChecker(ordT, ZoneEventTypes.Outside, ordT.TimeDelay, null);
+                    CreatePointChecker(ordT, ZoneEventTypes.Outside, (double)ordT.TimeDelay, null);
                 }
             }
             // Если не нашли, то нет связных данных
@@ -204,9 +203,9 @@ namespace MotorDepot.MonitoringGps
                         dt = odr.TimeExit.Value;
                     else
                     {
-                        dt = dt.AddHours(odr.TimeToObject);
-                        dt = dt.AddHours(odr.TimeLoading);
-                        dt = dt.AddHours(odr.TimeUnLoading);
+                        dt = dt.AddHours((double)odr.TimeToObject);
+                        dt = dt.AddHours((double)odr.TimeLoading);
+                        dt = dt.AddHours((double)odr.TimeUnLoading);
                     }
                 }
             }

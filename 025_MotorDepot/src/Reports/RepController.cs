@@ -98,9 +98,10 @@ namespace MotorDepot.Reports
                 _bar.Items.Add(item);
             }
 
-            // 1-й отчет является активным по умолчанию
-            _reportActive = reportOne;
-            SelectReport(reportOne);
+            // 1-й доступный отчет является активным по умолчанию
+            if (_reportsList.Count == 0) return;
+            _reportActive = _reportsList[0];
+            SelectReport(_reportsList[0]);
         }
 
         void OnSelectReport(object sender, NavBarLinkEventArgs e)

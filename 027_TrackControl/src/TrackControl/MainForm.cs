@@ -7,6 +7,8 @@ using TrackControl.General.Core;
 using TrackControl.Online;
 using TrackControl.Properties;
 using TrackControl.Tuning;
+using MotorDepot;
+using MotorDepot.MonitoringGps;
 
 namespace TrackControl
 {
@@ -78,6 +80,14 @@ namespace TrackControl
             setMode(_onlineMode);
         }
 
+        private void motoDeport_Click(object sender, EventArgs e)
+        {
+            // The module maps its vehicles and zones onto the application's models.
+            EntityFrameworkModelConverter.VehiclesModel = Singleton<AppModel>.Instance.VehiclesModel;
+            EntityFrameworkModelConverter.ZonesModel = Singleton<AppModel>.Instance.ZonesManager;
+            Singleton<MDController>.Instance.Start();
+        }
+
         private void settings_Click(object sender, EventArgs e)
         {
             setMode(_tuningMode);
@@ -115,6 +125,9 @@ namespace TrackControl
                 item(Resources.MainMenuModeExit, this.exit_Click)));
             this._menu.Items.Add(menu(Resources.MainMenuServices,
                 item(Resources.MainMenuServicesSettings, this.settings_Click)));
+            if (Singleton<UserBaseCurrent>.Instance.IsModuleVisible((int)TrackControlModules.MotoDeport))
+                this._menu.Items.Add(menu(Resources.MainMenuModules,
+                    item(Resources.MainMenuModulesMotoDeport, this.motoDeport_Click)));
             this._menu.Items.Add(menu(Resources.MainMenuHelp,
                 item(Resources.MainMenuHelpAbout, this.about_Click)));
             this._menu.Name = "_menu";

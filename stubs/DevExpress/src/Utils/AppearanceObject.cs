@@ -1,5 +1,6 @@
-// Stand-in for DevExpress.Utils.AppearanceObject: the colours and image a control applies when its Use* options are set.
+// Stand-in for DevExpress.Utils.AppearanceObject: the colours, image and font a control applies when its Use* options are set.
 using System.Drawing;
+using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
@@ -10,6 +11,20 @@ namespace DevExpress.Utils
         public Color BackColor { get; set; }
 
         public Image Image { get; set; }
+
+        private Font _font = Control.DefaultFont;
+
+        internal event System.EventHandler FontChanged;
+
+        public Font Font
+        {
+            get { return _font; }
+            set
+            {
+                _font = value;
+                if (FontChanged != null) FontChanged(this, System.EventArgs.Empty);
+            }
+        }
 
         public AppearanceOptions Options
         {
