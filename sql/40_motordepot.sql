@@ -296,16 +296,16 @@ INSERT IGNORE INTO vehicle_state (Id, Name, MaxTime, Tariffication) VALUES
 INSERT IGNORE INTO md_enterprise (Id, Name, Dispartchable, `Current`) VALUES (1, 'Автопредприятие', 1, 1);
 
 -- Objects a role is given rights to: IdType 4 = dictionary (TypeEF = entity type, as the change journal looks
--- them up), 5 = report (TypeEF = report class).
+-- them up), 3 = report (TypeEF = report class).
 INSERT IGNORE INTO md_acs_objects (Id, IdType, TypeEF, Name) VALUES
   (1, 4, 'enterprise', 'Предприятия'), (2, 4, 'cargo', 'Грузы'), (3, 4, 'transportation_types', 'Виды перевозок'),
   (4, 4, 'alarming_types', 'Тревожные ситуации'), (5, 4, 'object_group', 'Группы объектов'), (6, 4, 'md_object', 'Объекты'),
   (7, 4, 'order_category', 'Категории заказов'), (8, 4, 'vehicle_state', 'Состояния транспорта'), (9, 4, 'route', 'Маршруты'),
   (10, 4, 'loading_time', 'Время погрузки/разгрузки'), (11, 4, 'working_shift', 'Смены'), (12, 4, 'order_priority', 'Приоритеты'),
   (13, 4, 'tariff', 'Тарифы'),
-  (14, 5, 'MotorDepot.Reports.LogEvents', 'Журнал событий'), (15, 5, 'MotorDepot.Reports.DeviationTime', 'Отклонение от плана по времени'),
-  (16, 5, 'MotorDepot.Reports.DeviationKilometrage', 'Отклонение от плана по пробегу'),
-  (17, 5, 'MotorDepot.Reports.Dispatcher', 'Отчет диспетчера'), (18, 5, 'MotorDepot.Reports.Customer', 'Отчет по заказчикам');
+  (14, 3, 'MotorDepot.Reports.LogEvents', 'Журнал событий'), (15, 3, 'MotorDepot.Reports.DeviationTime', 'Отклонение от плана по времени'),
+  (16, 3, 'MotorDepot.Reports.DeviationKilometrage', 'Отклонение от плана по пробегу'),
+  (17, 3, 'MotorDepot.Reports.Dispatcher', 'Отчет диспетчера'), (18, 3, 'MotorDepot.Reports.Customer', 'Отчет по заказчикам');
 
 -- The administrator (users_list 1) in role 1, which reads and edits every object, at enterprise 1.
 INSERT IGNORE INTO md_acs_roles (Id, Name) VALUES (1, 'Администратор');

@@ -95,6 +95,9 @@ namespace MotorDepot
             _active = DictController.GetDictionaryCode(d.TypeEF);
             _editable = Singleton<MdUser>.Instance.IsObjectVisibleForRole(d.TypeEF, (int)EnumRoleReadFlags.IS_EDIT);
             DictController.SetViewDataSource(this, _active, _editable);
+            // Bound again now that the binding source holds the dictionary's rows: the grid's columns then
+            // write cell edits into the entities.
+            gcDict.DataSource = bsMotorDepotEntity;
             AddLookups();
             btAdd.Enabled = btSave.Enabled = btDelete.Enabled = _editable;
         }
