@@ -24,7 +24,7 @@ namespace MotorDepot.Tests
             try
             {
                 MainMD md = ModuleTests.OpenFromMainMenu(out main);
-                md.tabMain.SelectedTab = md.tabMain.TabPages.Cast<TabPage>().Single(p => p.Text == "Справочники");
+                Ui.Tab(md, "Справочники");
                 MdDictionariesList dict = AccessTests.Controls<MdDictionariesList>(md);
                 Assert.Equal(13, dict.lbDictionaries.Items.Count);
                 Choose(dict, "cargo");

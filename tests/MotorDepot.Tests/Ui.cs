@@ -38,6 +38,12 @@ namespace MotorDepot.Tests
             grid.EndEdit();
         }
 
+        /// <summary>Shows the module window's page with the caption.</summary>
+        public static void Tab(MainMD md, string caption)
+        {
+            md.tabMain.SelectedTab = md.tabMain.TabPages.Cast<TabPage>().Single(p => p.Text == caption);
+        }
+
         public static T Open<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().LastOrDefault();
