@@ -1,0 +1,70 @@
+using System;
+using System.Collections;
+using System.Linq;
+using TrackControl;
+using TrackControl.General;
+using TrackControl.General.Core;
+using Xunit;
+
+namespace MotorDepot.Tests
+{
+    [Collection("db")]
+    public class LockAndLogTests
+    {
+        public LockAndLogTests() { Db.Use(); }
+
+        [Fact]
+        public void OrderHeldByAnotherUserIsNotOpenedUntilItsLockIsOld()
+        {
+            int other = Db.AddUser("md-holder");
+            Db.Exec("INSERT INTO md_order (Number, DateCreate, IsClose, BlockUserId, BlockDate, Remark) VALUES ('1', NOW(), 0, @p0, NOW(), 'md-held'), ('2', NOW(), 0, @p0, NOW() - INTERVAL 9 HOUR, 'md-old')", other);
+            Db.Login("admin", "123");
+            MainForm main = null;
+            try
+            {
+                MainMD md = ModuleTests.OpenFromMainMenu(out main);
+                var rows = ((IList)md.gcOrders.DataSource).Cast<OrderRow>().ToList();
+
+                md.gvOrders.FocusedRowHandle = rows.FindIndex(o => o.Remark == "md-held");
+                var shown = Ui.ClosingModals(() => md.btOrderOpen.PerformClick());
+                Assert.Contains(shown, m => m.Contains("С документом работает md-holder"));
+                Assert.Null(Ui.Open<OrderForm>());
+
+                md.gvOrders.FocusedRowHandle = rows.FindIndex(o => o.Remark == "md-old");
+                Assert.Empty(Ui.ClosingModals(() => md.btOrderOpen.PerformClick()));
+                Assert.NotNull(Ui.Open<OrderForm>());
+                Assert.Equal(Singleton<UserBaseCurrent>.Instance.Id,
+                    Convert.ToInt32(Db.Exec("SELECT BlockUserId FROM md_order WHERE Remark = 'md-old'")));
+            }
+            finally
+            {
+                Ui.CloseAll<OrderForm>();
+                Ui.CloseAll<MainMD>();
+                if (main != null) main.Close();
+            }
+        }
+
+        [Fact]
+        public void EventLogShowsTheDaysEventsOfOpenDocuments()
+        {
+            int vehicle = Db.AddVehicle(5003);
+            int wb = Convert.ToInt32(Db.Exec("INSERT INTO md_waybill (Date, IdVehicle, Remark) VALUES (CURDATE(), @p0, 'md-wb'); SELECT LAST_INSERT_ID();", vehicle));
+            Db.Exec(@"INSERT INTO md_log (DateEvent, ParamMessage, IdWayBill, IdOrderT) VALUES
+                (CURDATE() + INTERVAL 1 MINUTE, 'md-morning', @p0, 0), (CURDATE() + INTERVAL 1439 MINUTE + INTERVAL 30 SECOND, 'md-last-minute', @p0, 0),
+                (CURDATE() - INTERVAL 1 MINUTE, 'md-yesterday', @p0, 0)", wb);
+            Db.Login("admin", "123");
+            MainForm main = null;
+            try
+            {
+                MainMD md = ModuleTests.OpenFromMainMenu(out main);
+                var events = ((IList)md.gcLog.DataSource).Cast<log>().Select(l => l.ParamMessage).Where(m => m.StartsWith("md-"));
+                Assert.Equal(new[] { "md-last-minute", "md-morning" }, events);
+            }
+            finally
+            {
+                Ui.CloseAll<MainMD>();
+                if (main != null) main.Close();
+            }
+        }
+    }
+}
