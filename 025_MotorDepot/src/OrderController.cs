@@ -171,11 +171,12 @@ namespace MotorDepot
         internal static void StartOrderTracking(order ord)
         {
             var online = Singleton<MonitoringGps.OnlineController>.Instance;
+            int idOrder = ord.Id;
+            ord = online.ContextMotorDepotOnline.orderSet.Include("md_waybill.vehicle").Where(o => o.Id == idOrder).First();
             if (ord.md_waybill == null || ord.md_waybill.vehicle == null) return;
             int idVehicle = ord.md_waybill.vehicle.id;
             var ov = online.OnlineVehicles.FirstOrDefault(v => v.Id == idVehicle);
             if (ov == null) return;
-            int idOrder = ord.Id;
             var lines = online.ContextMotorDepotOnline.ordertSet.Include("md_object.zones").Include("md_order")
                 .Where(l => l.md_order.Id == idOrder && !l.IsClose).OrderBy(l => l.Id).ToList();
             foreach (var line in lines)

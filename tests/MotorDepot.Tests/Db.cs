@@ -55,7 +55,7 @@ namespace MotorDepot.Tests
         public static void Clean()
         {
             Exec(@"
-DELETE FROM md_log WHERE IdWayBill IN (SELECT Id FROM md_waybill WHERE Remark LIKE 'md-%') OR ParamMessage LIKE 'md-%';
+DELETE FROM md_log WHERE IdWayBill IN (SELECT Id FROM md_waybill WHERE Remark LIKE 'md-%') OR IdOrder IN (SELECT Id FROM md_order WHERE Remark LIKE 'md-%') OR ParamMessage LIKE 'md-%';
 DELETE FROM md_ordert WHERE IdOrder IN (SELECT Id FROM md_order WHERE Remark LIKE 'md-%');
 DELETE FROM users_actions_log WHERE TextLog LIKE '%md-%';
 DELETE FROM md_order WHERE Remark LIKE 'md-%';

@@ -15,6 +15,7 @@ namespace MotorDepot
     {
         private readonly MDController _controller;
         private List<vehicle> _vehicles = new List<vehicle>();
+        private bool _refreshing;
         internal readonly GridControl gcVehicles = new GridControl { Dock = DockStyle.Fill };
         internal readonly GridView gvVehicles = new GridView();
 
@@ -30,10 +31,10 @@ namespace MotorDepot
             Controls.Add(gcVehicles);
         }
 
-        /// <summary>Весь транспорт модели.</summary>
+        /// <summary>Весь транспорт в контексте слежения (онлайн).</summary>
         public IEnumerable<vehicle> GetAll
         {
-            get { return _vehicles; }
+            get { return Singleton<MonitoringGps.OnlineController>.Instance.ContextMotorDepotOnline.vehicleSet.Include("vehicle_state").ToList(); }
         }
 
         public void RefreshTree()
@@ -46,11 +47,21 @@ namespace MotorDepot
         public void RefreshVehicleStates()
         {
             var online = Singleton<MonitoringGps.OnlineController>.Instance;
-            gcVehicles.DataSource = _vehicles.Select(v => new VehicleRow(v, online.GetById(v.id))).ToList();
+            // Rebinding moves the grid's selection; that is no choice of the user.
+            _refreshing = true;
+            try
+            {
+                gcVehicles.DataSource = _vehicles.Select(v => new VehicleRow(v, online.GetById(v.id))).ToList();
+            }
+            finally
+            {
+                _refreshing = false;
+            }
         }
 
         private void OnSelected()
         {
+            if (_refreshing || Disposing || IsDisposed) return;
             var row = gvVehicles.GetRow(gvVehicles.FocusedRowHandle) as VehicleRow;
             foreach (var ov in Singleton<MonitoringGps.OnlineController>.Instance.OnlineVehicles)
                 ov.IsSelected = row != null && ov.Id == row.Vehicle.id;

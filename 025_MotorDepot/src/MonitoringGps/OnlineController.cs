@@ -14,7 +14,7 @@ namespace MotorDepot.MonitoringGps
     public class OnlineController : Singleton<OnlineController>, ITreeModel<OnlineVehicle>
     {
         /// <summary>Интервал опроса онлайн-данных, мс.</summary>
-        const int PollInterval = 10000;
+        const int PollInterval = 5000;
 
         private TrackControl.Online.OnlineController _online;
         private readonly List<OrderRecordPointChecker> _checkers = new List<OrderRecordPointChecker>();
@@ -61,7 +61,8 @@ namespace MotorDepot.MonitoringGps
         public void Start()
         {
             Stop();
-            _online = new TrackControl.Online.OnlineController(this, Tail, PollInterval, new OnlineDataProvider());
+            _online = new TrackControl.Online.OnlineController(this, Tail, PollInterval,
+                new OnlineDataProvider(new DbCommon(TrackControl.General.DatabaseDriver.DriverDb.ConnectionString)));
             _online.Handled += OnHandled;
             _online.Start();
         }

@@ -1,0 +1,82 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Windows.Forms;
+using TrackControl;
+using TrackControl.General;
+using Xunit;
+
+namespace MotorDepot.Tests
+{
+    [Collection("db")]
+    public class OnlineTests
+    {
+        public OnlineTests() { Db.Use(); }
+
+        private static void Online(int mobitel, int logId, int minutesAgo, double lat, double lng, int speed)
+        {
+            Db.Exec(@"INSERT INTO online (Mobitel_ID, LogID, UnixTime, Latitude, Longitude, Speed, Valid)
+                VALUES (@p0, @p1, UNIX_TIMESTAMP() - @p2 * 60, @p3, @p4, @p5, 1)",
+                mobitel, logId, minutesAgo, (int)Math.Round(lat * 600000), (int)Math.Round(lng * 600000), speed);
+        }
+
+        private static void WaitFor(Func<bool> condition)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition() && watch.Elapsed.TotalSeconds < 20)
+                Application.DoEvents();
+        }
+
+        [Fact]
+        public void OpenOrderIsTrackedOnTheMapAndFreeVehicleMovingIsLogged()
+        {
+            int inOrder = Db.AddVehicle(5006);
+            int free = Db.AddVehicle(5007);
+            Db.Exec("UPDATE vehicle SET State_id = 1 WHERE id = @p0; UPDATE vehicle SET State_id = 2 WHERE id = @p1", inOrder, free);
+            int zone = Convert.ToInt32(Db.Exec("INSERT INTO zones (Name) VALUES ('md-zone'); SELECT LAST_INSERT_ID();"));
+            foreach (var p in new[] { new[] { 48.00, 31.00 }, new[] { 48.00, 31.02 }, new[] { 48.02, 31.02 }, new[] { 48.02, 31.00 } })
+                Db.Exec("INSERT INTO points (Latitude, Longitude, Zone_ID) VALUES (@p0, @p1, @p2)", (int)Math.Round(p[0] * 600000), (int)Math.Round(p[1] * 600000), zone);
+            int obj = Convert.ToInt32(Db.Exec("INSERT INTO md_object (Name, IdZone) VALUES ('md-obj', @p0); SELECT LAST_INSERT_ID();", zone));
+            int wb = Convert.ToInt32(Db.Exec("INSERT INTO md_waybill (Date, IdVehicle, Remark) VALUES (CURDATE(), @p0, 'md-wb'); SELECT LAST_INSERT_ID();", inOrder));
+            Db.Exec("INSERT INTO md_waybill (Date, IdVehicle, Remark) VALUES (CURDATE(), @p0, 'md-wb2')", free);
+            int order = Convert.ToInt32(Db.Exec(@"INSERT INTO md_order (Number, DateCreate, DateStartWork, IsClose, BlockUserId, IdState, IdWayBill, Remark)
+                VALUES ('md3', NOW() - INTERVAL 1 HOUR, NOW() - INTERVAL 1 HOUR, 0, 0, 4, @p0, 'md-online'); SELECT LAST_INSERT_ID();", wb));
+            Db.Exec("INSERT INTO md_ordert (IdOrder, IdObject) VALUES (@p0, @p1)", order, obj);
+            // the vehicle in the order is inside the object's zone; the free one has been moving for 10 minutes
+            Online(5006, 1, 1, 48.01, 31.01, 0);
+            Online(5007, 1, 11, 47.50, 30.50, 20);
+            Online(5007, 2, 1, 47.51, 30.51, 20);
+            Db.Login("admin", "123");
+            MainForm main = null;
+            try
+            {
+                MainMD md = ModuleTests.OpenFromMainMenu(out main);
+                Ui.Tab(md, "Онлайн");
+                md.btOnlineStart.PerformClick();
+                var map = Singleton.Map;
+                WaitFor(() => map.Markers.Count == 2 && Db.Exec("SELECT TimeEnter FROM md_ordert WHERE IdOrder = @p0", order) is DateTime);
+
+                Assert.Equal(MarkerType.Red3, map.Markers.Single(m => m.Title == "MD5006").MarkerType);
+                Assert.Equal(MarkerType.Green1, map.Markers.Single(m => m.Title == "MD5007").MarkerType);
+                Assert.Equal("Въезд в объект", Db.Exec("SELECT ParamMessage FROM md_log WHERE IdOrder = @p0", order));
+                WaitFor(() => Db.Exec("SELECT COUNT(*) FROM md_log WHERE ParamMessage = 'Движение без заказа' AND IdWayBill IN (SELECT Id FROM md_waybill WHERE Remark = 'md-wb2')").ToString() == "1");
+                Assert.Equal(1L, Db.Exec("SELECT COUNT(*) FROM md_log WHERE ParamMessage = 'Движение без заказа' AND IdWayBill IN (SELECT Id FROM md_waybill WHERE Remark = 'md-wb2')"));
+                md.btOnlineStop.PerformClick();
+            }
+            finally
+            {
+                Db.Exec("DELETE FROM online WHERE Mobitel_ID BETWEEN 5000 AND 5099; DELETE FROM points WHERE Zone_ID IN (SELECT Zone_ID FROM zones WHERE Name LIKE 'md-%')");
+                Ui.CloseAll<MainMD>();
+                if (main != null) main.Close();
+            }
+        }
+    }
+
+    internal static class Singleton
+    {
+        public static TrackControl.GMap.GoogleMapControl Map
+        {
+            get { return TrackControl.General.Core.Singleton<MDController>.Instance.MdGoogleMap; }
+        }
+    }
+}
