@@ -43,6 +43,15 @@ namespace TrackControl.General
 	/// <summary>
 	/// Типы меток
 	/// </summary>
+	/// <summary>
+	/// Вид сервера БД (= DriverDb.TypeDataBaseUsing)
+	/// </summary>
+	public enum TypeDataBase
+	{
+		COMMON_SQL = DatabaseDriver.DriverDb.MySqlUse,
+		POWER_BUILDER = DatabaseDriver.DriverDb.MssqlUse
+	}
+
 	public enum MarkerType
 	{
 		/// <summary>
@@ -83,9 +92,10 @@ namespace TrackControl.General
 		MdRepareStop = 29,
 		MdDinnerGo = 30,
 		MdDinnerStop = 31,
+		SensorLevel = 32, // Событие датчика (превышение уровня) в отчете
 		// Motor depot vehicles by state (025 MapDrawController): 1 moving, 3 standing.
-		Red1 = 32, Red3 = 33, Green1 = 34, Green3 = 35, Orange1 = 36,
-		Orange3 = 37, Violet1 = 38, Violet3 = 39, Yellow1 = 40, Yellow3 = 41
+		Red1 = 33, Red3 = 34, Green1 = 35, Green3 = 36, Orange1 = 37,
+		Orange3 = 38, Violet1 = 39, Violet3 = 40, Yellow1 = 41, Yellow3 = 42
     }
 
 	/// <summary>

@@ -17,7 +17,7 @@ namespace MotorDepot.Tests
             main = new MainForm();
             main.Show();
             ToolStripMenuItem modules = main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == "Модули");
-            modules.DropDownItems[0].PerformClick();
+            modules.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Автопредприятие").PerformClick();
             return Ui.Open<MainMD>();
         }
 

@@ -1,8 +1,8 @@
 namespace TrackControl.Notification
 {
     /// <summary>
-    /// Events of a vehicle at a check zone: entry, exit, being inside, being outside. Shared by the
-    /// notifications (013) and the motor depot (025, Inside / Outside of an order's zone).
+    /// События контрольной зоны (ntf_events.ParInt1): въезд, выезд, нахождение в зоне и вне её. Shared by the
+    /// notifications (013) and the motor depot (025: Inside / Outside of an order's zone).
     /// </summary>
     public enum ZoneEventTypes
     {

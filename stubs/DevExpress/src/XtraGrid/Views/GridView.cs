@@ -57,6 +57,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                 book.Write(file);
         }
 
+        public int RowCount
+        {
+            get { return Grid.Rows.Count; }
+        }
+
         public void BestFitColumns()
         {
             Grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
