@@ -126,6 +126,13 @@ namespace TrackControl.General
                             new XElement("add", new XAttribute("key", "MYSQL"), new XAttribute("value", ""))),
                         new XElement("connectionStrings",
                             new XElement("add", new XAttribute("name", CS_NAME), new XAttribute("connectionString", ""))),
+                        // The EF4 store provider of the motor depot module (025), as the shipped config registers it.
+                        new XElement("system.data",
+                            new XElement("DbProviderFactories",
+                                new XElement("remove", new XAttribute("invariant", "MySql.Data.MySqlClient")),
+                                new XElement("add", new XAttribute("name", "MySQL Data Provider (EF4)"),
+                                    new XAttribute("invariant", "MySql.Data.MySqlClient"), new XAttribute("description", "MySql.Data for the Entity Framework 4"),
+                                    new XAttribute("type", "MySqlEntity.MySqlEntityFactory, MySqlEntity")))),
                         new XElement("startup",
                             new XElement("supportedRuntime", new XAttribute("version", "v4.0"),
                                 new XAttribute("sku", ".NETFramework,Version=v4.8")))))
