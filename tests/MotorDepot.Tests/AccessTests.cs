@@ -62,6 +62,32 @@ namespace MotorDepot.Tests
             }
         }
 
+        [Fact]
+        public void AdministratorGivesAUserARoleAndEnterprise()
+        {
+            int user = Db.AddUser("md-new");
+            Db.Exec("INSERT INTO md_enterprise (Name, Dispartchable, `Current`) VALUES ('md-ent', 1, 0)");
+            Db.Login("admin", "123");
+            MainForm main = null;
+            try
+            {
+                MainMD md = ModuleTests.OpenFromMainMenu(out main);
+                Ui.Tab(md, "Пользователи");
+                MdUsersList users = Controls<MdUsersList>(md);
+                users.cbUser.SelectedItem = users.cbUser.Items.Cast<users_list>().Single(u => u.Name == "md-new");
+                users.cbRole.SelectedItem = users.cbRole.Items.Cast<acs_roles>().Single(r => r.Id == 1);
+                users.cbEnterprise.SelectedItem = users.cbEnterprise.Items.Cast<enterprise>().Single(e => e.Name == "md-ent");
+                Assert.Empty(Ui.ClosingModals(() => users.btSave.PerformClick()));
+                Assert.Equal("md-ent", Db.Exec("SELECT e.Name FROM md_acs_users u JOIN md_enterprise e ON e.Id = u.IdEnterprise WHERE u.IdUser = @p0 AND u.IdRole = 1", user));
+                Assert.Contains(((System.Collections.IList)users.gcUsers.DataSource).Cast<MdUserRow>(), r => r.Name == "md-new" && r.Enterprise == "md-ent");
+            }
+            finally
+            {
+                Ui.CloseAll<MainMD>();
+                if (main != null) main.Close();
+            }
+        }
+
         internal static T Controls<T>(Control parent) where T : Control
         {
             foreach (Control c in parent.Controls)

@@ -101,9 +101,14 @@ namespace MotorDepot.Tests
                 Assert.Equal(1, Convert.ToInt32(Db.Exec("SELECT State_id FROM vehicle WHERE id = @p0", vehicle)));
                 Assert.Equal("Установка статуса в В работе", Db.Exec("SELECT TextLog FROM users_actions_log WHERE TypeLog = 11 AND Id_document = @p0", id));
 
-                // an edit saved is journalled under the order and shown as its history
+                // an edit saved (with a line added in the same save) is journalled under the order and shown as its history
+                DocForm.Select(form.cbLineObject, "md-obj");
+                form.Controls.OfType<FlowLayoutPanel>().SelectMany(p => p.Controls.OfType<Button>()).Single(b => b.Text == "Добавить строку").PerformClick();
                 form.txRemark.Text = "md-order2";
+                DocForm.Select(form.cbCustomer, "md-obj");
                 Assert.Empty(Ui.ClosingModals(() => form.btSave.PerformClick()));
+                Assert.Equal("Изменение Заказчик  -> md-obj",
+                    Db.Exec("SELECT TextLog FROM users_actions_log WHERE TypeLog = 3 AND Id_document = @p0 AND TextLog LIKE '%Заказчик%'", id));
                 string change = string.Format("Id {0}: Изменение Примечание md-order -> md-order2", id);
                 Assert.Equal(change, Db.Exec("SELECT TextLog FROM users_actions_log WHERE TypeLog = 3 AND Id_document = @p0 AND TextLog LIKE '%Примечание%'", id));
                 var history = (System.Data.DataTable)form.gcHistory.DataSource;
