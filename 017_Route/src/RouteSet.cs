@@ -5,7 +5,6 @@ namespace Route
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using DevExpress.LookAndFeel;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Repository;
     using DevExpress.XtraVerticalGrid;

@@ -738,7 +738,7 @@ namespace Route
 				// Validity is the share of expected points that were received, using the log ID
 				// range. For example, 900 rows with LogIDs from 1000 to 2000 give 900 / 1000,
 				// which is 90.
-				double PIG=(double)rows.Length/(IDV-IDN);
+				double PIG=(IDV==IDN)?1:(double)rows.Length/(IDV-IDN);
 				_PointsValidity=(int)Math.Round(PIG*100,0);
 				_PointsCalc=IDV-IDN;
 				_PointsFact=rows.Length;
@@ -1231,13 +1231,13 @@ namespace Route
 				// skipped.
 				switch (rowInfo.PointLocationType)
 				{
-					case global::BaseReports.CrossingCZ.PointLocationType.In:
+					case global::BaseReports.CrossingCZ.PointLocationType.CrossIn:
 						typecode=1;
 						break;
-					case global::BaseReports.CrossingCZ.PointLocationType.StartAndEnd:
+					case global::BaseReports.CrossingCZ.PointLocationType.BeginIn:
 						typecode=1;
 						break;
-					case global::BaseReports.CrossingCZ.PointLocationType.Out:
+					case global::BaseReports.CrossingCZ.PointLocationType.CrossOut:
 						typecode=2;
 						break;			
 				}
@@ -1321,7 +1321,7 @@ namespace Route
 			if (IsRecAdjustedDeviationAr)
 			{
 				sUpdate="UPDATE rt_route "+ 
-					"Set DeviationAr = '"+ dtPlan.Subtract(dtFact)+"'"+
+					"Set DeviationAr = '"+ dtFact.Subtract(dtPlan)+"'"+
 					" WHERE rt_route.Id = "+_ID;
 				_cn.ExecuteNonQueryCommand(sUpdate);
 			}
@@ -1661,7 +1661,7 @@ namespace Route
 
 		private void ContentClearNoRouteData()
 		{
-			List<int> othersRows=new List<int>();
+			List<long> othersRows=new List<long>();
 			// IDs are gathered first and rows are deleted afterwards. Deleting while enumerating
 			// Rows would change the collection during the loop.
 			foreach (LocalCache.cymerioDataSet.dataviewRow rowData in _dsCymerio.dataview.Rows)
@@ -1673,7 +1673,7 @@ namespace Route
 					othersRows.Add(rowData.DataGps_ID);
 				}
 			}
-			othersRows.ForEach(delegate(int DataGPS_ID) 
+			othersRows.ForEach(delegate(long DataGPS_ID) 
 				{
 					LocalCache.cymerioDataSet.dataviewRow rowData = _dsCymerio.dataview.FindByDataGps_ID(DataGPS_ID);
 					rowData.Delete();
@@ -1730,13 +1730,13 @@ namespace Route
 							switch (TCode)
 							{
 								case 1:
-									if ((rowInfo.PointLocationType==global::BaseReports.CrossingCZ.PointLocationType.In)||(rowInfo.PointLocationType==global::BaseReports.CrossingCZ.PointLocationType.StartAndEnd))
+									if ((rowInfo.PointLocationType==global::BaseReports.CrossingCZ.PointLocationType.CrossIn)||(rowInfo.PointLocationType==global::BaseReports.CrossingCZ.PointLocationType.BeginIn))
 									{
 										IsZone=true;
 									}
 									break;
 								case 2:
-									if (rowInfo.PointLocationType==global::BaseReports.CrossingCZ.PointLocationType.Out)
+									if (rowInfo.PointLocationType==global::BaseReports.CrossingCZ.PointLocationType.CrossOut)
 									{
 										IsZone=true;
 									}
@@ -1796,13 +1796,13 @@ namespace Route
 							switch (TCode)
 							{
 								case 1:
-									if ((rowInfo.PointLocationType==global::BaseReports.CrossingCZ.PointLocationType.In)||(rowInfo.PointLocationType==global::BaseReports.CrossingCZ.PointLocationType.StartAndEnd))
+									if ((rowInfo.PointLocationType==global::BaseReports.CrossingCZ.PointLocationType.CrossIn)||(rowInfo.PointLocationType==global::BaseReports.CrossingCZ.PointLocationType.BeginIn))
 									{
 										IsZone=true;
 									}
 									break;
 								case 2:
-									if (rowInfo.PointLocationType==global::BaseReports.CrossingCZ.PointLocationType.Out)
+									if (rowInfo.PointLocationType==global::BaseReports.CrossingCZ.PointLocationType.CrossOut)
 									{
 										IsZone=true;
 									}
@@ -1924,9 +1924,9 @@ namespace Route
 		/// </summary>
 		private void SetFuelExpensAndAvg()
 		{
-			// Consumption is end plus fills minus start. When the distance is zero, the per-100-km
+			// Consumption is start plus fills minus end. When the distance is zero, the per-100-km
 			// value is 0 rather than a division by zero.
-			_FuelExpens =Math.Round(_FuelEnd+_FuelAdd-FuelStart,2);
+			_FuelExpens =Math.Round(_FuelStart+_FuelAdd-_FuelEnd,2);
 			_FuelExpensAvg=(_Distance==0)?0:Math.Round((_FuelExpens*100/_Distance),2);
 		}
 
@@ -2053,14 +2053,14 @@ namespace Route
 		/// </summary>
 		private int ContentDataSetCreate()
 		{
-			Agro.Utilites.LocalCacheItem LCS=new Agro.Utilites.LocalCacheItem(_dtStart,_dtEnd,_Mobitel_Id);
+			LocalCache.LocalCacheItem LCS=new LocalCache.LocalCacheItem(_dtStart,_dtEnd,_Mobitel_Id);
 			_dsFromAlgorithm=BaseReports.Procedure.Algorithm.CymerioDataSet;
 			BaseReports.Procedure.Algorithm.RunFromModule=true;
 			BaseReports.Procedure.Algorithm.CymerioDataSet=_dsCymerio;
 			SetStatusEvent(global::Route.Properties.Resources.DataInitialReceipt);
 			// This returns the number of GPS rows loaded for the route period. Zero means there is
 			// nothing to build from.
-			return LCS.CreateDSCymerio(ref _dsCymerio);
+			return LCS.CreateDsCymerio(ref _dsCymerio);
 		}
 		
 		/// <summary>
@@ -2187,7 +2187,7 @@ namespace Route
                                 Dr.AddContent(ix+1,
                                             Id_zone,
                                             (int)(dt.Rows[ix]["Id_event"]),
-                                            (ix==0)?new TimeSpan(0,0,0).ToString().Substring(0,5):newSpan.Subtract(oldSpan).ToString().Substring(0,5),
+                                            (ix==0)?new TimeSpan(0,0,0).ToString().Substring(0,5):newSpan.Subtract(oldSpan).Add(newSpan<oldSpan?TimeSpan.FromDays(1):TimeSpan.Zero).ToString().Substring(0,5),
                                             newSpan.ToString().Substring(0,5),
                                             "00:00",
                                             "00:00");

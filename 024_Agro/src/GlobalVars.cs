@@ -19,5 +19,10 @@ namespace Agro
         /// Масштаб растра обработки большого поля (пикселей на метр)
         /// </summary>
         public const double SCALE_BIG_ZONE = 0.25;
+
+        /// <summary>
+        /// Модуль МАРШРУТЫ в демо-режиме (1: не больше 100 маршрутных листов), пока ключ HASP не подтвердил лицензию
+        /// </summary>
+        public static int g_ROUTE = TrackControl.General.Services.HaspService.State == TrackControl.General.Core.HaspState.OK ? 0 : 1;
     }
 }

@@ -37,5 +37,17 @@ namespace Agro.Utilites
             }
             return true;
         }
+
+        /// <summary>
+        /// Водитель машины телетрека (vehicle.driver_id), иначе 0
+        /// </summary>
+        public static int GetDriverId_Mobitel(int Mobitel_Id)
+        {
+            using (TrackControl.General.ConnectMySQL cn = new TrackControl.General.ConnectMySQL())
+            {
+                MySql.Data.MySqlClient.MySqlParameter[] p = { new MySql.Data.MySqlClient.MySqlParameter("?Mobitel_id", Mobitel_Id) };
+                return cn.GetScalarValueIntNull("SELECT driver_id FROM vehicle WHERE Mobitel_id = ?Mobitel_id", p);
+            }
+        }
     }
 }

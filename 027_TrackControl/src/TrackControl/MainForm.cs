@@ -121,6 +121,16 @@ namespace TrackControl
             new Agro.AgroForm().Show();
         }
 
+        private void routes_Click(object sender, EventArgs e)
+        {
+            Agro.Documents.DocItem.VehiclesModel = Singleton<AppModel>.Instance.VehiclesModel;
+            Agro.Documents.DocItem.ZonesModel = Singleton<AppModel>.Instance.ZonesManager;
+            BaseReports.Procedure.Algorithm.ZonesModel = Singleton<AppModel>.Instance.ZonesManager as ITreeModel<IZone>;
+            if (BaseReports.Procedure.Algorithm.GeoLocator == null)
+                BaseReports.Procedure.Algorithm.GeoLocator = Singleton<TrackControl.UkrGIS.SearchEngine.GeoLocator>.Instance;
+            new Route.RouteForm().Show();
+        }
+
         private void exit_Click(object sender, EventArgs e)
         {
             Close();
@@ -167,6 +177,8 @@ namespace TrackControl
             ToolStripMenuItem modules = menu(Resources.MainMenuModules);
             if (Singleton<UserBaseCurrent>.Instance.IsModuleVisible((int)TrackControlModules.Agro))
                 modules.DropDownItems.Add(item(Resources.MainMenuModulesAgro, this.agro_Click));
+            if (Singleton<UserBaseCurrent>.Instance.IsModuleVisible((int)TrackControlModules.Route))
+                modules.DropDownItems.Add(item(Resources.MainMenuModulesRoutes, this.routes_Click));
             if (modules.DropDownItems.Count > 0) this._menu.Items.Add(modules);
             this._menu.Items.Add(menu(Resources.MainMenuHelp,
                 item(Resources.MainMenuHelpAbout, this.about_Click)));

@@ -8,7 +8,7 @@ namespace TrackControl.Zones
     /// Менеджер контрольных зон из БД: дерево групп под корнем и их зоны.
     /// Группа 1 (zonesgroup) - сам корень: её зоны лежат прямо в корне.
     /// </summary>
-    public class ZonesManager : IZonesManager
+    public class ZonesManager : IZonesManager, ITreeModel<IZone>
     {
         private readonly ZonesGroup _root;
 
@@ -50,6 +50,24 @@ namespace TrackControl.Zones
                 if (zone.Id == id)
                     return zone;
             return null;
+        }
+
+        /// <summary>
+        /// Модель зон алгоритмов отчетов (Algorithm.ZonesModel): все зоны, ни одна не выбрана
+        /// </summary>
+        public IZone Current
+        {
+            get { return null; }
+        }
+
+        public IList<IZone> Checked
+        {
+            get { return new List<IZone>(); }
+        }
+
+        public IList<IZone> GetAll()
+        {
+            return Zones;
         }
 
         public event Action<IEnumerable<IZone>> ZonesAdded;

@@ -1,0 +1,122 @@
+-- Routes module (017): route templates (rt_sample, rt_samplet), route tasks with plan and fact (rt_route, rt_routet),
+-- their stops, sensor events and fuel, the event names and the module settings.
+CREATE TABLE IF NOT EXISTS rt_sample (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Name VARCHAR(100) NOT NULL DEFAULT '',
+  Id_main INT NOT NULL DEFAULT 0,
+  IsGroupe TINYINT NOT NULL DEFAULT 0,
+  Distance DOUBLE NOT NULL DEFAULT 0,
+  Remark VARCHAR(255) NULL
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS rt_samplet (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Id_main INT NOT NULL,
+  Position INT NOT NULL DEFAULT 0,
+  Id_zone INT NOT NULL DEFAULT 0,
+  Id_event INT NOT NULL DEFAULT 1,
+  TimeRel CHAR(5) NOT NULL DEFAULT '00:00',
+  TimeRelP CHAR(5) NOT NULL DEFAULT '00:00',
+  TimeRelM CHAR(5) NOT NULL DEFAULT '00:00',
+  TimeAbs CHAR(5) NOT NULL DEFAULT '00:00',
+  KEY Id_main (Id_main)
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS rt_route (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  TimeStartPlan DATETIME NOT NULL,
+  TimeEndFact DATETIME NULL,
+  Id_sample INT NOT NULL DEFAULT 0,
+  Id_mobitel INT NOT NULL DEFAULT 0,
+  Id_driver INT NOT NULL DEFAULT 0,
+  Remark VARCHAR(255) NULL,
+  Type SMALLINT UNSIGNED NOT NULL DEFAULT 0,
+  Distance DOUBLE NOT NULL DEFAULT 0,
+  SpeedAvg DOUBLE NOT NULL DEFAULT 0,
+  DistLogicSensor DOUBLE NOT NULL DEFAULT 0,
+  TimeMove VARCHAR(20) NULL,
+  TimeStop VARCHAR(20) NULL,
+  TimePlanTotal VARCHAR(20) NULL,
+  TimeFactTotal VARCHAR(20) NULL,
+  Deviation VARCHAR(20) NULL,
+  DeviationAr VARCHAR(20) NULL,
+  FuelStart DOUBLE NOT NULL DEFAULT 0,
+  FuelEnd DOUBLE NOT NULL DEFAULT 0,
+  FuelAdd DOUBLE NOT NULL DEFAULT 0,
+  FuelSub DOUBLE NOT NULL DEFAULT 0,
+  FuelAddQty INT NOT NULL DEFAULT 0,
+  FuelSubQty INT NOT NULL DEFAULT 0,
+  FuelExpens DOUBLE NOT NULL DEFAULT 0,
+  FuelExpensAvg DOUBLE NOT NULL DEFAULT 0,
+  Fuel_ExpensMove DOUBLE NOT NULL DEFAULT 0,
+  Fuel_ExpensStop DOUBLE NOT NULL DEFAULT 0,
+  Fuel_ExpensTotal DOUBLE NOT NULL DEFAULT 0,
+  Fuel_ExpensAvg DOUBLE NOT NULL DEFAULT 0,
+  PointsValidity INT NOT NULL DEFAULT 0,
+  PointsCalc INT NOT NULL DEFAULT 0,
+  PointsFact INT NOT NULL DEFAULT 0,
+  PointsIntervalMax VARCHAR(20) NULL,
+  KEY TimeStartPlan (TimeStartPlan)
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS rt_routet (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Id_main INT NOT NULL,
+  Id_zone INT NOT NULL DEFAULT 0,
+  Id_event INT NOT NULL DEFAULT 0,
+  DatePlan DATETIME NULL,
+  DateFact DATETIME NULL,
+  Location VARCHAR(255) NULL,
+  Deviation VARCHAR(20) NULL,
+  Remark VARCHAR(255) NULL,
+  Distance DOUBLE NOT NULL DEFAULT 0,
+  CONSTRAINT rt_routet_route FOREIGN KEY (Id_main) REFERENCES rt_route (Id) ON DELETE CASCADE
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS rt_route_stops (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Id_main INT NOT NULL,
+  Location VARCHAR(255) NULL,
+  InitialTime DATETIME NULL,
+  FinalTime DATETIME NULL,
+  `Interval` TIME NULL,
+  CheckZone TINYINT(1) NOT NULL DEFAULT 0,
+  CONSTRAINT rt_route_stops_route FOREIGN KEY (Id_main) REFERENCES rt_route (Id) ON DELETE CASCADE
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS rt_route_sensors (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Id_main INT NOT NULL,
+  Location VARCHAR(255) NULL,
+  SensorName VARCHAR(100) NULL,
+  EventTime DATETIME NULL,
+  Duration TIME NULL,
+  Description VARCHAR(255) NULL,
+  Speed DOUBLE NOT NULL DEFAULT 0,
+  Distance DOUBLE NOT NULL DEFAULT 0,
+  CONSTRAINT rt_route_sensors_route FOREIGN KEY (Id_main) REFERENCES rt_route (Id) ON DELETE CASCADE
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS rt_route_fuel (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Id_main INT NOT NULL,
+  Location VARCHAR(255) NULL,
+  time_ DATETIME NULL,
+  dValueCalc DOUBLE NOT NULL DEFAULT 0,
+  dValueHandle DOUBLE NOT NULL DEFAULT 0,
+  CONSTRAINT rt_route_fuel_route FOREIGN KEY (Id_main) REFERENCES rt_route (Id) ON DELETE CASCADE
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS rt_events (
+  Id INT NOT NULL PRIMARY KEY,
+  Name VARCHAR(50) NOT NULL DEFAULT ''
+) ENGINE=InnoDB;
+INSERT IGNORE INTO rt_events (Id, Name) VALUES (1, 'Въезд'), (2, 'Выезд');
+
+-- RouteSetItem: search radius of settlements, m; entry debounce time, min
+CREATE TABLE IF NOT EXISTS rt_setting (
+  Id INT NOT NULL PRIMARY KEY,
+  RouteRadius INT NOT NULL DEFAULT 1000,
+  RouteDelayForIdent INT NOT NULL DEFAULT 5
+) ENGINE=InnoDB;
+INSERT IGNORE INTO rt_setting (Id, RouteRadius, RouteDelayForIdent) VALUES (1, 1000, 5);
