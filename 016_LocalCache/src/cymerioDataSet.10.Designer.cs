@@ -4940,6 +4940,8 @@ namespace LocalCache {
                 base.Columns.Add(this.columnFuelingMinMaxAlgorithm);
                 this.columnTimeMinimMovingSize = new global::System.Data.DataColumn("TimeMinimMovingSize", typeof(global::System.TimeSpan), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnTimeMinimMovingSize);
+                // the setting query does not read it: 0 s, as with no setting row
+                this.columnTimeMinimMovingSize.DefaultValue = global::System.TimeSpan.Zero;
                 this.columnMinTimeSwitch = new global::System.Data.DataColumn("MinTimeSwitch", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnMinTimeSwitch);
                 this.columnMinTimeSwitch.DefaultValue = 0;

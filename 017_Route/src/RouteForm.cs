@@ -253,14 +253,8 @@ namespace Route
         {
             using (ConnectMySQL cn = new ConnectMySQL())
             {
-                DataTable samples = cn.GetDataTable("SELECT Id, Name, Distance, Remark FROM rt_sample WHERE IsGroupe = 0 ORDER BY Name");
-                _gvSamples.DataSource = samples;
-                DataTable choice = samples.Copy();
-                DataRow none = choice.NewRow();
-                none["Id"] = 0;
-                none["Name"] = "";
-                choice.Rows.InsertAt(none, 0);
-                Bind(_cbSample, choice, "Id");
+                _gvSamples.DataSource = cn.GetDataTable("SELECT Id, Name, Distance, Remark FROM rt_sample WHERE IsGroupe = 0 ORDER BY Name");
+                Bind(_cbSample, cn.GetDataTable("SELECT 0 AS Id, '' AS Name UNION ALL (SELECT Id, Name FROM rt_sample WHERE IsGroupe = 0 ORDER BY Name)"), "Id");
             }
             ShowSample();
         }

@@ -2053,14 +2053,14 @@ namespace Route
 		/// </summary>
 		private int ContentDataSetCreate()
 		{
-			LocalCache.LocalCacheItem LCS=new LocalCache.LocalCacheItem(_dtStart,_dtEnd,_Mobitel_Id);
+			Agro.Utilites.LocalCacheItem LCS=new Agro.Utilites.LocalCacheItem(_dtStart,_dtEnd,_Mobitel_Id);
 			_dsFromAlgorithm=BaseReports.Procedure.Algorithm.CymerioDataSet;
 			BaseReports.Procedure.Algorithm.RunFromModule=true;
 			BaseReports.Procedure.Algorithm.CymerioDataSet=_dsCymerio;
 			SetStatusEvent(global::Route.Properties.Resources.DataInitialReceipt);
 			// This returns the number of GPS rows loaded for the route period. Zero means there is
 			// nothing to build from.
-			return LCS.CreateDsCymerio(ref _dsCymerio);
+			return LCS.CreateDSCymerio(ref _dsCymerio);
 		}
 		
 		/// <summary>

@@ -858,10 +858,9 @@ namespace BaseReports.Procedure {
 
           TrackControl.GMap.MapProviders.GMapProviders.SetStartParams();
 
-          // In verification-module runs GpsDatas is not loaded here, so the caller must have
-          // filled it beforehand.
-          if (!RunFromModule)
-            GpsDatas = LocalCache.DataSetManager.GetDataGpsArray(m_row);
+          // The points are those of the row's own data set: the shared one, or a module's
+          // (RunFromModule), whose rows the module has cut to its period.
+          GpsDatas = LocalCache.DataSetManager.GetDataGpsArray(m_row);
        }
       #endregion
 

@@ -31,7 +31,7 @@ namespace Agro.Utilites
 
 		cymerioDataSet _dsCymerio;
 
-		string CONNECTION_STRING = ConnectMySQL.ConnectionString();
+		string CONNECTION_STRING = ConnectMySQL.ConnectionString;
 				
 		/// <summary>
 		/// Only stores the arguments; no data is read until CreateDSCymerio.
