@@ -8,7 +8,7 @@ namespace TrackControl.Zones
     /// Менеджер контрольных зон из БД: дерево групп под корнем и их зоны.
     /// Группа 1 (zonesgroup) - сам корень: её зоны лежат прямо в корне.
     /// </summary>
-    public class ZonesManager : IZonesManager, ITreeModel<IZone>
+    public class ZonesManager : IZonesManager, IZonesLocator, ITreeModel<IZone>
     {
         private readonly ZonesGroup _root;
 
@@ -53,7 +53,27 @@ namespace TrackControl.Zones
         }
 
         /// <summary>
-        /// Модель зон алгоритмов отчетов (Algorithm.ZonesModel): все зоны, ни одна не выбрана
+        /// Зоны, в которые попадает точка
+        /// </summary>
+        public List<IZone> GetZonesWithPoint(PointLatLng point)
+        {
+            List<IZone> zones = new List<IZone>();
+            foreach (IZone zone in Zones)
+                if (zone.BoundContains(point) && zone.Contains(point))
+                    zones.Add(zone);
+            return zones;
+        }
+
+        /// <summary>
+        /// Выбора зон пользователем в клиенте нет: отмеченными считаются все зоны
+        /// </summary>
+        public List<IZone> GetCheckedZonesWithPoint(PointLatLng point)
+        {
+            return GetZonesWithPoint(point);
+        }
+
+        /// <summary>
+        /// Модель зон алгоритмов отчетов (Algorithm.ZonesModel): все зоны, отмечены все
         /// </summary>
         public IZone Current
         {
@@ -62,7 +82,7 @@ namespace TrackControl.Zones
 
         public IList<IZone> Checked
         {
-            get { return new List<IZone>(); }
+            get { return Zones; }
         }
 
         public IList<IZone> GetAll()
