@@ -194,6 +194,30 @@ namespace Route.Tests
             }
         }
 
+        [Fact]
+        public void TheFactOfATaskFromATemplateGetsTheDeviationsFromThePlan()
+        {
+            Db.AddTracker(8308);
+            int a = Db.AddZone("rt-a", 50.0, 30.0, 0.01), b = Db.AddZone("rt-b", 50.05, 30.0, 0.01);
+            for (int i = 0; i < 40; i++) Db.AddPoint(8308, i + 1, i, 49.991 + 0.002 * i, 30.005, 20);
+            DictionaryRoute template = new DictionaryRoute { Name = "rt-plan" };
+            template.AddItem();
+            // entry into a planned at 10:00 (fact 10:05), exit from b planned 40 minutes later (fact 10:35)
+            template.AddContent(1, a, 1, "00:00", "00:00", "00:00", "00:00");
+            template.AddContent(2, b, 2, "00:40", "00:40", "00:00", "00:00");
+            RouteForm form = Open();
+            Ui.Find<ComboBox>(form, "_cbVehicle").SelectedValue = 8308;
+            Ui.Find<ComboBox>(form, "_cbSample").SelectedValue = template.Id;
+            Assert.Empty(Ui.Modals(() => Click(form, "_btCreate")));
+            Assert.Empty(Ui.Modals(() => Click(form, "_btFact")));
+
+            DataRow[] rows = Shown(form, "_gvContent").Rows.Cast<DataRow>().ToArray();
+            Assert.Equal(new[] { "00:05:00", "-00:05:00" }, rows.Select(r => (string)r["Deviation"]));
+            Assert.Equal(new[] { 5, 35 }, rows.Select(r => (int)((DateTime)r["DateFact"] - Db.Day.AddHours(10)).TotalMinutes));
+            object[] header = Db.Rows("SELECT TimePlanTotal, TimeFactTotal, Deviation, DeviationAr FROM rt_route WHERE Id_mobitel = 8308").Single();
+            Assert.Equal(new object[] { "00:40:00", "00:30:00", "-00:10:00", "-00:05:00" }, header);
+        }
+
         /// <summary>Names the place of a point by its latitude: two towns with open country between them.</summary>
         private class TwoTowns : IGeoLocator
         {
