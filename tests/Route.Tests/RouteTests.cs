@@ -169,8 +169,10 @@ namespace Route.Tests
         {
             Db.AddTracker(8302);
             int a = Db.AddZone("rt-a", 50.0, 30.0, 0.01), b = Db.AddZone("rt-b", 50.05, 30.0, 0.01);
-            // one point a minute going north: in zone a from 10:05 to 10:09, in zone b from 10:30 to 10:34
-            for (int i = 0; i < 40; i++) Db.AddPoint(8302, i + 1, i, 49.991 + 0.002 * i, 30.005, 20);
+            // one point a minute going north: in zone a from 10:05 to 10:09, in zone b from 10:30 to 10:37, standing there
+            // from 10:30 to 10:33
+            for (int i = 0; i < 42; i++)
+                Db.AddPoint(8302, i + 1, i, 49.991 + 0.002 * (i <= 30 ? i : i <= 33 ? 30 : i - 3), 30.005, i > 30 && i <= 33 ? 0 : 20);
             RouteForm form = Open();
             Ui.Find<ComboBox>(form, "_cbVehicle").SelectedValue = 8302;
             Ui.Find<ComboBox>(form, "_cbSample").SelectedIndex = 0;
@@ -180,18 +182,21 @@ namespace Route.Tests
             DataRow[] facts = Shown(form, "_gvContent").Rows.Cast<DataRow>().ToArray();
             Assert.Equal(new[] { a, a, b, b }, facts.Select(r => (int)r["Id_zone"]));
             Assert.Equal(new[] { 1, 2, 1, 2 }, facts.Select(r => (int)r["Id_event"]));
-            Assert.Equal(new[] { 5, 10, 30, 35 }, facts.Select(r => (int)((DateTime)r["DateFact"] - Db.Day.AddHours(10)).TotalMinutes));
+            Assert.Equal(new[] { 5, 10, 30, 38 }, facts.Select(r => (int)((DateTime)r["DateFact"] - Db.Day.AddHours(10)).TotalMinutes));
             Assert.Equal(0.0, (double)facts[0]["Distance"]);
             // 0.002 degree of latitude a minute, about 0.222 km
             Assert.Equal(20 * 0.2224, (double)facts[2]["Distance"], 1);
             int id = Convert.ToInt32(Db.Exec("SELECT Id FROM rt_route WHERE Id_mobitel = 8302"));
             using (TaskItem task = new TaskItem(id))
             {
-                Assert.Equal("00:30:00", task.TimeFactTotal);
+                Assert.Equal("00:33:00", task.TimeFactTotal);
                 Assert.True(task.Distance > 6.5);
-                // the points from 10:05 to 10:35
-                Assert.Equal(31, task.PointsFact);
+                // the points from 10:05 to 10:38
+                Assert.Equal(34, task.PointsFact);
+                Assert.Equal("00:03:00", task.TimeStop);
             }
+            DataRow stop = Shown(form, "_gvStops").Rows.Cast<DataRow>().Single();
+            Assert.Equal(Db.Day.AddHours(10).AddMinutes(31), (DateTime)stop["InitialTime"]);
         }
 
         [Fact]
