@@ -73,11 +73,19 @@ INSERT INTO vehicle (MakeCar, CarModel, NumberPlate, driver_id, Mobitel_id) VALU
         }
 
         /// <summary>A valid GPS point at Day 10:00 + minutes, coordinates in degrees, speed in knots.</summary>
-        public static void AddPoint(int mobitel, int logId, int minutes, double lat, double lng, int speed)
+        public static void AddPoint(int mobitel, int logId, int minutes, double lat, double lng, int speed, int sensor8 = 0)
         {
-            Exec(@"INSERT INTO datagps (Mobitel_ID, LogID, UnixTime, Latitude, Longitude, Altitude, Direction, Speed, Valid, Sensor1, Events)
-VALUES (@p0, @p1, UNIX_TIMESTAMP(@p2) + @p3 * 60, @p4, @p5, 100, 0, @p6, 1, 0, 0)",
-                mobitel, logId, Day.AddHours(10), minutes, (int)Math.Round(lat * 600000), (int)Math.Round(lng * 600000), speed);
+            Exec(@"INSERT INTO datagps (Mobitel_ID, LogID, UnixTime, Latitude, Longitude, Altitude, Direction, Speed, Valid, Sensor1, Sensor8, Events)
+VALUES (@p0, @p1, UNIX_TIMESTAMP(@p2) + @p3 * 60, @p4, @p5, 100, 0, @p6, 1, 0, @p7, 0)",
+                mobitel, logId, Day.AddHours(10), minutes, (int)Math.Round(lat * 600000), (int)Math.Round(lng * 600000), speed, sensor8);
+        }
+
+        /// <summary>A fuel level sensor (algorithm 15) in the lowest byte of the sensor word (Sensor8), 1 l a unit.</summary>
+        public static void AddLevelSensor(int mobitel)
+        {
+            int id = Convert.ToInt32(Exec(@"INSERT INTO sensors (mobitel_id, Name, Description, StartBit, Length, NameUnit, K, B, S)
+VALUES (@p0, 'rt-level', 'rt', 0, 8, 'l', 1, 0, 0); SELECT LAST_INSERT_ID();", mobitel));
+            Exec("INSERT INTO relationalgorithms (AlgorithmID, SensorID) VALUES (15, @p0)", id);
         }
 
         /// <summary>A square zone from (lat, lng) to (lat + size, lng + size) degrees; returns its id.</summary>
@@ -97,6 +105,8 @@ DELETE FROM rt_sample WHERE Name LIKE 'rt-%' OR Id IN (SELECT Id_sample FROM rt_
 DELETE FROM rt_samplet WHERE Id_main NOT IN (SELECT Id FROM rt_sample);
 DELETE FROM rt_route WHERE Id_mobitel BETWEEN 8300 AND 8319;
 DELETE FROM datagps WHERE Mobitel_ID BETWEEN 8300 AND 8319;
+DELETE FROM relationalgorithms WHERE SensorID IN (SELECT id FROM sensors WHERE mobitel_id BETWEEN 8300 AND 8319);
+DELETE FROM sensors WHERE mobitel_id BETWEEN 8300 AND 8319;
 DELETE FROM vehicle WHERE Mobitel_id BETWEEN 8300 AND 8319;
 DELETE FROM driver WHERE Family LIKE 'rt-%';
 DELETE FROM mobitels WHERE Mobitel_ID BETWEEN 8300 AND 8319;

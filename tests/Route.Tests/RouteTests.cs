@@ -253,24 +253,32 @@ namespace Route.Tests
         }
 
         [Fact]
-        public void AHandFuelTotalStoresStartPlusAddedMinusEnd()
+        public void FuelIsReadFromTheLevelSensorAndAHandTotalStoresStartPlusAddedMinusEnd()
         {
             Db.AddTracker(8304);
+            Db.AddLevelSensor(8304);
+            // 10 minutes moving, stopped until 10:29 while 50 l are filled in, moving again; 10 l used after it
+            for (int m = 0; m <= 40; m++)
+                Db.AddPoint(8304, m + 1, m, 50.0 + 0.0055 * Math.Min(m, 10) + 0.0055 * Math.Max(0, m - 29), 30.0,
+                    m <= 10 || m >= 30 ? 20 : 0, m < 15 ? 100 : m < 30 ? 150 : 150 - (m - 30));
             int id = AddTask(8304);
-            Db.Exec("UPDATE rt_route SET FuelStart = 50, FuelEnd = 30, Distance = 200 WHERE Id = @p0", id);
-            using (TaskItem task = new TaskItem(id))
-            {
-                int row = task.SetFuelDUT(0, Db.Day.AddHours(11), 35, "rt-station");
-                Assert.Equal(row, task.SetFuelDUT(row, Db.Day.AddHours(11), 40, "rt-station"));
-            }
             RouteForm form = Open();
             SelectTask(form, id);
-            Assert.Equal(40.0, (double)Shown(form, "_gvFuel").Rows[0]["dValueHandle"]);
             Ui.Find<TabControl>(form, "_tabsTask").SelectedIndex = 3;
-            Click(form, "_btFuelRecalc");
+            Assert.Empty(Ui.Modals(() => Click(form, "_btFuelRefresh")));
 
-            object[] header = Db.Rows("SELECT FuelAdd, FuelAddQty, FuelExpens, FuelExpensAvg FROM rt_route WHERE Id = @p0", id).Single();
-            Assert.Equal(new object[] { 40.0, 1, 60.0, 30.0 }, header);
+            DataRow fueling = Shown(form, "_gvFuel").Rows.Cast<DataRow>().Single();
+            Assert.Equal(50.0, (double)fueling["dValueCalc"], 0);
+            object[] found = Db.Rows("SELECT FuelStart, FuelEnd, FuelAdd, FuelAddQty FROM rt_route WHERE Id = @p0", id).Single();
+            Assert.Equal(new object[] { 100.0, 140.0, 50.0, 1 }, found.Select(v => v is double ? Math.Round((double)v) : v));
+            Assert.Single(Shown(form, "_gvStops").Rows);
+
+            // the user writes 45 l instead, and recalculates
+            using (TaskItem task = new TaskItem(id))
+                task.SetFuelDUT(Convert.ToInt32(fueling["Id"]), (DateTime)fueling["time_"], 45, "rt-station");
+            Click(form, "_btFuelRecalc");
+            object[] header = Db.Rows("SELECT FuelAdd, FuelAddQty, FuelExpens FROM rt_route WHERE Id = @p0", id).Single();
+            Assert.Equal(new object[] { 45.0, 1, 5.0 }, header.Select(v => v is double ? Math.Round((double)v, 2) : v));
         }
 
         [Fact]
