@@ -23,7 +23,11 @@ namespace TrackControl.General
 		AGRO_FieldTc = 7,
 		Settings = 8,
 		SensorCalibration = 9,
-		AgroAgregatCalibration = 10
+		AgroAgregatCalibration = 10,
+		// Motor depot journal (025): order and dictionary changes under the names it writes them with, order states.
+		Order_Edit = MD_ORDER,
+		Dictionary_Edit = MD_DICTIONARY,
+		OrderState = 11
 	}
 
 	/// <summary>
@@ -88,7 +92,10 @@ namespace TrackControl.General
 		MdRepareStop = 29,
 		MdDinnerGo = 30,
 		MdDinnerStop = 31,
-		SensorLevel = 32 // Событие датчика (превышение уровня) в отчете
+		SensorLevel = 32, // Событие датчика (превышение уровня) в отчете
+		// Motor depot vehicles by state (025 MapDrawController): 1 moving, 3 standing.
+		Red1 = 33, Red3 = 34, Green1 = 35, Green3 = 36, Orange1 = 37,
+		Orange3 = 38, Violet1 = 39, Violet3 = 40, Yellow1 = 41, Yellow3 = 42
     }
 
 	/// <summary>

@@ -8,7 +8,7 @@ namespace TrackControl.Zones
     /// Менеджер контрольных зон из БД: дерево групп под корнем и их зоны.
     /// Группа 1 (zonesgroup) - сам корень: её зоны лежат прямо в корне.
     /// </summary>
-    public class ZonesManager : IZonesManager, IZonesLocator
+    public class ZonesManager : IZonesManager, IZonesLocator, ITreeModel<IZone>
     {
         private readonly ZonesGroup _root;
 
@@ -70,6 +70,24 @@ namespace TrackControl.Zones
         public List<IZone> GetCheckedZonesWithPoint(PointLatLng point)
         {
             return GetZonesWithPoint(point);
+        }
+
+        /// <summary>
+        /// Модель зон алгоритмов отчетов (Algorithm.ZonesModel): все зоны, отмечены все
+        /// </summary>
+        public IZone Current
+        {
+            get { return null; }
+        }
+
+        public IList<IZone> Checked
+        {
+            get { return Zones; }
+        }
+
+        public IList<IZone> GetAll()
+        {
+            return Zones;
         }
 
         public event Action<IEnumerable<IZone>> ZonesAdded;
