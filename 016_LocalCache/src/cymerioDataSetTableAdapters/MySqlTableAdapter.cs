@@ -62,9 +62,23 @@ namespace LocalCache.cymerioDataSetTableAdapters
                         // The builder makes the INSERT, UPDATE and DELETE of the SELECT's table
                         // and reads back the id of an inserted row.
                         new MySqlCommandBuilder(_adapter);
+                        _adapter.RowUpdated += adapter_RowUpdated;
                     }
                 }
                 return _adapter;
+            }
+        }
+
+        /// <summary>
+        /// The builder stores the new id only in an auto-increment column; the id columns of these
+        /// tables are plain, so an inserted row takes the id the server gave it here.
+        /// </summary>
+        private static void adapter_RowUpdated(object sender, MySqlRowUpdatedEventArgs e)
+        {
+            DataColumn id = e.Row.Table.Columns["id"];
+            if (e.StatementType == StatementType.Insert && e.Errors == null && id != null && !id.AutoIncrement)
+            {
+                e.Row[id] = (int)e.Command.LastInsertedId;
             }
         }
 

@@ -17,10 +17,29 @@ namespace TrackControl
         /// </summary>
         public DriverDb DbCommon { get; set; }
 
+        private cymerioDataSet _dataSet;
+
         /// <summary>
-        /// Справочники и данные отчетов (датчики, алгоритмы, транспорт)
+        /// Справочники и данные отчетов (датчики, алгоритмы, транспорт); не заданный заполняется из БД
+        /// при первом обращении. Ограничения не проверяются: перезаполнение датчиков и состояний
+        /// очищает родительскую таблицу, пока дочерние строки (State, Transition) в ней остаются.
         /// </summary>
-        public cymerioDataSet DataSet { get; set; }
+        public cymerioDataSet DataSet
+        {
+            get
+            {
+                if (_dataSet == null)
+                {
+                    cymerioDataSet ds = new cymerioDataSet { EnforceConstraints = false };
+                    if (string.IsNullOrEmpty(DataSetManager.ConnectionString))
+                        DataSetManager.ConnectionString = DriverDb.ConnectionString;
+                    DataSetManager.Fill(ds);
+                    _dataSet = ds;
+                }
+                return _dataSet;
+            }
+            set { _dataSet = value; }
+        }
 
         /// <summary>
         /// Контрольные зоны

@@ -1,8 +1,11 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Skins;
 using DevExpress.XtraEditors;
 using TrackControl.General;
+using TrackControl.General.Services;
 using TrackControl.General.Core;
 using TrackControl.Online;
 using TrackControl.Properties;
@@ -21,14 +24,20 @@ namespace TrackControl
         private IMode _previousMode;
 
         private MenuStrip _menu;
+        private ToolStripMenuItem _themes;
         private Panel _content;
 
         public MainForm()
         {
+            // The saved skin is applied before the menu ticks its name
+            UserLookAndFeel.Default.SetSkinStyle(SkinService.Get());
+
             InitializeComponent();
 
             _tuningMode = new TuningMode();
             _tuningMode.AddTuning(new UsersTuning());
+            _tuningMode.AddTuning(new VehiclesTuning());
+            _tuningMode.AddTuning(new DriversTuning());
             _tuningMode.LeavedOut += tuningMode_LeavedOut;
 
             UserBaseCurrent user = Singleton<UserBaseCurrent>.Instance;
@@ -83,6 +92,27 @@ namespace TrackControl
             setMode(_tuningMode);
         }
 
+        private void vehicleSettings_Click(object sender, EventArgs e)
+        {
+            _tuningMode.SelectTuning(typeof(VehiclesTuning));
+            setMode(_tuningMode);
+        }
+
+        private void driverSettings_Click(object sender, EventArgs e)
+        {
+            _tuningMode.SelectTuning(typeof(DriversTuning));
+            setMode(_tuningMode);
+        }
+
+        private void theme_Click(object sender, EventArgs e)
+        {
+            ToolStripMenuItem chosen = (ToolStripMenuItem)sender;
+            UserLookAndFeel.Default.SetSkinStyle(chosen.Text);
+            SkinService.Save(chosen.Text);
+            foreach (ToolStripMenuItem theme in _themes.DropDownItems)
+                theme.Checked = theme == chosen;
+        }
+
         private void exit_Click(object sender, EventArgs e)
         {
             Close();
@@ -113,8 +143,18 @@ namespace TrackControl
             this._menu.Items.Add(menu(Resources.MainMenuMode,
                 item(Resources.MainMenuModeMonitoring, this.monitoring_Click),
                 item(Resources.MainMenuModeExit, this.exit_Click)));
+            this._themes = menu(Resources.MainMenuServicesThemes);
+            foreach (SkinContainer skin in SkinManager.Default.Skins)
+            {
+                ToolStripMenuItem theme = item(skin.SkinName, this.theme_Click);
+                theme.Checked = skin.SkinName == UserLookAndFeel.Default.SkinName;
+                this._themes.DropDownItems.Add(theme);
+            }
             this._menu.Items.Add(menu(Resources.MainMenuServices,
-                item(Resources.MainMenuServicesSettings, this.settings_Click)));
+                item(Resources.MainMenuServicesSettings, this.settings_Click),
+                item(Resources.MainMenuServicesVehicleSettings, this.vehicleSettings_Click),
+                item(Resources.MainMenuServicesDriverSettings, this.driverSettings_Click),
+                this._themes));
             this._menu.Items.Add(menu(Resources.MainMenuHelp,
                 item(Resources.MainMenuHelpAbout, this.about_Click)));
             this._menu.Name = "_menu";

@@ -79,10 +79,10 @@ namespace TrackControl.Setting
         //------------------------------------------
         public BindingSource GetBindingSensors(int mobitelid)
         {
-            // sensorsBindingSource follows the current mobitel through the mobitels_sensors
-            // relation, so filtering the mobitels down to one vehicle also narrows the sensors to
-            // that vehicle.
+            // sensorsBindingSource lists the sensors table itself (Mono's BindingSource does not
+            // follow the mobitels_sensors relation), so it is narrowed to the vehicle here too.
             mobitelsBindingSource.Filter = String.Format("Mobitel_id = {0}", mobitelid);
+            sensorsBindingSource.Filter = String.Format("mobitel_id = {0} AND Length <> 1", mobitelid);
             return sensorsBindingSource;
         }
         public void FillSensorBindingSource()
@@ -97,6 +97,11 @@ namespace TrackControl.Setting
                 //---- назначение источника данных компонентам -------------
                 cymerioDataSet = Singleton<AppModel>.Instance.DataSet;
 
+                // Mono's BindingSource does not follow the mobitels_sensors relation: the sensors
+                // source took the mobitels source as its list and passed its "Length <> 1" filter
+                // on to it. The sensors source lists its own table (GetBindingSensors narrows it).
+                sensorsBindingSource.DataSource = cymerioDataSet.sensors;
+                mobitelsBindingSource.Filter = null;
                 mobitelsBindingSource.DataSource = cymerioDataSet.mobitels;
                 sensoralgorithmsBindingSource.DataSource = cymerioDataSet.sensoralgorithms;
                 // As with the coefficients, this now holds the whole relationalgorithms table
@@ -108,6 +113,11 @@ namespace TrackControl.Setting
                 // ShowTarirovka narrows it to one sensor.
                 sensorcoefficientBindingSource.DataSource = cymerioDataSet.sensorcoefficient;
                 vehicleBindingSource.DataSource = cymerioDataSet.vehicle;
+                // Sorted once bound to the tables: Mono's BindingSource rejects a sort on the
+                // designer's type-only source instead of deferring it.
+                mobitelsBindingSource.Sort = "Mobitel_ID";
+                sensorsBindingSource.Sort = "StartBit ASC, Name ASC";
+                vehicleBindingSource.Sort = "Mobitel_id";
                 //-----------------------------------------------------
 
                 string srtCnctSttngsSnsrCntrlLd = ConfigurationManager.ConnectionStrings["CS"].ConnectionString;
@@ -452,8 +462,8 @@ namespace TrackControl.Setting
                 DriverDb marsDd1 = new DriverDb();
                 marsDd1.ConnectDb();
                 // The deletes run as direct SQL that bypasses the DataSet, so each branch refills
-                // its cached table afterwards. Dependent rows go first (algorithm link, states,
-                // calibration) and the sensor goes last, so nothing is left pointing at a removed
+                // its cached table afterwards. Dependent rows go first (algorithm link, states
+                // with their transitions, calibration) and the sensor goes last, so nothing is left pointing at a removed
                 // id. Each check reads the local cache, so a row that exists only in the database
                 // is not deleted.
                 DataRow[] rowsaRelAlgoritm = cymerioDataSet.relationalgorithms.Select("SensorID = " + idRow);
@@ -468,7 +478,12 @@ namespace TrackControl.Setting
                 {
                     string sql3 = "DELETE FROM State WHERE SensorId = " + idRow;
                     marsDd1.ExecuteNonQueryCommand(sql3);
+                    marsDd1.NewSqlParameterArray(1);
+                    marsDd1.SetNewSqlParameter(marsDd1.ParamPrefics + "SensorId", idRow);
+                    marsDd1.ExecuteNonQueryCommand("DELETE FROM Transition WHERE SensorId = " + marsDd1.ParamPrefics + "SensorId",
+                        marsDd1.GetSqlParameterArray);
                     _stateTableAdapter.Fill(cymerioDataSet.State);
+                    _transitionTableAdapter.Fill(cymerioDataSet.Transition);
                 }
                 rowsaRelAlgoritm = cymerioDataSet.sensorcoefficient.Select("Sensor_id = " + idRow);
                 if (rowsaRelAlgoritm.Length > 0)  // удаление коэффициентов тарировки  
@@ -621,14 +636,12 @@ namespace TrackControl.Setting
             // 
             this.mobitelsBindingSource.DataMember = "mobitels";
             this.mobitelsBindingSource.DataSource = typeof(LocalCache.cymerioDataSet);
-            this.mobitelsBindingSource.Sort = "Mobitel_ID";
             // 
             // sensorsBindingSource
             // 
             this.sensorsBindingSource.DataMember = "mobitels_sensors";
             this.sensorsBindingSource.DataSource = this.mobitelsBindingSource;
             this.sensorsBindingSource.Filter = "Length <> 1";
-            this.sensorsBindingSource.Sort = "StartBit ASC, Name ASC";
             // 
             // sensoralgorithmsBindingSource
             // 
@@ -649,7 +662,6 @@ namespace TrackControl.Setting
             // 
             this.vehicleBindingSource.DataMember = "vehicle";
             this.vehicleBindingSource.DataSource = typeof(LocalCache.cymerioDataSet);
-            this.vehicleBindingSource.Sort = "Mobitel_id";
             // 
             // SettingSensorUser
             // 

@@ -11,6 +11,8 @@ namespace DevExpress.Utils
 
         public Image Image { get; set; }
 
+        public Font Font { get; set; }
+
         public AppearanceOptions Options
         {
             get { return _options; }

@@ -6,5 +6,7 @@ namespace DevExpress.Utils
         public bool UseBackColor { get; set; }
 
         public bool UseImage { get; set; }
+
+        public bool UseFont { get; set; }
     }
 }

@@ -30,9 +30,13 @@ namespace DevExpress.XtraEditors
 
         public ImageAlignToText ImageAlignToText { get; set; }
 
+        /// <summary>The layout that would style the label; nothing is taken from it.</summary>
+        public IStyleController StyleController { get; set; }
+
         protected override void OnCreateControl()
         {
             if (_appearance.Options.UseBackColor) BackColor = _appearance.BackColor;
+            if (_appearance.Options.UseFont && _appearance.Font != null) Font = _appearance.Font;
             if (_appearance.Options.UseImage && _appearance.Image != null)
             {
                 Image = _appearance.Image;

@@ -1,0 +1,9 @@
+// Stand-in for DevExpress.XtraEditors.Controls.ButtonPredefines: the kind of an editor button.
+namespace DevExpress.XtraEditors.Controls
+{
+    public enum ButtonPredefines
+    {
+        Ellipsis,
+        Combo
+    }
+}
