@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Xml;
 using System.IO;
+using System.Globalization;
 using TrackControl.General;
 using MySql.Data.MySqlClient;
 
@@ -61,10 +62,10 @@ namespace TrackControl.Zones.Tuning
                                             _zoneId = NewZone(xtr.Value);
                                             break;
                                         case "latitude":
-                                            _lat = Convert.ToDouble(xtr.Value.Replace(".", ","));
+                                            _lat = Convert.ToDouble(xtr.Value, CultureInfo.InvariantCulture);
                                             break;
                                         case "longitude":
-                                            _lon = Convert.ToDouble(xtr.Value.Replace(".", ","));
+                                            _lon = Convert.ToDouble(xtr.Value, CultureInfo.InvariantCulture);
                                             // Points are built when "longitude" is read, so they
                                             // are only created when name and latitude come earlier
                                             // in the attribute order.
@@ -111,9 +112,9 @@ namespace TrackControl.Zones.Tuning
                     mySqlParameters[0].Value = Name;
                 mySqlParameters[1] = new MySqlParameter("?Description", MySqlDbType.String); mySqlParameters[1].Value = "Импорт из XML";
                 mySqlParameters[2] = new MySqlParameter("?ZonesGroupId", MySqlDbType.Int32); mySqlParameters[2].Value = _groupeZoneId;
-                // Square side is twice the radius, so the stored area is 5000² = 25,000,000 square
-                // metres.
-                mySqlParameters[3] = new MySqlParameter("?Square", MySqlDbType.Int32); mySqlParameters[3].Value = Math.Pow((RADIUS_ZONE * 2), 2);
+                // zones.Square holds km²: the zone is a diamond with diagonals of twice the radius,
+                // 2 * (2.5 km)² = 12.5 km².
+                mySqlParameters[3] = new MySqlParameter("?Square", MySqlDbType.Double); mySqlParameters[3].Value = 2 * Math.Pow(RADIUS_ZONE / 1000.0, 2);
 
                 return sql.ExecuteReturnLastInsert(insertCommand, mySqlParameters);
             }

@@ -32,6 +32,13 @@ namespace TrackControl.General
         ZonesGroup Root { get; }
         IList<IZone> Zones { get; }
         IZone GetById(int id);
+        IEnumerable<ZonesGroup> Groups { get; }
+        void SaveZone(IZone zone);
+        void AddZones(IList<IZone> zones);
+        void SaveGroup(ZonesGroup group);
+        void DeleteGroup(ZonesGroup group);
+        void DeleteZone(IZone zone);
+        void Reload();
         event Action<IEnumerable<IZone>> ZonesAdded;
         event Action<IEnumerable<IZone>> ZonesRemoved;
     }

@@ -19,6 +19,14 @@ namespace ClientData.Tests
             public event Action<IEnumerable<IZone>> ZonesRemoved;
             public void Add(IZone zone) { Zones.Add(zone); ZonesAdded(new[] { zone }); }
             public void Remove(IZone zone) { Zones.Remove(zone); ZonesRemoved(new[] { zone }); }
+            // editing members of the zones page, not used by the online model
+            public IEnumerable<ZonesGroup> Groups { get { throw new NotSupportedException(); } }
+            public void SaveZone(IZone zone) { throw new NotSupportedException(); }
+            public void AddZones(IList<IZone> zones) { throw new NotSupportedException(); }
+            public void SaveGroup(ZonesGroup group) { throw new NotSupportedException(); }
+            public void DeleteGroup(ZonesGroup group) { throw new NotSupportedException(); }
+            public void DeleteZone(IZone zone) { throw new NotSupportedException(); }
+            public void Reload() { throw new NotSupportedException(); }
         }
 
         [Fact]

@@ -14,7 +14,7 @@ namespace Settings.Tests
 
         private static ToolStripMenuItem[] themes(MainForm main)
         {
-            return Ui.Services(main, 3).DropDownItems.Cast<ToolStripMenuItem>().ToArray();
+            return Ui.Services(main, 4).DropDownItems.Cast<ToolStripMenuItem>().ToArray();
         }
 
         [Fact]

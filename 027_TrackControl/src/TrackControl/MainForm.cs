@@ -10,6 +10,7 @@ using TrackControl.General.Core;
 using TrackControl.Online;
 using TrackControl.Properties;
 using TrackControl.Tuning;
+using TrackControl.Zones.Tuning;
 
 namespace TrackControl
 {
@@ -38,6 +39,7 @@ namespace TrackControl
             _tuningMode.AddTuning(new UsersTuning());
             _tuningMode.AddTuning(new VehiclesTuning());
             _tuningMode.AddTuning(new DriversTuning());
+            _tuningMode.AddTuning(new ZonesTuning(() => Singleton<AppModel>.Instance.ZonesManager));
             _tuningMode.LeavedOut += tuningMode_LeavedOut;
 
             UserBaseCurrent user = Singleton<UserBaseCurrent>.Instance;
@@ -104,6 +106,12 @@ namespace TrackControl
             setMode(_tuningMode);
         }
 
+        private void zonesEditor_Click(object sender, EventArgs e)
+        {
+            _tuningMode.SelectTuning(typeof(ZonesTuning));
+            setMode(_tuningMode);
+        }
+
         private void theme_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem chosen = (ToolStripMenuItem)sender;
@@ -154,6 +162,7 @@ namespace TrackControl
                 item(Resources.MainMenuServicesSettings, this.settings_Click),
                 item(Resources.MainMenuServicesVehicleSettings, this.vehicleSettings_Click),
                 item(Resources.MainMenuServicesDriverSettings, this.driverSettings_Click),
+                item(Resources.MainMenuServicesZonesEditor, this.zonesEditor_Click),
                 this._themes));
             this._menu.Items.Add(menu(Resources.MainMenuHelp,
                 item(Resources.MainMenuHelpAbout, this.about_Click)));

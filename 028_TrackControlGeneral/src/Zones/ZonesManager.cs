@@ -11,6 +11,8 @@ namespace TrackControl.Zones
     public class ZonesManager : IZonesManager
     {
         private readonly ZonesGroup _root;
+        private readonly IZonesProvider _zonesProvider;
+        private readonly IZoneGroupsProvider _groupsProvider;
 
         public ZonesManager(IZonesProvider zonesProvider, IZoneGroupsProvider groupsProvider)
         {
@@ -19,9 +21,22 @@ namespace TrackControl.Zones
             if (groupsProvider == null)
                 throw new ArgumentNullException("groupsProvider");
 
+            _zonesProvider = zonesProvider;
+            _groupsProvider = groupsProvider;
             _root = ZonesGroup.CreateRoot();
             _root.Id = 1;
-            foreach (ZonesGroup group in groupsProvider.GetAll())
+            Reload();
+        }
+
+        /// <summary>
+        /// Группы и зоны заново читаются из БД
+        /// </summary>
+        public void Reload()
+        {
+            foreach (Group<IZone> group in new List<Group<IZone>>(_root.OwnGroups))
+                _root.RemoveGroup(group);
+            _root.GetItem().Clear();
+            foreach (ZonesGroup group in _groupsProvider.GetAll())
             {
                 ZonesGroup target = group.Id == _root.Id ? _root : group;
                 if (target != _root)
@@ -29,9 +44,68 @@ namespace TrackControl.Zones
                     group.Parent = _root;
                     _root.AddGroup(group);
                 }
-                foreach (IZone zone in zonesProvider.GetForGroup(group))
+                foreach (IZone zone in _zonesProvider.GetForGroup(group))
                     target.AddZone(zone);
             }
+        }
+
+        /// <summary>
+        /// Корневая группа и все остальные
+        /// </summary>
+        public IEnumerable<ZonesGroup> Groups
+        {
+            get
+            {
+                yield return _root;
+                foreach (Group<IZone> group in _root.AllGroups)
+                    yield return (ZonesGroup)group;
+            }
+        }
+
+        public void SaveZone(IZone zone)
+        {
+            _zonesProvider.Save(zone);
+        }
+
+        /// <summary>
+        /// Сохраненные зоны входят в свои группы
+        /// </summary>
+        public void AddZones(IList<IZone> zones)
+        {
+            foreach (IZone zone in zones)
+                (zone.Group ?? _root).AddZone(zone);
+            Action<IEnumerable<IZone>> handler = ZonesAdded;
+            if (handler != null) handler(zones);
+        }
+
+        public void SaveGroup(ZonesGroup group)
+        {
+            _groupsProvider.Save(group);
+            if (group != _root && group.Parent == null)
+            {
+                group.Parent = _root;
+                _root.AddGroup(group);
+            }
+        }
+
+        /// <summary>
+        /// Группа удаляется вместе со своими зонами
+        /// </summary>
+        public void DeleteGroup(ZonesGroup group)
+        {
+            List<IZone> zones = new List<IZone>(group.OwnItems);
+            foreach (IZone zone in zones)
+                DeleteZone(zone);
+            _groupsProvider.Delete(group);
+            _root.RemoveGroup(group);
+        }
+
+        public void DeleteZone(IZone zone)
+        {
+            _zonesProvider.Delete(zone);
+            zone.Group.RemoveZone(zone);
+            Action<IEnumerable<IZone>> handler = ZonesRemoved;
+            if (handler != null) handler(new[] { zone });
         }
 
         public ZonesGroup Root
