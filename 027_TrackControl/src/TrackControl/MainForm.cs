@@ -5,10 +5,12 @@ using DevExpress.LookAndFeel;
 using DevExpress.Skins;
 using DevExpress.XtraEditors;
 using TrackControl.General;
-using TrackControl.General.Services;
 using TrackControl.General.Core;
+using TrackControl.General.Services;
+using TrackControl.Notification;
 using TrackControl.Online;
 using TrackControl.Properties;
+using TrackControl.Reports;
 using TrackControl.Tuning;
 using TrackControl.Zones.Tuning;
 
@@ -21,10 +23,13 @@ namespace TrackControl
     {
         private readonly TuningMode _tuningMode;
         private readonly OnlineMode _onlineMode = new OnlineMode();
+        private readonly ReportsMode _reportsMode = new ReportsMode();
         private IMode _mode;
         private IMode _previousMode;
 
         private MenuStrip _menu;
+        private ToolStripMenuItem _notifications;
+        private ToolStripMenuItem _noticesSettings;
         private ToolStripMenuItem _themes;
         private Panel _content;
 
@@ -89,6 +94,11 @@ namespace TrackControl
             setMode(_onlineMode);
         }
 
+        private void reports_Click(object sender, EventArgs e)
+        {
+            setMode(_reportsMode);
+        }
+
         private void settings_Click(object sender, EventArgs e)
         {
             setMode(_tuningMode);
@@ -121,6 +131,34 @@ namespace TrackControl
                 theme.Checked = theme == chosen;
         }
 
+        /// <summary>
+        /// Переключатель службы уведомлений: отмечен, пока она работает
+        /// </summary>
+        private void notifications_Click(object sender, EventArgs e)
+        {
+            if (Singleton<AppModel>.Instance.Notifier.IsActive)
+                Singleton<AppController>.Instance.StopNotifier();
+            else
+                Singleton<AppController>.Instance.RunNotifier();
+            _notifications.Checked = Singleton<AppModel>.Instance.Notifier.IsActive;
+        }
+
+        private void noticesSettings_Click(object sender, EventArgs e)
+        {
+            using (NoticesForm form = new NoticesForm(Singleton<AppModel>.Instance.Notifier))
+            {
+                form.ShowDialog(this);
+            }
+            _notifications.Checked = Singleton<AppModel>.Instance.Notifier.IsActive;
+        }
+
+        private void agro_Click(object sender, EventArgs e)
+        {
+            Agro.Documents.DocItem.VehiclesModel = Singleton<AppModel>.Instance.VehiclesModel;
+            Agro.Documents.DocItem.ZonesModel = Singleton<AppModel>.Instance.ZonesManager;
+            new Agro.AgroForm().Show();
+        }
+
         private void exit_Click(object sender, EventArgs e)
         {
             Close();
@@ -148,9 +186,19 @@ namespace TrackControl
             this._menu.SuspendLayout();
             this.SuspendLayout();
             // _menu
-            this._menu.Items.Add(menu(Resources.MainMenuMode,
+            bool notices = Singleton<UserBaseCurrent>.Instance.IsModuleVisible((int)TrackControlModules.Notifications);
+            this._notifications = item(Resources.MainMenuNotifications, this.notifications_Click);
+            this._notifications.Visible = notices;
+            this._noticesSettings = item(Resources.MainMenuNoticesSettings, this.noticesSettings_Click);
+            this._noticesSettings.Visible = notices;
+            ToolStripMenuItem mode = menu(Resources.MainMenuMode,
                 item(Resources.MainMenuModeMonitoring, this.monitoring_Click),
-                item(Resources.MainMenuModeExit, this.exit_Click)));
+                item(Resources.Mode_Reports, this.reports_Click),
+                this._notifications,
+                item(Resources.MainMenuModeExit, this.exit_Click));
+            // the settings mode stops the service and starts it again
+            mode.DropDownOpening += delegate { this._notifications.Checked = Singleton<AppModel>.Instance.Notifier.IsActive; };
+            this._menu.Items.Add(mode);
             this._themes = menu(Resources.MainMenuServicesThemes);
             foreach (SkinContainer skin in SkinManager.Default.Skins)
             {
@@ -163,7 +211,12 @@ namespace TrackControl
                 item(Resources.MainMenuServicesVehicleSettings, this.vehicleSettings_Click),
                 item(Resources.MainMenuServicesDriverSettings, this.driverSettings_Click),
                 item(Resources.MainMenuServicesZonesEditor, this.zonesEditor_Click),
-                this._themes));
+                this._themes,
+                this._noticesSettings));
+            ToolStripMenuItem modules = menu(Resources.MainMenuModules);
+            if (Singleton<UserBaseCurrent>.Instance.IsModuleVisible((int)TrackControlModules.Agro))
+                modules.DropDownItems.Add(item(Resources.MainMenuModulesAgro, this.agro_Click));
+            if (modules.DropDownItems.Count > 0) this._menu.Items.Add(modules);
             this._menu.Items.Add(menu(Resources.MainMenuHelp,
                 item(Resources.MainMenuHelpAbout, this.about_Click)));
             this._menu.Name = "_menu";

@@ -260,6 +260,11 @@ namespace TrackControl
             // Transport, drivers and control zones shared by the modes
             Singleton<AppModel>.Instance.VehiclesModel = new VehiclesModel(new VehicleProvider(ncc), new DriverProvider(ncc));
             Singleton<AppModel>.Instance.ZonesManager = new ZonesManager(new ZonesProvider(ncc), new ZoneGroupsProvider(ncc));
+            // Reference tables of the reports (sensors, algorithms, vehicles, settings) for this session
+            LocalCache.DataSetManager.ConnectionString = strConnect;
+            LocalCache.cymerioDataSet dataSet = new LocalCache.cymerioDataSet();
+            LocalCache.DataSetManager.Fill(dataSet);
+            Singleton<AppModel>.Instance.DataSet = dataSet;
 
             // Sounds are installed only for the life of the main window. They are removed only
             // when Run returns normally.
