@@ -6,6 +6,9 @@ using TrackControl;
 using TrackControl.General;
 using TrackControl.General.Core;
 using TrackControl.General.DatabaseDriver;
+using TrackControl.MySqlDal;
+using TrackControl.Vehicles;
+using TrackControl.Zones;
 
 namespace Settings.Tests
 {
@@ -35,6 +38,15 @@ namespace Settings.Tests
             if (!ub.Validate(UserBaseProvider.GetUserID("admin"), "123")) throw new InvalidOperationException("admin login");
             Singleton<UserBaseCurrent>.Instance.SetUserBase(ub);
             Singleton<AppModel>.Instance.DbCommon = new DriverDb(ConnectionString, true);
+            Models();
+        }
+
+        /// <summary>Vehicles, drivers and zones as Program sets them after login.</summary>
+        public static void Models()
+        {
+            DbCommon db = new DbCommon(ConnectionString);
+            Singleton<AppModel>.Instance.VehiclesModel = new VehiclesModel(new VehicleProvider(db), new DriverProvider(db));
+            Singleton<AppModel>.Instance.ZonesManager = new ZonesManager(new ZonesProvider(db), new ZoneGroupsProvider(db));
         }
 
         /// <summary>Runs the SQL with its values as parameters @p0, @p1, ...</summary>
@@ -71,12 +83,16 @@ DELETE FROM Transition WHERE SensorId IN (SELECT id FROM sensors WHERE mobitel_i
 DELETE FROM State WHERE SensorId IN (SELECT id FROM sensors WHERE mobitel_id BETWEEN 5000 AND 5099);
 DELETE FROM sensors WHERE mobitel_id BETWEEN 5000 AND 5099;
 DELETE FROM vehicle WHERE Mobitel_id BETWEEN 5000 AND 5099;
+DELETE FROM datagps WHERE Mobitel_ID BETWEEN 5000 AND 5099;
+DELETE FROM servicesend WHERE ID BETWEEN 5000 AND 5099;
 DELETE FROM mobitels WHERE Mobitel_ID BETWEEN 5000 AND 5099;
 DELETE FROM sensoralgorithms WHERE Name LIKE 'set-%';
 DELETE FROM driver WHERE Family LIKE 'set-%' OR Name LIKE 'set-%';
 DELETE FROM points WHERE Zone_ID IN (SELECT Zone_ID FROM zones WHERE Name LIKE 'set-%');
 DELETE FROM zones WHERE Name LIKE 'set-%';
-DELETE FROM zonesgroup WHERE Title LIKE 'set-%';");
+DELETE FROM zonesgroup WHERE Title LIKE 'set-%';
+DELETE FROM users_acs_objects WHERE Id_role IN (SELECT Id FROM users_acs_roles WHERE Name LIKE 'set-%');
+DELETE FROM users_acs_roles WHERE Name LIKE 'set-%';");
         }
     }
 }

@@ -40,7 +40,7 @@ namespace Settings.Tests
             {
                 timer.Tick += delegate
                 {
-                    T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                    T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
                     if (form == null) return;
                     timer.Stop();
                     try { drive(form); }

@@ -23,6 +23,19 @@ namespace BaseReports.ReportListSetting
             _roleHidden = _settings.FindAll(s => !s.Visible);
         }
 
+        /// <summary>
+        /// Все отчеты (страница доступа ролей)
+        /// </summary>
+        public IList<ReportSetting> Settings
+        {
+            get { return _settings; }
+        }
+
+        public ReportSetting GetById(int id)
+        {
+            return _settings.Find(s => s.Id == id);
+        }
+
         public ReportSetting FindReportSetting(string typeName)
         {
             return _settings.Find(s => s.TypeName == typeName);

@@ -262,7 +262,8 @@ namespace TrackControl
             Singleton<AppModel>.Instance.ZonesManager = new ZonesManager(new ZonesProvider(ncc), new ZoneGroupsProvider(ncc));
             // Reference tables of the reports (sensors, algorithms, vehicles, settings) for this session
             LocalCache.DataSetManager.ConnectionString = strConnect;
-            LocalCache.cymerioDataSet dataSet = new LocalCache.cymerioDataSet();
+            // Constraints are not checked: the settings refill sensors and states while their child rows stay
+            LocalCache.cymerioDataSet dataSet = new LocalCache.cymerioDataSet { EnforceConstraints = false };
             LocalCache.DataSetManager.Fill(dataSet);
             Singleton<AppModel>.Instance.DataSet = dataSet;
 

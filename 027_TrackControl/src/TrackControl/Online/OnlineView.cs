@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using TrackControl.General;
+using TrackControl.General.Core;
 using TrackControl.Online;
 using TrackControl.Properties;
 using TrackControl.Reports;
@@ -36,7 +38,8 @@ namespace TrackControl.Online
             Tools.Items.AddRange(new ToolStripItem[] { StartButton, StopButton, new ToolStripLabel(Resources.Online_Tail), TailBox,
                 CaptureButton, AutoZoomButton });
 
-            Tree = new VehicleTreeView(model) { Name = "_vehicles", Dock = DockStyle.Fill };
+            // машины, скрытые от роли пользователя, не показываются
+            Tree = new VehicleTreeView(model, v => Singleton<UserBaseCurrent>.Instance.IsVehicleVisibleForRole(v.Id)) { Name = "_vehicles", Dock = DockStyle.Fill };
             States = new ListView { Name = "_states", Dock = DockStyle.Bottom, Height = 160, View = View.Details, FullRowSelect = true };
             States.Columns.Add(Resources.Vehicles, 90);
             States.Columns.Add(Resources.Speed, 60);

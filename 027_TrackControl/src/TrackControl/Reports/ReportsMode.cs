@@ -15,6 +15,7 @@ using TrackControl.General.Core;
 using TrackControl.General.DatabaseDriver;
 using TrackControl.Properties;
 using TrackControl.Reports;
+using TrackControl.TtEvents.EventLog;
 
 namespace TrackControl.Reports
 {
@@ -95,6 +96,7 @@ namespace TrackControl.Reports
             _reports = new ReportsControl(DataSet, _graph);
             _reports.AddReport(new ParamOfMovingControl());
             _reportsHost.Controls.Add(_reports);
+            _eventLogHost.Controls.Add(new EventLogPanel(DataSet) { Dock = DockStyle.Fill });
 
             fillVehicles();
             _main.SetView(_view);
@@ -218,6 +220,7 @@ namespace TrackControl.Reports
 
         private SplitContainer _split;
         private Panel _reportsHost;
+        private Panel _eventLogHost;
 
         private void createView()
         {
@@ -247,7 +250,14 @@ namespace TrackControl.Reports
             graphBox.Controls.Add(_graph);
             _reportsHost = new Panel { Dock = DockStyle.Fill };
             GroupBox reportsBox = new GroupBox { Text = Resources.Layout_Reports, Dock = DockStyle.Fill };
-            reportsBox.Controls.Add(_reportsHost);
+            // отчеты и журнал событий телетреков на вкладках
+            _eventLogHost = new Panel { Dock = DockStyle.Fill, Name = "eventLog" };
+            TabControl tabs = new TabControl { Dock = DockStyle.Fill, Name = "reportsTabs" };
+            tabs.TabPages.Add(new TabPage(Resources.Layout_Reports));
+            tabs.TabPages.Add(new TabPage(Resources.Reports_EventLog));
+            tabs.TabPages[0].Controls.Add(_reportsHost);
+            tabs.TabPages[1].Controls.Add(_eventLogHost);
+            reportsBox.Controls.Add(tabs);
 
             _split = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
             _split.Panel1.Controls.Add(reportsBox);

@@ -19,7 +19,8 @@ namespace TrackControl.Reports
         /// </summary>
         public event Action<IVehicle, bool> VehicleChecked;
 
-        public VehicleTreeView(VehiclesModel model)
+        /// <param name="shown">Которые из машин показывать (null - все)</param>
+        public VehicleTreeView(VehiclesModel model, Func<IVehicle, bool> shown = null)
         {
             if (model == null)
                 throw new ArgumentNullException("model");
@@ -31,6 +32,7 @@ namespace TrackControl.Reports
             Dictionary<int, TreeNode> groups = new Dictionary<int, TreeNode>();
             foreach (Vehicle vehicle in model.Vehicles)
             {
+                if (shown != null && !shown(vehicle)) continue;
                 TreeNode node = new TreeNode(String.Format("{0} {1}", vehicle.RegNumber, vehicle.CarModel)) { Tag = vehicle };
                 if (vehicle.Group == null)
                 {

@@ -1,15 +1,19 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using TrackControl.AccessObjects;
 using TrackControl.General;
+using TrackControl.General.Users;
 using TrackControl.Properties;
 
 namespace TrackControl.Tuning
 {
     /// <summary>
-    /// Страница настроек "Пользователи": список users_list (имя, пароль, администратор)
+    /// Страница настроек "Пользователи": список users_list (имя, пароль, администратор) и объекты,
+    /// скрытые от выбранной роли (транспорт, зоны, отчеты, модули)
     /// </summary>
     public class UsersTuning : ITuning
     {
@@ -18,6 +22,9 @@ namespace TrackControl.Tuning
         private readonly BindingSource _usersSource;
         private readonly BindingNavigator _navigator;
         private BindingList<UserBase> _users;
+        private readonly ComboBox _roles;
+        private readonly TabControl _accessTabs;
+        private List<IUserAccessObject> _access = new List<IUserAccessObject>();
 
         public UsersTuning()
         {
@@ -57,6 +64,16 @@ namespace TrackControl.Tuning
             _view.Controls.Add(saveBtn);
             _view.Controls.Add(_navigator);
 
+            _roles = new ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList, Name = "_roles" };
+            _roles.SelectedIndexChanged += roles_SelectedIndexChanged;
+            _accessTabs = new TabControl { Dock = DockStyle.Fill, Name = "_accessTabs" };
+            Panel access = new Panel { Dock = DockStyle.Bottom, Height = 300, Name = "_access" };
+            access.Controls.Add(_accessTabs);
+            access.Controls.Add(_roles);
+            _view.Controls.Add(access);
+            // между таблицей и кнопкой Сохранить
+            _view.Controls.SetChildIndex(access, 1);
+
             Advise();
         }
 
@@ -79,6 +96,28 @@ namespace TrackControl.Tuning
         {
             _users = UserBaseProvider.GetList();
             _usersSource.DataSource = _users;
+
+            _accessTabs.TabPages.Clear();
+            _access = new List<IUserAccessObject>
+            {
+                new UserAccessVehicles(), new UserAccessZones(), new UserAccessReports(), new UserAccessModules()
+            };
+            foreach (IUserAccessObject accessObject in _access)
+            {
+                TabPage page = new TabPage(accessObject.ObjectName) { Name = "_access" + accessObject.ObjectType };
+                _accessTabs.TabPages.Add(page);
+                accessObject.ParentDataViewer = page;
+            }
+            _roles.DataSource = UserBaseProvider.GetRolesList();
+            roles_SelectedIndexChanged(_roles, EventArgs.Empty);
+        }
+
+        private void roles_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            UserRole role = _roles.SelectedItem as UserRole;
+            if (role == null) return;
+            foreach (IUserAccessObject accessObject in _access)
+                accessObject.AccessRole = role;
         }
 
         public void Release()
@@ -99,6 +138,9 @@ namespace TrackControl.Tuning
                     return;
                 }
             }
+
+            foreach (IUserAccessObject accessObject in _access)
+                accessObject.SaveUnvisibleRoleItems();
         }
 
         private void bindingNavigatorAddNewItem_Click(object sender, EventArgs e)
