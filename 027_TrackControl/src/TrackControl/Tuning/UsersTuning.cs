@@ -73,6 +73,8 @@ namespace TrackControl.Tuning
             _view.Controls.Add(access);
             // между таблицей и кнопкой Сохранить
             _view.Controls.SetChildIndex(access, 1);
+            // the role access tabs show the vehicles and zones of the application: built when the page is shown
+            _view.ParentChanged += delegate { adviseAccess(); };
 
             Advise();
         }
@@ -96,7 +98,12 @@ namespace TrackControl.Tuning
         {
             _users = UserBaseProvider.GetList();
             _usersSource.DataSource = _users;
+            adviseAccess();
+        }
 
+        private void adviseAccess()
+        {
+            if (_view.Parent == null) return;
             _accessTabs.TabPages.Clear();
             _access = new List<IUserAccessObject>
             {
