@@ -15,7 +15,7 @@ namespace TrackControl.Zones.Tuning
     /// </summary>
     public class ZonesTuning : ITuning
     {
-        private readonly Func<IZonesManager> _manager;
+        private readonly IZonesManager _manager;
         private readonly UserControl _view;
         private readonly TreeView _tree;
         private readonly GoogleMapControl _map;
@@ -23,8 +23,8 @@ namespace TrackControl.Zones.Tuning
         private TuningZonesModel _model;
         private ImportController _import;
 
-        /// <param name="manager">Менеджер зон приложения (задается после входа)</param>
-        public ZonesTuning(Func<IZonesManager> manager)
+        /// <param name="manager">Менеджер зон приложения</param>
+        public ZonesTuning(IZonesManager manager)
         {
             _manager = manager;
 
@@ -82,7 +82,7 @@ namespace TrackControl.Zones.Tuning
 
         private IZonesManager manager
         {
-            get { return _manager(); }
+            get { return _manager; }
         }
 
         private void fillTree()

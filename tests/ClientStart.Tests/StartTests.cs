@@ -8,8 +8,6 @@ using TrackControl.General.Core;
 using TrackControl.General.DatabaseDriver;
 using TrackControl.MySqlDal;
 using TrackControl.Tuning;
-using TrackControl.Vehicles;
-using TrackControl.Zones;
 using Xunit;
 
 namespace ClientStart.Tests
@@ -24,10 +22,6 @@ namespace ClientStart.Tests
             UserBase ub = new UserBase();
             Assert.True(ub.Validate(UserBaseProvider.GetUserID("admin"), "123"));
             Singleton<UserBaseCurrent>.Instance.SetUserBase(ub);
-            // vehicles and zones as Program sets them after login (the users page shows them for role access)
-            DbCommon db = new DbCommon(Db.ConnectionString);
-            Singleton<AppModel>.Instance.VehiclesModel = new VehiclesModel(new VehicleProvider(db), new DriverProvider(db));
-            Singleton<AppModel>.Instance.ZonesManager = new ZonesManager(new ZonesProvider(db), new ZoneGroupsProvider(db));
         }
 
         [Fact]

@@ -44,7 +44,7 @@ namespace TrackControl
             _tuningMode.AddTuning(new UsersTuning());
             _tuningMode.AddTuning(new VehiclesTuning());
             _tuningMode.AddTuning(new DriversTuning());
-            _tuningMode.AddTuning(new ZonesTuning(() => Singleton<AppModel>.Instance.ZonesManager));
+            _tuningMode.AddTuning(new ZonesTuning(Singleton<AppModel>.Instance.ZonesManager));
             _tuningMode.LeavedOut += tuningMode_LeavedOut;
 
             UserBaseCurrent user = Singleton<UserBaseCurrent>.Instance;

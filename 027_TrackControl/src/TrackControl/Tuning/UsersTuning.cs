@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using TrackControl.AccessObjects;
 using TrackControl.General;
+using TrackControl.General.Core;
 using TrackControl.General.Users;
 using TrackControl.Properties;
 
@@ -103,7 +104,9 @@ namespace TrackControl.Tuning
 
         private void adviseAccess()
         {
-            if (_view.Parent == null) return;
+            // shown once the page is on screen after login, when the vehicles and zones are loaded
+            AppModel model = Singleton<AppModel>.Instance;
+            if (_view.Parent == null || model.VehiclesModel == null || model.ZonesManager == null) return;
             _accessTabs.TabPages.Clear();
             _access = new List<IUserAccessObject>
             {
