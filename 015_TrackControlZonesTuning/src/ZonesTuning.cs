@@ -20,6 +20,7 @@ namespace TrackControl.Zones.Tuning
         private readonly TreeView _tree;
         private readonly GoogleMapControl _map;
         private readonly Panel _wizard;
+        private readonly SplitContainer _split;
         private TuningZonesModel _model;
         private ImportController _import;
 
@@ -33,7 +34,7 @@ namespace TrackControl.Zones.Tuning
             _tree.BeforeLabelEdit += (s, e) => e.CancelEdit = !(e.Node.Tag is TuningGroup) || ((TuningGroup)e.Node.Tag).Group.IsRoot;
             _tree.AfterLabelEdit += tree_AfterLabelEdit;
 
-            ToolStrip tools = new ToolStrip { Name = "_tools" };
+            ToolStrip tools = new ToolStrip { Name = "_tools", LayoutStyle = ToolStripLayoutStyle.Flow };
             tools.Items.Add(new ToolStripButton(Resources.UI_TuningViewAddGroup, null, addGroup_Click) { Name = "_addGroupBtn" });
             tools.Items.Add(new ToolStripButton(Resources.UI_TuningViewDeleteSelected, null, delete_Click) { Name = "_deleteBtn" });
             tools.Items.Add(new ToolStripButton(Resources.UI_TuningViewImportMIF, null, importMif_Click) { Name = "_importMifBtn" });
@@ -42,14 +43,19 @@ namespace TrackControl.Zones.Tuning
             _map = new GoogleMapControl { Dock = DockStyle.Fill, Name = "_map" };
             _wizard = new Panel { Dock = DockStyle.Right, Width = 320, Visible = false, BorderStyle = BorderStyle.FixedSingle, Name = "_wizard" };
 
-            SplitContainer split = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 280, Name = "_split" };
-            split.Panel1.Controls.Add(_tree);
-            split.Panel1.Controls.Add(tools);
-            split.Panel2.Controls.Add(_map);
-            split.Panel2.Controls.Add(_wizard);
+            _split = new SplitContainer { Dock = DockStyle.Fill, FixedPanel = FixedPanel.Panel1, Name = "_split" };
+            _split.Panel1.Controls.Add(_tree);
+            _split.Panel1.Controls.Add(tools);
+            _split.Panel2.Controls.Add(_map);
+            _split.Panel2.Controls.Add(_wizard);
+            // the tree keeps its width once the page has its size
+            _split.SizeChanged += delegate
+            {
+                if (_split.Width > 600 && _split.SplitterDistance != 300) _split.SplitterDistance = 300;
+            };
 
             _view = new UserControl();
-            _view.Controls.Add(split);
+            _view.Controls.Add(_split);
         }
 
         public string Caption
