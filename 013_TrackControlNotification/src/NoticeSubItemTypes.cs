@@ -14,14 +14,6 @@ namespace TrackControl.Notification
           SensorLogicControl = 7
      }
 
-     /// <summary>События контрольной зоны (ntf_events.ParInt1)</summary>
-     public enum ZoneEventTypes
-     {
-          EntryToZone = 0,
-          ExitFromZone = 1,
-          LocateInZone = 2,
-          LocateOutZone = 3
-     }
 
      /// <summary>Биты событий питания в GpsData.Events</summary>
      public enum OnGps : uint

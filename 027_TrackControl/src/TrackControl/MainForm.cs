@@ -13,6 +13,8 @@ using TrackControl.Properties;
 using TrackControl.Reports;
 using TrackControl.Tuning;
 using TrackControl.Zones.Tuning;
+using MotorDepot;
+using MotorDepot.MonitoringGps;
 
 namespace TrackControl
 {
@@ -94,6 +96,14 @@ namespace TrackControl
             setMode(_onlineMode);
         }
 
+        private void motoDeport_Click(object sender, EventArgs e)
+        {
+            // The module maps its vehicles and zones onto the application's models.
+            EntityFrameworkModelConverter.VehiclesModel = Singleton<AppModel>.Instance.VehiclesModel;
+            EntityFrameworkModelConverter.ZonesModel = Singleton<AppModel>.Instance.ZonesManager;
+            Singleton<MDController>.Instance.Start();
+        }
+
         private void reports_Click(object sender, EventArgs e)
         {
             setMode(_reportsMode);
@@ -159,6 +169,16 @@ namespace TrackControl
             new Agro.AgroForm().Show();
         }
 
+        private void routes_Click(object sender, EventArgs e)
+        {
+            Agro.Documents.DocItem.VehiclesModel = Singleton<AppModel>.Instance.VehiclesModel;
+            Agro.Documents.DocItem.ZonesModel = Singleton<AppModel>.Instance.ZonesManager;
+            BaseReports.Procedure.Algorithm.ZonesModel = Singleton<AppModel>.Instance.ZonesManager as ITreeModel<IZone>;
+            if (BaseReports.Procedure.Algorithm.GeoLocator == null)
+                BaseReports.Procedure.Algorithm.GeoLocator = Singleton<TrackControl.UkrGIS.SearchEngine.GeoLocator>.Instance;
+            new Route.RouteForm().Show();
+        }
+
         private void exit_Click(object sender, EventArgs e)
         {
             Close();
@@ -216,6 +236,10 @@ namespace TrackControl
             ToolStripMenuItem modules = menu(Resources.MainMenuModules);
             if (Singleton<UserBaseCurrent>.Instance.IsModuleVisible((int)TrackControlModules.Agro))
                 modules.DropDownItems.Add(item(Resources.MainMenuModulesAgro, this.agro_Click));
+            if (Singleton<UserBaseCurrent>.Instance.IsModuleVisible((int)TrackControlModules.MotoDeport))
+                modules.DropDownItems.Add(item(Resources.MainMenuModulesMotoDeport, this.motoDeport_Click));
+            if (Singleton<UserBaseCurrent>.Instance.IsModuleVisible((int)TrackControlModules.Route))
+                modules.DropDownItems.Add(item(Resources.MainMenuModulesRoutes, this.routes_Click));
             if (modules.DropDownItems.Count > 0) this._menu.Items.Add(modules);
             this._menu.Items.Add(menu(Resources.MainMenuHelp,
                 item(Resources.MainMenuHelpAbout, this.about_Click)));
