@@ -1,14 +1,18 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Skins;
 using DevExpress.XtraEditors;
 using TrackControl.General;
 using TrackControl.General.Core;
+using TrackControl.General.Services;
 using TrackControl.Notification;
 using TrackControl.Online;
 using TrackControl.Properties;
 using TrackControl.Reports;
 using TrackControl.Tuning;
+using TrackControl.Zones.Tuning;
 using MotorDepot;
 using MotorDepot.MonitoringGps;
 
@@ -28,14 +32,21 @@ namespace TrackControl
         private MenuStrip _menu;
         private ToolStripMenuItem _notifications;
         private ToolStripMenuItem _noticesSettings;
+        private ToolStripMenuItem _themes;
         private Panel _content;
 
         public MainForm()
         {
+            // The saved skin is applied before the menu ticks its name
+            UserLookAndFeel.Default.SetSkinStyle(SkinService.Get());
+
             InitializeComponent();
 
             _tuningMode = new TuningMode();
             _tuningMode.AddTuning(new UsersTuning());
+            _tuningMode.AddTuning(new VehiclesTuning());
+            _tuningMode.AddTuning(new DriversTuning());
+            _tuningMode.AddTuning(new ZonesTuning(Singleton<AppModel>.Instance.ZonesManager));
             _tuningMode.LeavedOut += tuningMode_LeavedOut;
 
             UserBaseCurrent user = Singleton<UserBaseCurrent>.Instance;
@@ -101,6 +112,33 @@ namespace TrackControl
         private void settings_Click(object sender, EventArgs e)
         {
             setMode(_tuningMode);
+        }
+
+        private void vehicleSettings_Click(object sender, EventArgs e)
+        {
+            _tuningMode.SelectTuning(typeof(VehiclesTuning));
+            setMode(_tuningMode);
+        }
+
+        private void driverSettings_Click(object sender, EventArgs e)
+        {
+            _tuningMode.SelectTuning(typeof(DriversTuning));
+            setMode(_tuningMode);
+        }
+
+        private void zonesEditor_Click(object sender, EventArgs e)
+        {
+            _tuningMode.SelectTuning(typeof(ZonesTuning));
+            setMode(_tuningMode);
+        }
+
+        private void theme_Click(object sender, EventArgs e)
+        {
+            ToolStripMenuItem chosen = (ToolStripMenuItem)sender;
+            UserLookAndFeel.Default.SetSkinStyle(chosen.Text);
+            SkinService.Save(chosen.Text);
+            foreach (ToolStripMenuItem theme in _themes.DropDownItems)
+                theme.Checked = theme == chosen;
         }
 
         /// <summary>
@@ -181,8 +219,19 @@ namespace TrackControl
             // the settings mode stops the service and starts it again
             mode.DropDownOpening += delegate { this._notifications.Checked = Singleton<AppModel>.Instance.Notifier.IsActive; };
             this._menu.Items.Add(mode);
+            this._themes = menu(Resources.MainMenuServicesThemes);
+            foreach (SkinContainer skin in SkinManager.Default.Skins)
+            {
+                ToolStripMenuItem theme = item(skin.SkinName, this.theme_Click);
+                theme.Checked = skin.SkinName == UserLookAndFeel.Default.SkinName;
+                this._themes.DropDownItems.Add(theme);
+            }
             this._menu.Items.Add(menu(Resources.MainMenuServices,
                 item(Resources.MainMenuServicesSettings, this.settings_Click),
+                item(Resources.MainMenuServicesVehicleSettings, this.vehicleSettings_Click),
+                item(Resources.MainMenuServicesDriverSettings, this.driverSettings_Click),
+                item(Resources.MainMenuServicesZonesEditor, this.zonesEditor_Click),
+                this._themes,
                 this._noticesSettings));
             ToolStripMenuItem modules = menu(Resources.MainMenuModules);
             if (Singleton<UserBaseCurrent>.Instance.IsModuleVisible((int)TrackControlModules.Agro))
