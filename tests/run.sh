@@ -3,6 +3,9 @@
 set -u
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
+# Mono's file dialog reopens its last folder (~/.mono/mwf_config), else the desktop folder; when neither exists it
+# refuses the typed path with a message box, and the tests that answer the dialog wait for ever.
+mkdir -p "$HOME/Desktop"
 dotnet build TrackControl.slnx -c Release -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 dlls=$(ls tests/*/bin/Release/*.Tests.dll)
