@@ -171,19 +171,21 @@ namespace Route
             int mobitel = Convert.ToInt32(_cbVehicle.SelectedValue);
             int sample = _cbSample.SelectedValue == null ? 0 : Convert.ToInt32(_cbSample.SelectedValue);
             short type = (short)(_cbType.SelectedIndex == 1 ? 2 : 0);
+            int id;
             using (TaskItem task = new TaskItem(_dtFrom.Value, _dtTo.Value, sample, mobitel, Agro.Utilites.DicUtilites.GetDriverId_Mobitel(mobitel), type))
             {
-                if (task.AddDoc() == 0) return;
+                if ((id = task.AddDoc()) == 0) return;
                 task.UpdateDoc();
                 task.ContentCreateFromSample();
             }
             RefreshTasks();
-            SelectLast();
+            SelectTask(id);
         }
 
-        private void SelectLast()
+        private void SelectTask(int id)
         {
-            if (_gvTasks.Rows.Count > 0) _gvTasks.CurrentCell = _gvTasks.Rows[_gvTasks.Rows.Count - 1].Cells[0];
+            foreach (DataGridViewRow row in _gvTasks.Rows)
+                if (Convert.ToInt32(((DataRowView)row.DataBoundItem)["Id"]) == id) _gvTasks.CurrentCell = row.Cells[0];
         }
 
         /// <summary>

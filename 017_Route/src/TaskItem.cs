@@ -2188,7 +2188,7 @@ namespace Route
                                             Id_zone,
                                             (int)(dt.Rows[ix]["Id_event"]),
                                             (ix==0)?new TimeSpan(0,0,0).ToString().Substring(0,5):newSpan.Subtract(oldSpan).Add(newSpan<oldSpan?TimeSpan.FromDays(1):TimeSpan.Zero).ToString().Substring(0,5),
-                                            newSpan.ToString().Substring(0,5),
+                                            Dnew.Subtract(_dtStart).ToString().Substring(0,5),
                                             "00:00",
                                             "00:00");
                             oldSpan = newSpan;

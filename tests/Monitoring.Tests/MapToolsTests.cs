@@ -101,5 +101,35 @@ namespace Monitoring.Tests
                 if (main != null) main.Close();
             }
         }
+
+        [Fact]
+        public void PollingKeepsTheRouteMarkersAndReplacesOnlyItsOwn()
+        {
+            Db.AddVehicle(6003);
+            Db.AddOnline(6003, 1, 48.10, 31.10, 10);
+            MonitoringTests.Login();
+            MainForm main = null;
+            try
+            {
+                OnlineView view = MonitoringTests.OpenMonitoring(out main);
+                GoogleMapControl map = view.MapView.Map;
+                find<ToolStrip>(view.MapView, "_tools").Items["bbiCreateRoute"].PerformClick();
+                click(map, 10, 10);
+                click(map, 60, 40);
+                MonitoringTests.Check(view, 6003);
+                view.StartButton.PerformClick();
+                MonitoringTests.WaitFor(() => map.Tracks.Count > 0);
+                Assert.Equal(3, map.Markers.Count);
+
+                MonitoringTests.Check(view, 6003, false);
+                Assert.Empty(map.Tracks);
+                Assert.Equal(2, map.Markers.Count);
+            }
+            finally
+            {
+                if (main != null) main.Close();
+                Db.Clean();
+            }
+        }
     }
 }

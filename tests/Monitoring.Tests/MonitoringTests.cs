@@ -42,11 +42,11 @@ namespace Monitoring.Tests
             return main.Controls.Find("OnlineView", true).OfType<OnlineView>().Single();
         }
 
-        internal static void Check(OnlineView view, int mobitel)
+        internal static void Check(OnlineView view, int mobitel, bool check = true)
         {
             TreeView tree = (TreeView)view.Controls.Find("_tree", true)[0];
             tree.Nodes.Cast<TreeNode>().SelectMany(g => g.Nodes.Cast<TreeNode>())
-                .Single(n => ((IVehicle)n.Tag).MobitelId == mobitel).Checked = true;
+                .Single(n => ((IVehicle)n.Tag).MobitelId == mobitel).Checked = check;
         }
 
         internal static void WaitFor(Func<bool> condition)

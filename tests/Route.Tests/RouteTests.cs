@@ -297,10 +297,32 @@ namespace Route.Tests
             int sample = Convert.ToInt32(Db.Exec("SELECT Id_sample FROM rt_route WHERE Id = @p0", id));
             Assert.Equal("Маршрутный лист " + id, (string)Db.Exec("SELECT Name FROM rt_sample WHERE Id = @p0", sample));
             List<object[]> points = Db.Rows("SELECT Position, Id_zone, Id_event, TimeRel, TimeAbs FROM rt_samplet WHERE Id_main = @p0 ORDER BY Position", sample);
-            Assert.Equal(new object[] { 1, a, 1, "00:00", "23:10" }, points[0]);
-            Assert.Equal(new object[] { 2, b, 2, "00:40", "23:50" }, points[1]);
+            // the time from the start is counted from the task's start, 10:00
+            Assert.Equal(new object[] { 1, a, 1, "00:00", "13:10" }, points[0]);
+            Assert.Equal(new object[] { 2, b, 2, "00:40", "13:50" }, points[1]);
             // past midnight the time from the checkpoint before stays positive
-            Assert.Equal(new object[] { 3, a, 1, "00:30", "00:20" }, points[2]);
+            Assert.Equal(new object[] { 3, a, 1, "00:30", "14:20" }, points[2]);
+
+            // a task from that template starting at 08:00 plans the facts two hours earlier
+            Ui.Find<DateTimePicker>(form, "_dtFrom").Value = Db.Day.AddHours(8);
+            Ui.Find<ComboBox>(form, "_cbVehicle").SelectedValue = 8305;
+            Ui.Find<ComboBox>(form, "_cbSample").SelectedValue = sample;
+            Assert.Empty(Ui.Modals(() => Click(form, "_btCreate")));
+            Assert.Equal(new object[] { Db.Day.AddHours(21).AddMinutes(10), Db.Day.AddHours(21).AddMinutes(50), Db.Day.AddHours(22).AddMinutes(20) },
+                Db.Rows("SELECT DatePlan FROM rt_routet JOIN rt_route ON rt_route.Id = Id_main WHERE Id_sample = @p0 AND Id_main <> @p1 ORDER BY rt_routet.Id", sample, id).Select(r => r[0]));
+        }
+
+        [Fact]
+        public void CreateSelectsTheNewTask()
+        {
+            Db.AddTracker(8309);
+            AddTask(8309);
+            RouteForm form = Open();
+            Ui.Find<DateTimePicker>(form, "_dtFrom").Value = Db.Day.AddHours(8);
+            Ui.Find<ComboBox>(form, "_cbVehicle").SelectedValue = 8309;
+            Assert.Empty(Ui.Modals(() => Click(form, "_btCreate")));
+            DataGridViewRow row = Ui.Find<DataGridView>(form, "_gvTasks").CurrentRow;
+            Assert.Equal(Db.Day.AddHours(8), (DateTime)((DataRowView)row.DataBoundItem)["TimeStartPlan"]);
         }
 
         [Fact]

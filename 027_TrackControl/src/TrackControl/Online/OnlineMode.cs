@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using TrackControl.General;
 using TrackControl.General.Core;
@@ -21,6 +22,9 @@ namespace TrackControl.Online
         private OnlineView _view;
         private OnlineVehiclesModel _model;
         private OnlineController _controller;
+        /// <summary>Маркеры и треки, нарисованные режимом при последней перерисовке</summary>
+        private List<Marker> _markers = new List<Marker>();
+        private List<Track> _tracks = new List<Track>();
 
         public void Advise(IMainView main)
         {
@@ -165,11 +169,16 @@ namespace TrackControl.Online
                 markers.Add(new Marker(type, ov.Mobitel.Id, track.LastPoint.LatLng, ov.RegNumber, ov.StateInfo));
             }
 
+            // заменяются только свои маркеры и треки: маркеры окна маршрута остаются
             GoogleMapControl map = _view.MapView.Map;
+            List<Track> otherTracks = map.Tracks.Except(_tracks).ToList();
+            List<Marker> otherMarkers = map.Markers.Except(_markers).ToList();
             map.ClearTracks();
             map.ClearMarkers();
-            map.AddTracks(tracks);
-            map.AddMarkers(markers);
+            map.AddTracks(otherTracks.Concat(tracks));
+            map.AddMarkers(otherMarkers.Concat(markers));
+            _tracks = tracks;
+            _markers = markers;
             map.Repaint();
             if (_view.AutoZoomButton.Checked)
                 map.ZoomAndCenterAll();
