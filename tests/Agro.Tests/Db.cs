@@ -71,7 +71,8 @@ DELETE FROM points WHERE Zone_ID IN (SELECT Zone_ID FROM zones WHERE Name LIKE '
 DELETE FROM vehicle WHERE Mobitel_id BETWEEN 8000 AND 8099;
 DELETE FROM team WHERE Name LIKE 'agr-%';
 DELETE FROM mobitels WHERE Mobitel_ID BETWEEN 8000 AND 8099;
-DELETE FROM agro_pricet WHERE Comment LIKE 'agr-%';
+DELETE FROM agro_pricet WHERE Comment LIKE 'agr-%' OR Id_mobitel BETWEEN 8000 AND 8099;
+DELETE FROM agro_price WHERE Name LIKE 'agr-%';
 DELETE FROM agro_unit WHERE Name LIKE 'agr-%';
 DELETE FROM agro_field WHERE Id_main IN (SELECT Id FROM agro_fieldgroupe WHERE Name LIKE 'agr-%') OR Name LIKE 'agr-%';
 DELETE FROM agro_fieldgroupe WHERE Name LIKE 'agr-%';

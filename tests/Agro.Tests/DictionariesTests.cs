@@ -102,5 +102,63 @@ namespace Agro.Tests
             }
             finally { Db.Clean(); }
         }
+
+        /// <summary>Picks the value in a drop-down cell, or types it in a text cell, of the last row; the next cell is then clicked.</summary>
+        private static void Enter(DataGridView grid, string column, object value)
+        {
+            grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells[column];
+            grid.BeginEdit(true);
+            ComboBox combo = grid.EditingControl as ComboBox;
+            if (combo != null) combo.SelectedValue = value; else grid.EditingControl.Text = value.ToString();
+        }
+
+        [Fact]
+        public void FieldAndPriceLineEnteredInTheGridCellsAreSavedWithTheirLookups()
+        {
+            int group = Db.Id("INSERT INTO agro_fieldgroupe (Name) VALUES ('agr-group')");
+            int zone = Db.Id("INSERT INTO zones (Name, Square) VALUES ('agr-zone', 0.5)");
+            int list = Db.Id("INSERT INTO agro_price (Name) VALUES ('agr-list')");
+            int work = Db.Id("INSERT INTO agro_work (Name) VALUES ('agr-plough')");
+            int unit = Db.Id("INSERT INTO agro_unit (Name) VALUES ('agr-ha')");
+            Db.Exec("INSERT INTO mobitels (Mobitel_ID, Name) VALUES (8000, 'agr-8000')");
+            MainForm main = null;
+            try
+            {
+                AgroForm agro = OpenAgro(out main);
+                DataGridView grid = agro.DictionaryView.Grid;
+                Select(agro, "Поля");
+                Ui.Find<Button>(agro, "_btAdd").PerformClick();
+                Enter(grid, "Id_main", group);
+                Enter(grid, "Id_zone", zone);
+                Enter(grid, "Name", "agr-field");
+                Ui.Find<Button>(agro, "_btSave").PerformClick();
+                Assert.Equal(group + " " + zone, string.Join(" ", Db.Rows("SELECT Id_main, Id_zone FROM agro_field WHERE Name = 'agr-field'").Single()));
+                // a drop-down only visited keeps its value
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => "agr-field".Equals(r.Cells["Name"].Value)).Cells["Id_zone"];
+                grid.BeginEdit(true);
+                Ui.Find<Button>(agro, "_btSave").PerformClick();
+                Assert.Equal(group + " " + zone, string.Join(" ", Db.Rows("SELECT Id_main, Id_zone FROM agro_field WHERE Name = 'agr-field'").Single()));
+
+                Select(agro, "Позиции прайсов");
+                Ui.Find<Button>(agro, "_btAdd").PerformClick();
+                Enter(grid, "Id_main", list);
+                Enter(grid, "Id_work", work);
+                Enter(grid, "Id_mobitel", 8000);
+                grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells["Id_agregat"];
+                grid.BeginEdit(true);
+                Enter(grid, "Id_unit", unit);
+                Enter(grid, "Price", "12.5");
+                Enter(grid, "Comment", "agr-line");
+                Ui.Find<Button>(agro, "_btSave").PerformClick();
+                Assert.Equal(list + " " + work + " 8000 " + unit + " 12.5",
+                    string.Join(" ", Db.Rows("SELECT Id_main, Id_work, Id_mobitel, Id_unit, Price FROM agro_pricet WHERE Comment = 'agr-line'").Single()));
+            }
+            finally
+            {
+                if (main != null) main.Close();
+                foreach (AgroForm f in Application.OpenForms.OfType<AgroForm>().ToList()) f.Close();
+                Db.Clean();
+            }
+        }
     }
 }
