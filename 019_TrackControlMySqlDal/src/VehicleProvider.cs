@@ -26,8 +26,8 @@ namespace TrackControl.MySqlDal
             @"WHERE `id` = @Id";
 
         private const string SELECT_ALL =
-            @"SELECT v.`id`, v.`MakeCar`, v.`CarModel`, v.`NumberPlate`, v.`Team_id`, v.`Mobitel_id`, m.`Name` AS `MobitelName`, " +
-            @"t.`Name` AS `TeamName`, t.`Descr` AS `TeamDescr` " +
+            @"SELECT v.`id`, v.`MakeCar`, v.`CarModel`, v.`NumberPlate`, t.`id` AS `Team_id`, v.`setting_id`, v.`driver_id`, v.`Mobitel_id`, m.`Name` AS `MobitelName`, " +
+            @"IFNULL(t.`Name`, '') AS `TeamName`, IFNULL(t.`Descr`, '') AS `TeamDescr` " +
             @"FROM `vehicle` v INNER JOIN `mobitels` m ON m.`Mobitel_ID` = v.`Mobitel_id` LEFT JOIN `team` t ON t.`id` = v.`Team_id`";
 
         private DbCommon _dbCommon;
@@ -47,6 +47,7 @@ namespace TrackControl.MySqlDal
         public IList<Vehicle> GetAll()
         {
             var vehicles = new List<Vehicle>();
+            var root = new VehiclesGroup("", "") { IsRoot = true };
             using (MySqlConnection connection = _dbCommon.GetConnection())
             {
                 using (MySqlCommand command = new MySqlCommand(SELECT_ALL, connection))
@@ -60,11 +61,12 @@ namespace TrackControl.MySqlDal
                             var vehicle = new Vehicle(mobitel, reader.GetString("MakeCar"), reader.GetString("CarModel"),
                                 reader.GetString("NumberPlate"), 0, 0, 0, "");
                             vehicle.Id = reader.GetInt32("id");
-                            if (!reader.IsDBNull(reader.GetOrdinal("Team_id")))
-                            {
-                                vehicle.Group = new VehiclesGroup(reader.GetString("TeamName"), reader.GetString("TeamDescr"))
-                                    { Id = reader.GetInt32("Team_id") };
-                            }
+                            // without a team (or with a team that is gone) the vehicle is in the root group, saved as NULL
+                            vehicle.Group = reader.IsDBNull(reader.GetOrdinal("Team_id")) ? root
+                                : new VehiclesGroup(reader.GetString("TeamName"), reader.GetString("TeamDescr")) { Id = reader.GetInt32("Team_id") };
+                            vehicle.Settings = new VehicleSettings { Id = reader.GetInt32("setting_id") };
+                            if (!reader.IsDBNull(reader.GetOrdinal("driver_id")))
+                                vehicle.Driver = new Driver("", "") { Id = reader.GetInt32("driver_id") };
                             vehicles.Add(vehicle);
                         }
                     }

@@ -12,7 +12,7 @@ using TrackControl.Zones;
 
 namespace Settings.Tests
 {
-    /// <summary>The test database (env TC_MYSQL); rows of trackers 5000-5099, drivers, groups, zones and algorithms named 'set-%'.</summary>
+    /// <summary>The test database (env TC_MYSQL); rows of trackers 5000-5099, drivers, teams, settings, groups, zones and algorithms named 'set-%'.</summary>
     internal static class Db
     {
         public static readonly string ConnectionString =
@@ -83,6 +83,8 @@ DELETE FROM Transition WHERE SensorId IN (SELECT id FROM sensors WHERE mobitel_i
 DELETE FROM State WHERE SensorId IN (SELECT id FROM sensors WHERE mobitel_id BETWEEN 5000 AND 5099);
 DELETE FROM sensors WHERE mobitel_id BETWEEN 5000 AND 5099;
 DELETE FROM vehicle WHERE Mobitel_id BETWEEN 5000 AND 5099;
+DELETE FROM team WHERE Name LIKE 'set-%';
+DELETE FROM setting WHERE Name LIKE 'set-%';
 DELETE FROM datagps WHERE Mobitel_ID BETWEEN 5000 AND 5099;
 DELETE FROM servicesend WHERE ID BETWEEN 5000 AND 5099;
 DELETE FROM mobitels WHERE Mobitel_ID BETWEEN 5000 AND 5099;

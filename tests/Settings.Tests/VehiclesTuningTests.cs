@@ -1,9 +1,15 @@
+using System;
 using System.Data;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using TrackControl;
+using TrackControl.General;
 using TrackControl.General.Core;
+using TrackControl.MySqlDal;
 using TrackControl.Setting;
+using TrackControl.Vehicles;
 using Xunit;
 
 namespace Settings.Tests
@@ -80,6 +86,81 @@ JOIN State f ON f.Id = t.FinalStateId WHERE t.SensorId = @p0 AND t.Title = 'Swit
                 Assert.Equal(0, Db.Count(@"SELECT (SELECT COUNT(*) FROM sensors WHERE id = @p0) + (SELECT COUNT(*) FROM State WHERE SensorId = @p0)
  + (SELECT COUNT(*) FROM Transition WHERE SensorId = @p0) + (SELECT COUNT(*) FROM sensorcoefficient WHERE Sensor_id = @p0)
  + (SELECT COUNT(*) FROM relationalgorithms WHERE SensorID = @p0)", sensorId));
+            }
+            finally
+            {
+                main.Close();
+                Db.Clean();
+            }
+        }
+    
+
+        [Fact]
+        public void SaveKeepsNoGroupTeamDriverAndSettingsAndTheStartLoadsThem()
+        {
+            Db.AddVehicle(5000);
+            Db.AddVehicle(5001);
+            Db.AddVehicle(5002);
+            Db.Exec(@"INSERT INTO team (Name, Descr) VALUES ('set-team', NULL);
+INSERT INTO driver (Family) VALUES ('set-drv');
+INSERT INTO setting (Name) VALUES ('set-setting');
+UPDATE vehicle SET Team_id = (SELECT id FROM team WHERE Name = 'set-team'), driver_id = (SELECT id FROM driver WHERE Family = 'set-drv'),
+ setting_id = (SELECT id FROM setting WHERE Name = 'set-setting') WHERE Mobitel_id = 5001;
+UPDATE vehicle SET Team_id = -1 WHERE Mobitel_id = 5002");
+            MainForm main = Ui.Main();
+            try
+            {
+                Ui.Services(main, 1).PerformClick();
+                DataGridView vehicles = Ui.Find<DataGridView>(main, "_vehiclesGrid");
+                DataGridViewCell number = vehicles.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "SET5000").Cells[0];
+                vehicles.CurrentCell = number;
+                number.Value = "SET5000a";
+                Ui.Tool(main, "_vehicleTools", "_saveVehiclesBtn").PerformClick();
+                Assert.Equal("SET5000a,-,Unknown,Default SET5001,set-team,set-drv,set-setting SET5002,-,Unknown,Default", Db.Exec(
+@"SELECT GROUP_CONCAT(CONCAT_WS(',', v.NumberPlate, IF(v.Team_id IS NULL, '-', t.Name), d.Family, s.Name) ORDER BY v.Mobitel_id SEPARATOR ' ')
+FROM vehicle v LEFT JOIN team t ON t.id = v.Team_id LEFT JOIN driver d ON d.id = v.driver_id LEFT JOIN setting s ON s.id = v.setting_id
+WHERE v.Mobitel_id BETWEEN 5000 AND 5002"));
+                Db.Models();
+                Assert.True(Singleton<AppModel>.Instance.VehiclesModel.Vehicles.Single(v => v.MobitelId == 5002).Group.IsRoot);
+            }
+            finally
+            {
+                main.Close();
+                Db.Clean();
+            }
+        }
+    
+
+        [Fact]
+        public void SensorWhoseNameIsEditedAndThenTheSensorOfAClickedRowHeaderAreDeleted()
+        {
+            Db.AddVehicle(5000);
+            Singleton<AppModel>.Instance.DataSet = null;
+            MainForm main = Ui.Main();
+            try
+            {
+                Ui.Services(main, 1).PerformClick();
+                DataGridView vehicles = Ui.Find<DataGridView>(main, "_vehiclesGrid");
+                vehicles.CurrentCell = vehicles.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "SET5000").Cells[0];
+                for (int i = 0; i < 3; i++) Ui.Tool(main, "_sensorTools", "_addSensorBtn").PerformClick();
+                DataGridView sensors = Ui.Find<DataGridView>(main, "_sensorsGrid");
+                Func<int, int> id = row => (int)((DataRowView)sensors.Rows[row].DataBoundItem)["id"];
+                int edited = id(0);
+                sensors.CurrentCell = sensors.Rows[0].Cells["Name"];
+                sensors.BeginEdit(true);
+                sensors.EditingControl.Text = "set-edited";
+                Ui.Tool(main, "_sensorTools", "_deleteSensorBtn").PerformClick();
+                Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM sensors WHERE id = @p0", edited));
+
+                int kept = id(0), chosen = id(1);
+                sensors.CurrentCell = sensors.Rows[0].Cells["Name"];
+                Rectangle header = sensors.GetCellDisplayRectangle(-1, 1, false);
+                foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(sensors, new object[] { new MouseEventArgs(MouseButtons.Left, 1, header.X + 5, header.Y + 5, 0) });
+                Ui.Tool(main, "_sensorTools", "_deleteSensorBtn").PerformClick();
+                Assert.Equal(kept.ToString(), Db.Exec("SELECT GROUP_CONCAT(id) FROM sensors WHERE mobitel_id = 5000"));
+                Assert.True(main.Visible);
             }
             finally
             {

@@ -135,7 +135,9 @@ namespace TrackControl.Tuning
             get
             {
                 if (_sensorsGrid.CurrentRow == null) return -1;
-                return (int)((DataRowView)_sensorsGrid.CurrentRow.DataBoundItem)["id"];
+                // a click on a row header selects the row but leaves the current row where it was (Mono)
+                DataGridViewRow row = _sensorsGrid.SelectedRows.Count > 0 ? _sensorsGrid.SelectedRows[0] : _sensorsGrid.CurrentRow;
+                return (int)((DataRowView)row.DataBoundItem)["id"];
             }
         }
 
@@ -171,6 +173,7 @@ namespace TrackControl.Tuning
 
         private void deleteSensor_Click(object sender, EventArgs e)
         {
+            _sensorsGrid.EndEdit();
             int id = currentSensorId;
             if (id < 0) return;
             _sensors.bindingNavigatorDeleteItem(id);
