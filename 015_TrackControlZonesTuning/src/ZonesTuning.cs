@@ -118,6 +118,7 @@ namespace TrackControl.Zones.Tuning
         {
             _map.ClearZones();
             _map.AddZones(_model.Checked);
+            _map.ZoomAndCenterAll();
         }
 
         private void tree_AfterCheck(object sender, TreeViewEventArgs e)

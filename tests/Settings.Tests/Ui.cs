@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using TrackControl;
 
@@ -51,6 +52,14 @@ namespace Settings.Tests
                 open();
             }
             if (error != null) throw new Exception("in " + typeof(T).Name, error);
+        }
+
+        /// <summary>A left click at x, y of the control, as its mouse events come from a user's click.</summary>
+        public static void Click(Control control, int x, int y)
+        {
+            foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
         }
 
         public static void WaitFor(Func<bool> condition)

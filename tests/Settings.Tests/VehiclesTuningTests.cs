@@ -2,14 +2,10 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using TrackControl;
-using TrackControl.General;
 using TrackControl.General.Core;
-using TrackControl.MySqlDal;
 using TrackControl.Setting;
-using TrackControl.Vehicles;
 using Xunit;
 
 namespace Settings.Tests
@@ -64,6 +60,7 @@ namespace Settings.Tests
                 {
                     Ui.Tool(form, "_tools", "_addBtn").PerformClick();
                     set(Ui.Find<DataGridView>(form, "_grid"), 0, "Title", "Switched on");
+                    Assert.Equal("Off", Ui.Find<DataGridView>(form, "_grid").Rows[0].Cells["InitialStateId"].FormattedValue);
                     Ui.Find<Button>(form, "_okBtn").PerformClick();
                 });
                 Assert.Equal(1, Db.Count(@"SELECT COUNT(*) FROM Transition t JOIN State i ON i.Id = t.InitialStateId
@@ -155,9 +152,7 @@ WHERE v.Mobitel_id BETWEEN 5000 AND 5002"));
                 int kept = id(0), chosen = id(1);
                 sensors.CurrentCell = sensors.Rows[0].Cells["Name"];
                 Rectangle header = sensors.GetCellDisplayRectangle(-1, 1, false);
-                foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
-                    typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(sensors, new object[] { new MouseEventArgs(MouseButtons.Left, 1, header.X + 5, header.Y + 5, 0) });
+                Ui.Click(sensors, header.X + 5, header.Y + 5);
                 Ui.Tool(main, "_sensorTools", "_deleteSensorBtn").PerformClick();
                 Assert.Equal(kept.ToString(), Db.Exec("SELECT GROUP_CONCAT(id) FROM sensors WHERE mobitel_id = 5000"));
                 Assert.True(main.Visible);

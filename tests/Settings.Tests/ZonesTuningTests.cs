@@ -6,6 +6,7 @@ using DevExpress.XtraEditors;
 using TrackControl;
 using TrackControl.General;
 using TrackControl.General.Core;
+using TrackControl.GMap;
 using TrackControl.MySqlDal;
 using TrackControl.Zones;
 using Xunit;
@@ -154,6 +155,10 @@ FROM zones z JOIN zonesgroup g ON g.Id = z.ZonesGroupId WHERE g.Title = 'set-poi
                 Assert.Equal(50.45, Convert.ToDouble(Db.Exec(@"SELECT AVG(p.Latitude) / 600000 FROM points p JOIN zones z ON z.Zone_ID = p.Zone_ID WHERE z.Name = 'set-W1'")), 2);
                 TreeNode groupNode = Ui.Find<TreeView>(main, "_tree").Nodes.Cast<TreeNode>().Single(n => n.Text == "set-points.xml");
                 Assert.Equal(2, groupNode.Nodes.Count);
+                // the user ticks the group: the map fits its zones
+                Ui.Click(Ui.Find<TreeView>(main, "_tree"), groupNode.Bounds.Left - 8, groupNode.Bounds.Top + groupNode.Bounds.Height / 2);
+                Assert.True(groupNode.Checked);
+                Assert.True(Ui.Find<GoogleMapControl>(main, "_map").Zoom > Globals.GMAP_MIN);
             }
             finally
             {
