@@ -90,7 +90,6 @@ JOIN State f ON f.Id = t.FinalStateId WHERE t.SensorId = @p0 AND t.Title = 'Swit
                 Db.Clean();
             }
         }
-    
 
         [Fact]
         public void SaveKeepsNoGroupTeamDriverAndSettingsAndTheStartLoadsThem()
@@ -126,7 +125,6 @@ WHERE v.Mobitel_id BETWEEN 5000 AND 5002"));
                 Db.Clean();
             }
         }
-    
 
         [Fact]
         public void SensorWhoseNameIsEditedAndThenTheSensorOfAClickedRowHeaderAreDeleted()
@@ -149,7 +147,7 @@ WHERE v.Mobitel_id BETWEEN 5000 AND 5002"));
                 Ui.Tool(main, "_sensorTools", "_deleteSensorBtn").PerformClick();
                 Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM sensors WHERE id = @p0", edited));
 
-                int kept = id(0), chosen = id(1);
+                int kept = id(0);
                 sensors.CurrentCell = sensors.Rows[0].Cells["Name"];
                 Rectangle header = sensors.GetCellDisplayRectangle(-1, 1, false);
                 Ui.Click(sensors, header.X + 5, header.Y + 5);
