@@ -8,7 +8,7 @@ using TrackControl.Notification;
 
 namespace Notification.Tests
 {
-    /// <summary>The test database (env TC_MYSQL); test vehicle: tracker 1600 "AA1600", its sensor 1600; rules titled "ntf test ...".</summary>
+    /// <summary>The test database (env TC_MYSQL); test vehicle: tracker 1600 "AA1600", its sensor 1600 (Vehicle2: 1601 "AA1601", sensor 1601); rules titled "ntf test ...".</summary>
     internal static class Db
     {
         public const int Mobitel = 1600;
@@ -29,6 +29,14 @@ namespace Notification.Tests
             Exec("INSERT INTO sensors (id, mobitel_id, Name, StartBit, Length) VALUES (@p0, @p1, 'ntf fuel', 0, 8)", Sensor, Mobitel);
         }
 
+        /// <summary>A second vehicle, tracker 1601 "AA1601", with its sensor 1601.</summary>
+        public static void Vehicle2()
+        {
+            Exec("INSERT INTO mobitels (Mobitel_ID, Name) VALUES (@p0, 'ntf test')", Mobitel + 1);
+            Exec("INSERT INTO vehicle (MakeCar, CarModel, NumberPlate, Mobitel_id) VALUES ('Make', 'Model', 'AA1601', @p0)", Mobitel + 1);
+            Exec("INSERT INTO sensors (id, mobitel_id, Name, StartBit, Length) VALUES (@p0, @p1, 'ntf fuel 2', 0, 8)", Sensor + 1, Mobitel + 1);
+        }
+
         public static void Clean()
         {
             Exec("DELETE FROM ntf_log WHERE Id_main IN (SELECT Id FROM ntf_main WHERE Title LIKE 'ntf test%') OR Mobitel_id = @p0", Mobitel);
@@ -39,9 +47,9 @@ namespace Notification.Tests
             Exec("DELETE FROM ntf_mobitels WHERE Id_main NOT IN (SELECT Id FROM ntf_main)");
             Exec("DELETE FROM ntf_events WHERE Id_main NOT IN (SELECT Id FROM ntf_main)");
             Exec("DELETE FROM online WHERE Mobitel_ID = @p0", Mobitel);
-            Exec("DELETE FROM sensors WHERE mobitel_id = @p0", Mobitel);
-            Exec("DELETE FROM vehicle WHERE Mobitel_id = @p0", Mobitel);
-            Exec("DELETE FROM mobitels WHERE Mobitel_ID = @p0", Mobitel);
+            Exec("DELETE FROM sensors WHERE mobitel_id IN (@p0, @p0 + 1)", Mobitel);
+            Exec("DELETE FROM vehicle WHERE Mobitel_id IN (@p0, @p0 + 1)", Mobitel);
+            Exec("DELETE FROM mobitels WHERE Mobitel_ID IN (@p0, @p0 + 1)", Mobitel);
             Exec("DELETE FROM parameters WHERE Number IN (1, 2, 3)");
         }
 

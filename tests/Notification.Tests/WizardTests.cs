@@ -50,7 +50,6 @@ namespace Notification.Tests
                 w.sbNext.PerformClick();
                 Assert.Equal(1, w.PageIndex);
                 // no vehicle chosen: the page does not let the user on
-                w.gvVehicles.ClearSelection();
                 w.sbNext.PerformClick();
                 Assert.Equal(1, w.PageIndex);
                 Select(w.gvVehicles, "TID", Db.Mobitel);
@@ -89,6 +88,39 @@ namespace Notification.Tests
             }
             Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM ntf_events WHERE Id_main = @p0 AND ParDbl2 = 80", id));
             Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM ntf_events WHERE Id_main = @p0", id));
+        }
+
+        [Fact]
+        public void ASensorRuleOnTwoVehiclesReopenedAndFinishedKeepsThem()
+        {
+            Db.Vehicle2();
+            using (NoticeWizard w = new NoticeWizard(new NoticeItem()))
+            {
+                w.Show();
+                Choose(w.grSelectType, (int)NoticeSubItemTypes.SensorControl);
+                w.sbNext.PerformClick();
+                Ui.Click(w.gvSensors.Grid, w.gvSensors.LocateByValue(0, w.gvSensors.Columns["SID"], Db.Sensor));
+                Ui.Click(w.gvSensors.Grid, w.gvSensors.LocateByValue(0, w.gvSensors.Columns["SID"], Db.Sensor + 1), true);
+                w.sbNext.PerformClick();
+                w.teSensorBottom.Text = "10";
+                w.teSensorTop.Text = "20";
+                w.sbNext.PerformClick();
+                w.teTitle.Text = "ntf test two";
+                w.sbFinish.PerformClick();
+            }
+            int id = NewRuleId("ntf test two");
+            const string kept = "SELECT COUNT(*) FROM ntf_mobitels WHERE Id_main = @p0 AND (MobitelId, SensorId) IN ((@p1, @p2), (@p1 + 1, @p2 + 1))";
+            Assert.Equal(2, Db.Count(kept, id, Db.Mobitel, Db.Sensor));
+
+            // Изменить, then only Далее ... Готово
+            using (NoticeWizard w = new NoticeWizard(new NoticeItem(id, NoticeItem.LoadRegime.Events_ZonesBrief_Veh)))
+            {
+                w.Show();
+                for (int page = 0; page < 3; page++) w.sbNext.PerformClick();
+                w.sbFinish.PerformClick();
+            }
+            Assert.Equal(2, Db.Count(kept, id, Db.Mobitel, Db.Sensor));
+            Assert.Equal(2, Db.Count("SELECT COUNT(*) FROM ntf_mobitels WHERE Id_main = @p0", id));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 // Stand-in for DevExpress.XtraGrid.Views.Base.ColumnView: the rows of a DataGridView bound to a DataTable (row handle = row index).
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
@@ -9,7 +10,7 @@ namespace DevExpress.XtraGrid.Views.Base
 {
     public class ColumnView : Component
     {
-        private readonly DataGridView _grid = new DataGridView();
+        private readonly DataGridView _grid = new ViewGrid();
         private readonly GridColumnCollection _columns = new GridColumnCollection();
 
         public ColumnView()
@@ -108,6 +109,44 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             _grid.DataSource = dataSource;
             _grid.ClearSelection();
+        }
+
+        /// <summary>
+        /// Mono's grid, when its window is made (first shown), binds again and selects only its first row, and on a
+        /// Ctrl+click selects only that row and then toggles it off; the view's grid keeps the rows selected before
+        /// and toggles the Ctrl+clicked row, as the real grid does.
+        /// </summary>
+        private class ViewGrid : DataGridView
+        {
+            private List<int> SelectedIndexes()
+            {
+                List<int> rows = new List<int>();
+                foreach (DataGridViewRow row in SelectedRows) rows.Add(row.Index);
+                return rows;
+            }
+
+            private void Select(List<int> rows, int toggled)
+            {
+                ClearSelection();
+                foreach (int i in rows)
+                    if (i < Rows.Count) Rows[i].Selected = true;
+                if (toggled >= 0) Rows[toggled].Selected = !rows.Contains(toggled);
+            }
+
+            protected override void OnHandleCreated(EventArgs e)
+            {
+                List<int> selected = SelectedIndexes();
+                base.OnHandleCreated(e);
+                Select(selected, -1);
+            }
+
+            protected override void OnMouseDown(MouseEventArgs e)
+            {
+                int row = HitTest(e.X, e.Y).RowIndex;
+                List<int> selected = SelectedIndexes();
+                base.OnMouseDown(e);
+                if ((ModifierKeys & Keys.Control) != 0 && row >= 0) Select(selected, row);
+            }
         }
 
         private DataGridViewCell FirstVisibleCell(int rowHandle)
