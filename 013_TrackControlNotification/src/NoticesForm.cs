@@ -39,8 +39,6 @@ namespace TrackControl.Notification
         public TextEdit teTimePeriod;
         public SimpleButton sbSaveSettings;
 
-        private BindingSource _logSource;
-
         public NoticesForm(NoticeMonitoring monitor)
         {
             _monitor = monitor;
@@ -62,9 +60,10 @@ namespace TrackControl.Notification
         public void LoadLog()
         {
             DataTable log = NoticeProvider.GetLog();
-            _logSource = new BindingSource(log, "");
-            gcLog.DataSource = _logSource;
-            dgvLocation.DataSource = new BindingSource(_logSource, "Местоположение");
+            gcLog.DataSource = log;
+            // the place follows the log grid's row through the shared BindingContext; Mono cannot bind the relation of an empty table
+            dgvLocation.DataSource = log.Rows.Count == 0 ? null : log;
+            dgvLocation.DataMember = "Местоположение";
         }
 
         /// <summary>Id правила выделенной строки, -1 если строки нет</summary>
@@ -179,7 +178,7 @@ namespace TrackControl.Notification
             dgvLocation.RowHeadersVisible = false;
             dgvLocation.Location = new Point(10, 446);
             dgvLocation.Size = new Size(760, 110);
-            dgvLocation.BindingContext = new BindingContext();
+            dgvLocation.BindingContext = gvLog.Grid.BindingContext;
             page.Controls.Add(dgvLocation);
             tabs.TabPages.Add(page);
 

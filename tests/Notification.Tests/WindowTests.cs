@@ -64,9 +64,30 @@ namespace Notification.Tests
                 form.sbClearLog.PerformClick();
                 Assert.Empty(form.gvLog.Grid.Rows.Cast<DataGridViewRow>());
                 Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM ntf_log"));
+                Assert.Null(form.dgvLocation.Columns["AllowNew"]);
                 form.Close();
             }
             monitor.Stop();
+        }
+
+        [Fact]
+        public void EachLogRowShowsItsOwnPlace()
+        {
+            NoticeItem rule = Db.SpeedRule("ntf test places", false);
+            foreach (string place in new[] { "ntf place 1", "ntf place 2" })
+                Db.Exec("INSERT INTO ntf_log (DateEvent, DateWrite, Mobitel_id, Id_main, Location) VALUES (NOW(), NOW(), @p0, @p1, @p2)", Db.Mobitel, rule.Id, place);
+            using (NoticesForm form = new NoticesForm(null))
+            {
+                form.Show();
+                Tab(form.sbRead);
+                foreach (int row in new[] { 1, 0 })
+                {
+                    Ui.Click(form.gvLog.Grid, row);
+                    object id = form.gvLog.GetDataRow(row)["Id"];
+                    Assert.Equal(Db.Exec("SELECT Location FROM ntf_log WHERE Id = @p0", id), form.dgvLocation.Rows[0].Cells["Location"].Value);
+                }
+                form.Close();
+            }
         }
 
         [Fact]
