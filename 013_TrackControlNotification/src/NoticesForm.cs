@@ -61,7 +61,8 @@ namespace TrackControl.Notification
         {
             DataTable log = NoticeProvider.GetLog();
             gcLog.DataSource = log;
-            // the place follows the log grid's row through the shared BindingContext; Mono cannot bind the relation of an empty table
+            // the place follows the log grid's row through their one BindingContext;
+            // Mono cannot bind the relation of an empty table
             dgvLocation.DataSource = log.Rows.Count == 0 ? null : log;
             dgvLocation.DataMember = "Местоположение";
         }

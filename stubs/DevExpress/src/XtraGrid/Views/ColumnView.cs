@@ -125,7 +125,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 return rows;
             }
 
-            private void Select(List<int> rows, int toggled)
+            private void Reselect(List<int> rows, int toggled)
             {
                 ClearSelection();
                 foreach (int i in rows)
@@ -137,7 +137,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 List<int> selected = SelectedIndexes();
                 base.OnHandleCreated(e);
-                Select(selected, -1);
+                Reselect(selected, -1);
             }
 
             protected override void OnMouseDown(MouseEventArgs e)
@@ -145,7 +145,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 int row = HitTest(e.X, e.Y).RowIndex;
                 List<int> selected = SelectedIndexes();
                 base.OnMouseDown(e);
-                if ((ModifierKeys & Keys.Control) != 0 && row >= 0) Select(selected, row);
+                if ((ModifierKeys & Keys.Control) != 0 && row >= 0) Reselect(selected, row);
             }
         }
 
