@@ -67,6 +67,23 @@ namespace Reports2.Tests
         }
 
         [Fact]
+        public void SecondRunAndThenALoadOfDay2AndRunGiveTheRowsOfTheirPeriod()
+        {
+            addTwoDays(8305);
+            FuelExpensesControlDutDay tab = run(8305);
+            Run(tab);
+            Assert.Equal(new[] { 0.0, 50 }, tab.feDataSet.FuelExpensesDUT_Day.Select("Mobitel_Id = 8305", "InitialTime")
+                .Cast<FuelExpensesDataSet.FuelExpensesDUT_DayRow>().Select(r => Math.Round(r.TotalFuelAdd)));
+
+            Mode.From.Value = Day2;
+            Assert.Empty(Ui.ActingOnModal<Form>(() => Mode.LoadButton.PerformClick(), null));
+            Run(tab);
+            FuelExpensesDataSet.FuelExpensesDUT_DayRow day = tab.feDataSet.FuelExpensesDUT_Day.Cast<FuelExpensesDataSet.FuelExpensesDUT_DayRow>().Single();
+            Assert.Equal(Day2, day.InitialTime.Date);
+            Assert.Equal(50, day.TotalFuelAdd, 1);
+        }
+
+        [Fact]
         public void GraphButtonMarksTheChosenDayAndLabelsItsFuelingAndMapButtonSendsItsTrack()
         {
             addTwoDays(8302);

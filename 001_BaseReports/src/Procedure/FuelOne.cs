@@ -299,13 +299,14 @@ namespace BaseReports.Procedure
         /// <summary>
         /// Per sensor: smooth the readings, split the trip into stops, find candidate events,
         /// validate them and add report rows, then build that sensor's summary. The overall summary
-        /// follows. Nothing runs without a selected vehicle, GPS points and kilometrage rows.
+        /// follows. Nothing runs without a selected vehicle, GPS points and kilometrage rows, nor
+        /// for a vehicle that already has fuel report rows (they would be added twice).
         /// </summary>
         public override void Run()
         {
             if (bz == null) return;
             if (bz.GetFuelReportRows() != null)
-                if (Algorithm.GpsDatas.Length == 0)
+                if (bz.GetFuelReportRows().Length != 0 || Algorithm.GpsDatas.Length == 0)
                     return;
 
             if (bz.GetKilometrageReportRows() == null || bz.GetKilometrageReportRows().Length == 0)

@@ -95,6 +95,7 @@ namespace TrackControl.TtEvents.EventLog
                         newEventLogRow.Time = dataRow.time;
                         newEventLogRow.EventMask = eType.Mask;
                         newEventLogRow.Description = eType.Description;
+                        newEventLogRow["Vehicle"] = new VehicleInfo(dataRow.mobitelsRow).Info;
                         dsEvents.EventLog.AddEventLogRow(newEventLogRow);
                     }
                 }

@@ -36,6 +36,7 @@ namespace TrackControl.TtEvents.EventLog
                 AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
                 Name = "_grid"
             };
+            _grid.Columns.Add(new DataGridViewTextBoxColumn { Name = "Vehicle", DataPropertyName = "Vehicle", HeaderText = Resources.Vehicle });
             _grid.Columns.Add(new DataGridViewTextBoxColumn { Name = "Time", DataPropertyName = "Time", HeaderText = Resources.EventDateTime });
             _grid.Columns.Add(new DataGridViewTextBoxColumn { Name = "Description", DataPropertyName = "Description", HeaderText = Resources.EventDescription });
 

@@ -110,6 +110,7 @@ namespace TrackControl.TtEvents.LocalCache
                 Columns.Add("Time", typeof(DateTime));
                 Columns.Add("EventMask", typeof(uint));
                 Columns.Add("Description", typeof(string));
+                Columns.Add("Vehicle", typeof(string));
             }
 
             public EventLogRow NewEventLogRow()

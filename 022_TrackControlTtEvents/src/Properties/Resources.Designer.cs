@@ -190,5 +190,11 @@ namespace TrackControl.TtEvents.Properties {
                 return ResourceManager.GetString("Timer2", resourceCulture);
             }
         }
+        
+        internal static string Vehicle {
+            get {
+                return ResourceManager.GetString("Vehicle", resourceCulture);
+            }
+        }
     }
 }

@@ -19,6 +19,7 @@ using TrackControl.MySqlDal;
 using TrackControl.Properties;
 using TrackControl.Reports;
 using TrackControl.TtEvents.EventLog;
+using TrackControl.TtEvents.LocalCache;
 
 namespace TrackControl.Reports
 {
@@ -134,7 +135,7 @@ namespace TrackControl.Reports
 
         /// <summary>
         /// Загрузка: справочники (если их нет), точки отмеченных Т/С за период, период отчетов;
-        /// прежние результаты отчетов стираются
+        /// прежние результаты отчетов, журнал событий и график стираются (и когда точек нет)
         /// </summary>
         public void LoadData()
         {
@@ -150,6 +151,13 @@ namespace TrackControl.Reports
 
             DataSetManager.GpsDatas64.Clear();
             dataset.dataview.Clear();
+            // результаты прежнего периода: алгоритмы пропускают Т/С, у которого они уже есть
+            foreach (System.Data.DataTable table in new System.Data.DataTable[] { dataset.KilometrageReport, dataset.KilometrageReportDay,
+                dataset.FuelReport, dataset.FuelerReport, dataset.RotateReport, dataset.RotateValue, dataset.TachometerValue, dataset.Grain_Report,
+                dataset.flowmeterReport, dataset.SensorEvents, dataset.SensorEventsTotal, dataset.TrafficSafetyReport, dataset.TrafficDetailReport })
+                table.Clear();
+            EventsDataSetCreator.GetDataSet().EventLog.Clear();
+            ReportsControl.GraphClearSeries();
             BackgroundWorker work = new BackgroundWorker { WorkerReportsProgress = true };
             string name = "";
             Cursor current = Cursor.Current;
