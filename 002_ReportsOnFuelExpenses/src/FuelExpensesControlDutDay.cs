@@ -215,7 +215,7 @@ namespace ReportsOnFuelExpenses
         }
 
         /// <summary>
-        /// Clears the day rows and the summaries together, so totals never outlive their rows.
+        /// Clears the day rows, the summaries and the status line together, so totals never outlive their rows.
         /// </summary>
         public override void ClearReport()
         {
@@ -224,6 +224,7 @@ namespace ReportsOnFuelExpenses
             
             feDataSet.FuelExpensesDUT_Day.Clear();
             _summariesDutDay.Clear();
+            clearStatusLine();
         }
 
         /// <summary>

@@ -111,6 +111,7 @@ namespace ReportsOnPassengerTraffic
         {
             this.passDataSet.PassTrafficDaily.Clear();
             totals.Clear();
+            ClearStatusLine();
         }
 
 		private void ClearStatusLine()

@@ -25,12 +25,16 @@ namespace Reports2.Tests
             Assert.Equal(new[] { "AA8306 \"Make Model\"", "AA8307 \"Make Model\"" },
                 grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Vehicle"].Value).OrderBy(v => v));
             Assert.True(Mode.Graph.Curves.Count > 0);
+            ReportsOnFuelExpenses.FuelExpensesControlDutDay fuel = Tab<ReportsOnFuelExpenses.FuelExpensesControlDutDay>();
+            Run(fuel);
+            Assert.Equal("0", StatusText(fuel, "lblTotalFuelAdd"));
 
             Mode.From.Value = Db.Day.AddDays(5);
             Mode.To.Value = Db.Day.AddDays(6);
             Assert.Single(Ui.ActingOnModal<Form>(() => Mode.LoadButton.PerformClick(), null));
             Assert.Equal(0, grid.Rows.Count);
             Assert.Empty(Mode.Graph.Curves);
+            Assert.Equal("---", StatusText(fuel, "lblTotalFuelAdd"));
         }
     }
 }

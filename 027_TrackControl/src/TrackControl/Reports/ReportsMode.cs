@@ -158,6 +158,10 @@ namespace TrackControl.Reports
                 table.Clear();
             EventsDataSetCreator.GetDataSet().EventLog.Clear();
             ReportsControl.GraphClearSeries();
+            ReportsControl.Graph.ClearGraphZoom();
+            ReportsControl.Graph.ClearRegion();
+            ReportsControl.Graph.ClearLabel();
+            ReportsControl.Graph.ShowSeries("");
             BackgroundWorker work = new BackgroundWorker { WorkerReportsProgress = true };
             string name = "";
             Cursor current = Cursor.Current;
