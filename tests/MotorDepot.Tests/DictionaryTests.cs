@@ -58,5 +58,43 @@ namespace MotorDepot.Tests
                 if (main != null) main.Close();
             }
         }
+
+        [Fact]
+        public void TwoRowsAddedAndOneSavedAndAnObjectSavedWithItsZone()
+        {
+            int zone = Convert.ToInt32(Db.Exec("INSERT INTO zones (Name) VALUES ('md-zone'); SELECT LAST_INSERT_ID();"));
+            Db.Login("admin", "123");
+            MainForm main = null;
+            try
+            {
+                MainMD md = ModuleTests.OpenFromMainMenu(out main);
+                Ui.Tab(md, "Справочники");
+                MdDictionariesList dict = AccessTests.Controls<MdDictionariesList>(md);
+                Choose(dict, "cargo");
+                DataGridView grid = dict.gvCargo.Grid;
+                dict.btAdd.PerformClick();
+                dict.btAdd.PerformClick();
+                Ui.Type(grid, grid.Rows.Count - 1, "Name", "md-cargo");
+                Assert.Empty(Ui.ClosingModals(() => dict.btSave.PerformClick()));
+                Assert.Equal(1L, Db.Exec("SELECT COUNT(*) FROM md_cargo WHERE Name = 'md-cargo'"));
+
+                Choose(dict, "md_object");
+                grid = dict.gvObject.Grid;
+                dict.btAdd.PerformClick();
+                Ui.Type(grid, grid.Rows.Count - 1, "Name", "md-obj");
+                grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells["zones"];
+                grid.BeginEdit(true);
+                var combo = (ComboBox)grid.EditingControl;
+                combo.SelectedIndex = combo.FindStringExact("md-zone");
+                grid.EndEdit();
+                Assert.Empty(Ui.ClosingModals(() => dict.btSave.PerformClick()));
+                Assert.Equal(zone, Convert.ToInt32(Db.Exec("SELECT IdZone FROM md_object WHERE Name = 'md-obj'")));
+            }
+            finally
+            {
+                Ui.CloseAll<MainMD>();
+                if (main != null) main.Close();
+            }
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -94,6 +95,8 @@ namespace MotorDepot
             if (d == null) return;
             _active = DictController.GetDictionaryCode(d.TypeEF);
             _editable = Singleton<MdUser>.Instance.IsObjectVisibleForRole(d.TypeEF, (int)EnumRoleReadFlags.IS_EDIT);
+            // The new list may be shorter than the shown one (rows added and not saved): the grid must not stay on a row it lacks.
+            bsMotorDepotEntity.Position = 0;
             DictController.SetViewDataSource(this, _active, _editable);
             // Bound again now that the binding source holds the dictionary's rows: the grid's columns then
             // write cell edits into the entities.
@@ -115,12 +118,35 @@ namespace MotorDepot
         private static void Lookup(GridView view, string field, string caption, RepositoryItemLookUpEdit edit, string display)
         {
             if (view.Grid.Columns.Contains(field)) view.Grid.Columns.Remove(field);
+            // Not bound to the entity: Mono's combo cell holds the shown text (no value member is used), so the
+            // cells are filled from the entities here and LookupChanged sets the chosen item on the entity.
             var column = new DataGridViewComboBoxColumn
             {
-                Name = field, DataPropertyName = field, HeaderText = caption,
+                Name = field, HeaderText = caption,
                 DataSource = edit.DataSource, DisplayMember = display, DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton
             };
             view.Grid.Columns.Add(column);
+            view.Grid.CellValueChanged -= LookupChanged;
+            foreach (DataGridViewRow row in view.Grid.Rows)
+                row.Cells[field].Value = Convert.ToString(Property(Property(row.DataBoundItem, field), display));
+            view.Grid.CellValueChanged += LookupChanged;
+        }
+
+        private static object Property(object item, string name)
+        {
+            return item == null ? null : item.GetType().GetProperty(name).GetValue(item, null);
+        }
+
+        // The row's entity gets the item of the lookup whose text was chosen.
+        private static void LookupChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            var grid = (DataGridView)sender;
+            var column = grid.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
+            if (column == null || e.RowIndex < 0) return;
+            object entity = grid.Rows[e.RowIndex].DataBoundItem;
+            object text = grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+            entity.GetType().GetProperty(column.Name).SetValue(entity, ((System.Collections.IList)column.DataSource).Cast<object>()
+                .FirstOrDefault(i => Equals(Convert.ToString(Property(i, column.DisplayMember)), text)), null);
         }
 
         private GridView ActiveView
