@@ -27,21 +27,29 @@ namespace MotorDepot.Tests
                 Application.DoEvents();
         }
 
-        [Fact]
-        public void OpenOrderIsTrackedOnTheMapAndFreeVehicleMovingIsLogged()
+        /// <summary>The vehicle of the tracker in an order in work with one line: an object whose zone is 48.00-48.02, 31.00-31.02.</summary>
+        private static int OrderInWork(int mobitel)
         {
-            int inOrder = Db.AddVehicle(5006);
-            int free = Db.AddVehicle(5007);
-            Db.Exec("UPDATE vehicle SET State_id = 1 WHERE id = @p0; UPDATE vehicle SET State_id = 2 WHERE id = @p1", inOrder, free);
+            int vehicle = Db.AddVehicle(mobitel);
+            Db.Exec("UPDATE vehicle SET State_id = 1 WHERE id = @p0", vehicle);
             int zone = Convert.ToInt32(Db.Exec("INSERT INTO zones (Name) VALUES ('md-zone'); SELECT LAST_INSERT_ID();"));
             foreach (var p in new[] { new[] { 48.00, 31.00 }, new[] { 48.00, 31.02 }, new[] { 48.02, 31.02 }, new[] { 48.02, 31.00 } })
                 Db.Exec("INSERT INTO points (Latitude, Longitude, Zone_ID) VALUES (@p0, @p1, @p2)", (int)Math.Round(p[0] * 600000), (int)Math.Round(p[1] * 600000), zone);
             int obj = Convert.ToInt32(Db.Exec("INSERT INTO md_object (Name, IdZone) VALUES ('md-obj', @p0); SELECT LAST_INSERT_ID();", zone));
-            int wb = Convert.ToInt32(Db.Exec("INSERT INTO md_waybill (Date, IdVehicle, Remark) VALUES (CURDATE(), @p0, 'md-wb'); SELECT LAST_INSERT_ID();", inOrder));
-            Db.Exec("INSERT INTO md_waybill (Date, IdVehicle, Remark) VALUES (CURDATE(), @p0, 'md-wb2')", free);
+            int wb = Convert.ToInt32(Db.Exec("INSERT INTO md_waybill (Date, IdVehicle, Remark) VALUES (CURDATE(), @p0, 'md-wb'); SELECT LAST_INSERT_ID();", vehicle));
             int order = Convert.ToInt32(Db.Exec(@"INSERT INTO md_order (Number, DateCreate, DateStartWork, IsClose, BlockUserId, IdState, IdWayBill, Remark)
                 VALUES ('md3', NOW() - INTERVAL 1 HOUR, NOW() - INTERVAL 1 HOUR, 0, 0, 4, @p0, 'md-online'); SELECT LAST_INSERT_ID();", wb));
             Db.Exec("INSERT INTO md_ordert (IdOrder, IdObject) VALUES (@p0, @p1)", order, obj);
+            return order;
+        }
+
+        [Fact]
+        public void OpenOrderIsTrackedOnTheMapAndFreeVehicleMovingIsLogged()
+        {
+            int order = OrderInWork(5006);
+            int free = Db.AddVehicle(5007);
+            Db.Exec("UPDATE vehicle SET State_id = 2 WHERE id = @p0", free);
+            Db.Exec("INSERT INTO md_waybill (Date, IdVehicle, Remark) VALUES (CURDATE(), @p0, 'md-wb2')", free);
             // the vehicle in the order is inside the object's zone; the free one has been moving for 10 minutes
             Online(5006, 1, 1, 48.01, 31.01, 0);
             Online(5007, 1, 11, 47.50, 30.50, 20);
@@ -65,6 +73,45 @@ namespace MotorDepot.Tests
             }
             finally
             {
+                Db.Exec("DELETE FROM online WHERE Mobitel_ID BETWEEN 5000 AND 5099; DELETE FROM points WHERE Zone_ID IN (SELECT Zone_ID FROM zones WHERE Name LIKE 'md-%')");
+                Ui.CloseAll<MainMD>();
+                if (main != null) main.Close();
+            }
+        }
+
+        [Fact]
+        public void OnlinePointsOfTheOrdersVehicleGiveThePathsDistances()
+        {
+            int order = OrderInWork(5008);
+            var path = new[] { new PointLatLng(47.99, 31.01), new PointLatLng(47.995, 31.015), new PointLatLng(48.005, 31.01),
+                new PointLatLng(48.015, 31.015), new PointLatLng(48.03, 31.01) };
+            for (int i = 0; i < 3; i++) Online(5008, i + 1, 5 - i, path[i].Lat, path[i].Lng, 20);
+            Db.Login("admin", "123");
+            MainForm main = null;
+            int polls = 0;
+            VoidHandler polled = () => polls++;
+            var online = TrackControl.General.Core.Singleton<MotorDepot.MonitoringGps.OnlineController>.Instance;
+            try
+            {
+                MainMD md = ModuleTests.OpenFromMainMenu(out main);
+                Ui.Tab(md, "Онлайн");
+                md.btOnlineStart.PerformClick();
+                WaitFor(() => Db.Exec("SELECT TimeEnter FROM md_ordert WHERE IdOrder = @p0", order) is DateTime);
+                online.DrawVehicles += polled;
+                WaitFor(() => polls > 0);
+                for (int i = 3; i < 5; i++) Online(5008, i + 1, 5 - i, path[i].Lat, path[i].Lng, 20);
+                WaitFor(() => Db.Exec("SELECT TimeExit FROM md_ordert WHERE IdOrder = @p0", order) is DateTime);
+                int seen = polls;
+                WaitFor(() => polls > seen); // the poll that wrote the exit is over
+
+                Func<int, int, decimal> km = (from, to) => Math.Round((decimal)Enumerable.Range(from, to - from).Sum(i => СGeoDistance.GetDistance(path[i], path[i + 1])), 2);
+                Assert.Equal(km(0, 2), Db.Exec("SELECT DistanceToObjectFact FROM md_ordert WHERE IdOrder = @p0", order));
+                Assert.Equal(km(2, 4), Db.Exec("SELECT DistanceInObject FROM md_ordert WHERE IdOrder = @p0", order));
+                md.btOnlineStop.PerformClick();
+            }
+            finally
+            {
+                online.DrawVehicles -= polled;
                 Db.Exec("DELETE FROM online WHERE Mobitel_ID BETWEEN 5000 AND 5099; DELETE FROM points WHERE Zone_ID IN (SELECT Zone_ID FROM zones WHERE Name LIKE 'md-%')");
                 Ui.CloseAll<MainMD>();
                 if (main != null) main.Close();

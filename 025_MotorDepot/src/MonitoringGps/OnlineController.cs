@@ -19,6 +19,8 @@ namespace MotorDepot.MonitoringGps
         private TrackControl.Online.OnlineController _online;
         private readonly List<OrderRecordPointChecker> _checkers = new List<OrderRecordPointChecker>();
         private List<OnlineVehicle> _onlineVehicles = new List<OnlineVehicle>();
+        /// <summary>LogID последней точки транспорта, переданной чекерам.</summary>
+        private readonly Dictionary<OnlineVehicle, int> _lastLogIds = new Dictionary<OnlineVehicle, int>();
 
         public int Tail { get; set; }
 
@@ -45,6 +47,7 @@ namespace MotorDepot.MonitoringGps
             Stop();
             _onlineVehicles = new List<OnlineVehicle>();
             _checkers.Clear();
+            _lastLogIds.Clear();
         }
 
         /// <summary>Отслеживать строку заказа (чекер зоны объекта).</summary>
@@ -75,15 +78,23 @@ namespace MotorDepot.MonitoringGps
             _online = null;
         }
 
-        // The newest point of each vehicle goes to the first unfinished checker of its order.
+        // Each new point of a vehicle, once and in order, goes to the first unfinished checker of its order;
+        // the next checker starts from the point the previous one finished on.
         private void OnHandled()
         {
-            foreach (var checker in _checkers.Where(c => !c.IsCheckerFinish).ToList())
+            foreach (var ov in _checkers.Select(c => c.Vehicle).Where(v => v != null).Distinct().ToList())
             {
-                OnlineVehicle ov = checker.Vehicle;
-                if (ov == null || ov.LastPoint == null) continue;
-                if (_checkers.Any(c => c.Vehicle == ov && !c.IsCheckerFinish && _checkers.IndexOf(c) < _checkers.IndexOf(checker))) continue;
-                checker.CheckDataGps(ov.LastPoint);
+                int last;
+                _lastLogIds.TryGetValue(ov, out last);
+                foreach (var point in ov.OnlineData.Where(p => p.LogId > last).ToList())
+                {
+                    var checker = _checkers.FirstOrDefault(c => c.Vehicle == ov && !c.IsCheckerFinish);
+                    if (checker == null) break;
+                    checker.CheckDataGps(point);
+                    var next = _checkers.FirstOrDefault(c => c.Vehicle == ov && !c.IsCheckerFinish);
+                    if (checker.IsCheckerFinish && next != null) next.PrevGpsData = point;
+                    _lastLogIds[ov] = point.LogId;
+                }
             }
             if (DrawVehicles != null) DrawVehicles();
         }

@@ -27,6 +27,7 @@ namespace MotorDepot.MonitoringGps
         private readonly bool _isOnline;
         private readonly IZone _zone;
         private double _distance;
+        private GpsData _lastGpsData;
         private bool _isDelayLogged;
 
         /// <summary>Записано событие журнала.</summary>
@@ -67,7 +68,9 @@ namespace MotorDepot.MonitoringGps
             if (IsCheckerFinish || gpsData == null) return;
             if (_startTime != null && gpsData.Time < _startTime.Value) return;
             if (PrevGpsData == null) PrevGpsData = gpsData;
-            _distance += СGeoDistance.GetDistance(PrevGpsData.LatLng, gpsData.LatLng);
+            // Each step from the point before it (the first from the start of the ray).
+            _distance += СGeoDistance.GetDistance((_lastGpsData ?? PrevGpsData).LatLng, gpsData.LatLng);
+            _lastGpsData = gpsData;
             bool inside = _zone.Contains(gpsData.LatLng);
 
             if (_zoneEventType == ZoneEventTypes.Inside)
