@@ -65,9 +65,12 @@ namespace MotorDepot
         /// </summary>
         internal static bool ViewOrder(order orderForView, OrderForm view)
         {
+            // The lock as the database holds it now, not as the context cached it.
+            ContextMotorDepot.Refresh(System.Data.Objects.RefreshMode.StoreWins, orderForView);
             if (orderForView.IsDocBlocked) return false;
             SetBlock(orderForView, Singleton<UserBaseCurrent>.Instance.Id, DateTime.Now);
-            view.SetOrder(orderForView);
+            // With its lines and their objects.
+            view.SetOrder(GetOrder(orderForView.Id));
             view.Show();
             return true;
         }

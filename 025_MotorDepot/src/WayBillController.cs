@@ -34,6 +34,8 @@ namespace MotorDepot
 
         internal static void ViewWayBill(waybill wbForView, WayBillForm view)
         {
+            // The lock as the database holds it now, not as the context cached it.
+            ContextMotorDepot.Refresh(System.Data.Objects.RefreshMode.StoreWins, wbForView);
             if (wbForView.IsDocBlocked) return;
             SetBlock(wbForView, Singleton<UserBaseCurrent>.Instance.Id, DateTime.Now);
             view.SetWayBill(wbForView);

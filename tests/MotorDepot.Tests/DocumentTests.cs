@@ -65,6 +65,26 @@ namespace MotorDepot.Tests
         }
 
         [Fact]
+        public void SavedOrderIsOpenedWithItsLines()
+        {
+            int obj = Convert.ToInt32(Db.Exec("INSERT INTO md_object (Name) VALUES ('md-obj'); SELECT LAST_INSERT_ID();"));
+            int id = Convert.ToInt32(Db.Exec("INSERT INTO md_order (Number, DateCreate, IsClose, BlockUserId, Remark) VALUES ('1', NOW(), 0, 0, 'md-lines'); SELECT LAST_INSERT_ID();"));
+            Db.Exec("INSERT INTO md_ordert (IdOrder, IdObject) VALUES (@p0, @p1)", id, obj);
+            MainForm main = null;
+            try
+            {
+                MainMD md = Open(out main);
+                md.gvOrders.FocusedRowHandle = RowOf<OrderRow>(md, md.gcOrders, o => o.Id == id);
+                md.btOrderOpen.PerformClick();
+                Assert.Equal(new[] { "md-obj" }, ((IList)Ui.Open<OrderForm>().gcOrderT.DataSource).Cast<OrderTRow>().Select(l => l.Object));
+            }
+            finally
+            {
+                Close(main);
+            }
+        }
+
+        [Fact]
         public void OrderIsCreatedWithDefaultsLinesStateJournalAndDeleted()
         {
             int vehicle = Db.AddVehicle(5002);

@@ -45,6 +45,42 @@ namespace MotorDepot.Tests
         }
 
         [Fact]
+        public void LockIsReadFromTheDatabaseWhenADocumentIsOpened()
+        {
+            int other = Db.AddUser("md-holder");
+            int vehicle = Db.AddVehicle(5004);
+            Db.Exec("INSERT INTO md_order (Number, DateCreate, IsClose, BlockUserId, Remark) VALUES ('1', NOW(), 0, 0, 'md-free')");
+            Db.Exec("INSERT INTO md_waybill (Date, IdVehicle, Remark) VALUES (CURDATE(), @p0, 'md-wb')", vehicle);
+            Db.Login("admin", "123");
+            MainForm main = null;
+            try
+            {
+                MainMD md = ModuleTests.OpenFromMainMenu(out main);
+                // another user takes both after the lists were read
+                Db.Exec("UPDATE md_order SET BlockUserId = @p0, BlockDate = NOW() WHERE Remark = 'md-free'; UPDATE md_waybill SET BlockUserId = @p0, BlockDate = NOW() WHERE Remark = 'md-wb'", other);
+                md.gvOrders.FocusedRowHandle = ((IList)md.gcOrders.DataSource).Cast<OrderRow>().ToList().FindIndex(o => o.Remark == "md-free");
+                Assert.Contains(Ui.ClosingModals(() => md.btOrderOpen.PerformClick()), m => m.Contains("С документом работает md-holder"));
+                Ui.Tab(md, "Путевые листы");
+                md.gvWayBills.FocusedRowHandle = ((IList)md.gcWayBills.DataSource).Cast<WayBillRow>().ToList().FindIndex(w => w.Remark == "md-wb");
+                Assert.Contains(Ui.ClosingModals(() => md.btWayBillOpen.PerformClick()), m => m.Contains("С документом работает md-holder"));
+                Assert.Null(Ui.Open<OrderForm>());
+                Assert.Null(Ui.Open<WayBillForm>());
+
+                // released by the other user: opened
+                Db.Exec("UPDATE md_order SET BlockUserId = 0 WHERE Remark = 'md-free'");
+                Ui.Tab(md, "Заказы");
+                Assert.Empty(Ui.ClosingModals(() => md.btOrderOpen.PerformClick()));
+                Assert.NotNull(Ui.Open<OrderForm>());
+            }
+            finally
+            {
+                Ui.CloseAll<OrderForm>();
+                Ui.CloseAll<MainMD>();
+                if (main != null) main.Close();
+            }
+        }
+
+        [Fact]
         public void EventLogShowsTheDaysEventsOfOpenDocuments()
         {
             int vehicle = Db.AddVehicle(5003);

@@ -60,7 +60,9 @@ namespace MotorDepot.Tests
             {
                 MainMD md = ModuleTests.OpenFromMainMenu(out main);
                 Ui.Tab(md, "Онлайн");
+                Assert.False(md.btOnlineStop.Enabled);
                 md.btOnlineStart.PerformClick();
+                Assert.True(md.btOnlineStop.Enabled);
                 var map = Singleton.Map;
                 WaitFor(() => map.Markers.Count == 2 && Db.Exec("SELECT TimeEnter FROM md_ordert WHERE IdOrder = @p0", order) is DateTime);
 

@@ -81,8 +81,10 @@ namespace MotorDepot
             tabMain.TabPages.Add(Page("Журнал событий", gcLog));
 
             btOnlineStart.Text = "Старт";
-            btOnlineStart.Click += delegate { if (StartOnline != null) StartOnline(10); };
+            // Стоп is enabled by Старт (MapDrawController.Stop must not come before Start), as in the monitoring mode.
+            btOnlineStart.Click += delegate { if (StartOnline != null) StartOnline(10); btOnlineStop.Enabled = true; };
             btOnlineStop.Text = "Стоп";
+            btOnlineStop.Enabled = false;
             btOnlineStop.Click += delegate { if (StopOnline != null) StopOnline(); };
             chAutoFit.Text = "Весь транспорт";
             var split = new SplitContainer { Dock = DockStyle.Fill };

@@ -102,7 +102,7 @@ namespace MotorDepot.MonitoringGps
             _isStarted = false;
 
             // Throws if Stop arrives before any Start, because the controller is created lazily in
-            // Start.
+            // Start; MainMD enables Стоп only after Старт.
             _onlineController.Stop();
         }
 
