@@ -41,8 +41,9 @@ namespace MotorDepot.Tests
                 md.gvOrders.FocusedRowHandle = ((System.Collections.IList)md.gcOrders.DataSource).Cast<OrderRow>().ToList().FindIndex(o => o.Id == order);
                 md.btOrderOpen.PerformClick();
                 OrderForm form = Ui.Open<OrderForm>();
-                Assert.Empty(Ui.ClosingModals(() =>
-                    form.Controls.OfType<FlowLayoutPanel>().SelectMany(p => p.Controls.OfType<Button>()).Single(b => b.Text == "Пересчет факта").PerformClick()));
+                Button recalc = form.Controls.OfType<FlowLayoutPanel>().SelectMany(p => p.Controls.OfType<Button>()).Single(b => b.Text == "Пересчет факта");
+                Assert.True(recalc.Parent.ClientRectangle.Contains(recalc.Bounds)); // in view at the form's default size
+                Assert.Empty(Ui.ClosingModals(() => recalc.PerformClick()));
 
                 Assert.Equal(new DateTime(2030, 2, 1, 8, 30, 0), Db.Exec("SELECT TimeEnter FROM md_ordert WHERE IdOrder = @p0", order));
                 Assert.Equal(new DateTime(2030, 2, 1, 9, 0, 0), Db.Exec("SELECT TimeExit FROM md_ordert WHERE IdOrder = @p0", order));

@@ -34,6 +34,7 @@ namespace MotorDepot.Tests
                 reports.dtEnd.Value = new DateTime(2030, 1, 10, 23, 59, 0);
 
                 reports.nbReports.Items.Single(i => i.Caption == "Отклонение от плана по пробегу").PerformClick();
+                Assert.True(reports.btExcel.Parent.ClientRectangle.Contains(reports.btExcel.Bounds));
                 reports.btRun.PerformClick();
                 var view = (RepView)reports.pnReport.Controls[0];
                 var row = ((IList)view.gcView.DataSource).Cast<RepDeviationKilometrageFields>().Single(r => r.IdOrder == order);

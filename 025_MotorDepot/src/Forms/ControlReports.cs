@@ -26,7 +26,7 @@ namespace MotorDepot
             nbReports.Groups.Add(nbgReports);
             dtBegin.Value = DateTime.Today;
             dtEnd.Value = DateTime.Today.AddDays(1).AddMinutes(-1);
-            var bar = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 32 };
+            var bar = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 32, AutoSize = true };
             bar.Controls.AddRange(new Control[] { lbCaption, dtBegin, dtEnd, btRun, btExcel });
             Controls.Add(pnReport);
             Controls.Add(bar);

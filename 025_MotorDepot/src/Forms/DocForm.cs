@@ -10,7 +10,7 @@ namespace MotorDepot
     public class DocForm : XtraForm
     {
         protected readonly TableLayoutPanel Fields = new TableLayoutPanel { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2 };
-        protected readonly FlowLayoutPanel Buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34 };
+        protected readonly FlowLayoutPanel Buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, AutoSize = true };
 
         public DocForm()
         {
