@@ -292,22 +292,6 @@ namespace Agro
             LoadDictionary();
         }
 
-        /// <summary>
-        /// Ячейка списка показывает наименование выбранного кода (Mono показывает сам код)
-        /// </summary>
-        private void grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
-        {
-            DataGridViewComboBoxColumn column = _gvDictionary.Grid.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
-            if (column == null || e.Value == null || e.Value == DBNull.Value) return;
-            foreach (DataRow value in ((DataTable)column.DataSource).Rows)
-            {
-                if (Convert.ToInt32(value["Id"]) != Convert.ToInt32(e.Value)) continue;
-                e.Value = value["Name"].ToString();
-                e.FormattingApplied = true;
-                return;
-            }
-        }
-
         private void SetStatus(string message)
         {
             _status.Text = message;
@@ -363,7 +347,7 @@ namespace Agro
             grid.ReadOnly = false;
             grid.RowHeadersVisible = true;
             grid.DataError += delegate(object sender, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; };
-            grid.CellFormatting += grid_CellFormatting;
+            grid.CellFormatting += Utilites.TotUtilites.ComboCellFormatting;
 
             dictionaries.Controls.Add(grid);
             dictionaries.Controls.Add(buttons);

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Windows.Forms;
 using TrackControl.General;
 using TrackControl.General.DatabaseDriver;
 
@@ -39,6 +40,22 @@ namespace Agro.Utilites
         public static DateTime GetOrderDate(DateTime time)
         {
             return time.Date;
+        }
+
+        /// <summary>
+        /// Ячейка списка показывает наименование выбранного кода (Mono показывает сам код)
+        /// </summary>
+        public static void ComboCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            DataGridViewComboBoxColumn column = ((DataGridView)sender).Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
+            if (column == null || e.Value == null || e.Value == DBNull.Value) return;
+            foreach (DataRowView value in (System.Collections.IEnumerable)ListBindingHelper.GetList(column.DataSource))
+            {
+                if (Convert.ToInt32(value[column.ValueMember]) != Convert.ToInt32(e.Value)) continue;
+                e.Value = value[column.DisplayMember].ToString();
+                e.FormattingApplied = true;
+                return;
+            }
         }
     }
 }

@@ -58,24 +58,8 @@ namespace TrackControl.Setting
             Controls.Add(_grid);
             Controls.Add(tools);
             Controls.Add(okBtn);
-            _grid.CellFormatting += grid_CellFormatting;
+            _grid.CellFormatting += Agro.Utilites.TotUtilites.ComboCellFormatting;
             _grid.DataSource = _transitions;
-        }
-
-        /// <summary>
-        /// Ячейка состояния показывает его название (Mono показывает сам Id)
-        /// </summary>
-        private void grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
-        {
-            DataGridViewComboBoxColumn column = _grid.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
-            if (column == null || e.Value == null || e.Value == DBNull.Value) return;
-            foreach (DataRowView state in (DataView)column.DataSource)
-            {
-                if (Convert.ToInt32(state["Id"]) != Convert.ToInt32(e.Value)) continue;
-                e.Value = state["Title"].ToString();
-                e.FormattingApplied = true;
-                return;
-            }
         }
 
         private static DataGridViewComboBoxColumn stateColumn(string name, string header, DataView states)
