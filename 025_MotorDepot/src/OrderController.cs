@@ -65,9 +65,7 @@ namespace MotorDepot
         /// </summary>
         internal static bool ViewOrder(order orderForView, OrderForm view)
         {
-            // The lock as the database holds it now, not as the context cached it.
-            ContextMotorDepot.Refresh(System.Data.Objects.RefreshMode.StoreWins, orderForView);
-            if (orderForView.IsDocBlocked) return false;
+            if (IsDocBlocked(orderForView)) return false;
             SetBlock(orderForView, Singleton<UserBaseCurrent>.Instance.Id, DateTime.Now);
             // With its lines and their objects.
             view.SetOrder(GetOrder(orderForView.Id));
@@ -76,12 +74,24 @@ namespace MotorDepot
         }
 
         /// <summary>
-        /// Снимает блокировку закрытого заказа.
+        /// С заказом работает другой пользователь (сообщение показывает DocsBlocker).
+        /// </summary>
+        internal static bool IsDocBlocked(order ord)
+        {
+            // The lock as the database holds it now, not as the context cached it.
+            ContextMotorDepot.Refresh(System.Data.Objects.RefreshMode.StoreWins, ord);
+            return ord.IsDocBlocked;
+        }
+
+        /// <summary>
+        /// Снимает блокировку закрытого заказа (если её держит в базе текущий пользователь).
         /// </summary>
         internal static void ReleaseOrder(order orderClosed)
         {
             if (orderClosed == null || orderClosed.Id <= 0) return;
-            if (orderClosed.BlockUserId != Singleton<UserBaseCurrent>.Instance.Id) return;
+            int id = orderClosed.Id;
+            if (ContextMotorDepot.orderSet.Where(o => o.Id == id).Select(o => o.BlockUserId).FirstOrDefault()
+                != Singleton<UserBaseCurrent>.Instance.Id) return;
             SetBlock(orderClosed, 0, null);
         }
 
@@ -181,12 +191,18 @@ namespace MotorDepot
             var ov = online.OnlineVehicles.FirstOrDefault(v => v.Id == idVehicle);
             if (ov == null) return;
             var lines = online.ContextMotorDepotOnline.ordertSet.Include("md_object.zones").Include("md_order")
-                .Where(l => l.md_order.Id == idOrder && !l.IsClose).OrderBy(l => l.Id).ToList();
+                .Where(l => l.md_order.Id == idOrder).OrderBy(l => l.Id).ToList();
+            // A restarted tracking counts only points after what the lines already hold: the first open line from
+            // the last exit (or the order's start), an exit from its line's entry, later lines from the checker before.
+            DateTime? start = ord.DateStartWork;
             foreach (var line in lines)
             {
+                if (line.IsClose) { start = line.TimeExit ?? start; continue; }
+                var exit = new MonitoringGps.OrderRecordPointChecker(line, TrackControl.Notification.ZoneEventTypes.Outside, ov, (double)line.TimeDelay, line.TimeEnter, true);
                 if (line.TimeEnter == null)
-                    online.AddChecker(new MonitoringGps.OrderRecordPointChecker(line, TrackControl.Notification.ZoneEventTypes.Inside, ov, 0, ord.DateStartWork, true));
-                online.AddChecker(new MonitoringGps.OrderRecordPointChecker(line, TrackControl.Notification.ZoneEventTypes.Outside, ov, (double)line.TimeDelay, null, true));
+                    online.AddChecker(new MonitoringGps.OrderRecordPointChecker(line, TrackControl.Notification.ZoneEventTypes.Inside, ov, 0, start, true));
+                online.AddChecker(exit);
+                if (!exit.IsCheckerFinish) start = null;
             }
         }
 
@@ -203,11 +219,12 @@ namespace MotorDepot
         }
 
         /// <summary>
-        /// Удаляет заказ со строками.
+        /// Удаляет заказ со строками (какие есть в базе).
         /// </summary>
         internal static void DeleteOrder(order ord)
         {
-            foreach (var line in ord.md_ordert.ToList())
+            int id = ord.Id;
+            foreach (var line in ContextMotorDepot.ordertSet.Where(l => l.md_order.Id == id).ToList())
                 ContextMotorDepot.DeleteObject(line);
             Singleton<MDController>.Instance.MotorDepotEntitiesSaveChanges(ord);
             OrderProvider.Delete(ord);

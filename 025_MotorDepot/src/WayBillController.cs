@@ -44,7 +44,11 @@ namespace MotorDepot
 
         internal static void ReleaseWayBill(waybill wb)
         {
-            if (wb == null || wb.Id <= 0 || wb.BlockUserId != Singleton<UserBaseCurrent>.Instance.Id) return;
+            if (wb == null || wb.Id <= 0) return;
+            int id = wb.Id;
+            // The lock the database holds: another user may have taken it over since it expired.
+            if (ContextMotorDepot.waybillSet.Where(w => w.Id == id).Select(w => w.BlockUserId).FirstOrDefault()
+                != Singleton<UserBaseCurrent>.Instance.Id) return;
             SetBlock(wb, 0, null);
         }
 

@@ -119,6 +119,49 @@ namespace MotorDepot.Tests
                 if (main != null) main.Close();
             }
         }
+
+        [Fact]
+        public void TrackingStartedAgainDuringTheOrderCountsOnlyPointsAfterTheEntry()
+        {
+            int order = OrderInWork(5009);
+            var path = new[] { new PointLatLng(47.99, 31.01), new PointLatLng(48.005, 31.01), new PointLatLng(48.015, 31.015), new PointLatLng(48.03, 31.01) };
+            Online(5009, 1, 70, path[0].Lat, path[0].Lng, 20); // before the order's start, outside the object
+            Online(5009, 2, 4, path[1].Lat, path[1].Lng, 20);
+            Db.Login("admin", "123");
+            MainForm main = null;
+            int polls = 0;
+            VoidHandler polled = () => polls++;
+            var online = TrackControl.General.Core.Singleton<MotorDepot.MonitoringGps.OnlineController>.Instance;
+            try
+            {
+                MainMD md = ModuleTests.OpenFromMainMenu(out main);
+                Ui.Tab(md, "Онлайн");
+                md.btOnlineStart.PerformClick();
+                WaitFor(() => Db.Exec("SELECT TimeEnter FROM md_ordert WHERE IdOrder = @p0", order) is DateTime);
+                // Стоп, Старт: the points are fed again to new checkers
+                md.btOnlineStop.PerformClick();
+                online.DrawVehicles += polled;
+                md.btOnlineStart.PerformClick();
+                WaitFor(() => polls > 0);
+                Assert.Equal(DBNull.Value, Db.Exec("SELECT TimeExit FROM md_ordert WHERE IdOrder = @p0", order));
+                for (int i = 2; i < 4; i++) Online(5009, i + 1, 5 - i, path[i].Lat, path[i].Lng, 20);
+                WaitFor(() => Db.Exec("SELECT TimeExit FROM md_ordert WHERE IdOrder = @p0", order) is DateTime);
+                int seen = polls;
+                WaitFor(() => polls > seen); // the poll that wrote the exit is over
+
+                Assert.Equal(Math.Round((decimal)(СGeoDistance.GetDistance(path[1], path[2]) + СGeoDistance.GetDistance(path[2], path[3])), 2),
+                    Db.Exec("SELECT DistanceInObject FROM md_ordert WHERE IdOrder = @p0", order));
+                Assert.Equal("Въезд в объект,Выезд из объекта", Db.Exec("SELECT GROUP_CONCAT(ParamMessage ORDER BY Id) FROM md_log WHERE IdOrder = @p0", order));
+                md.btOnlineStop.PerformClick();
+            }
+            finally
+            {
+                online.DrawVehicles -= polled;
+                Db.Exec("DELETE FROM online WHERE Mobitel_ID BETWEEN 5000 AND 5099; DELETE FROM points WHERE Zone_ID IN (SELECT Zone_ID FROM zones WHERE Name LIKE 'md-%')");
+                Ui.CloseAll<MainMD>();
+                if (main != null) main.Close();
+            }
+        }
     }
 
     internal static class Singleton

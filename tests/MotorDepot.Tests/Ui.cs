@@ -8,8 +8,8 @@ namespace MotorDepot.Tests
 {
     internal static class Ui
     {
-        /// <summary>Runs an action that may open modal windows and closes each one, returning their texts.</summary>
-        public static List<string> ClosingModals(Action action)
+        /// <summary>Runs an action that may open modal windows and closes each one (clicking its button answer where it has one), returning their texts.</summary>
+        public static List<string> ClosingModals(Action action, string answer = null)
         {
             var seen = new List<string>();
             using (var timer = new Timer { Interval = 200 })
@@ -20,7 +20,8 @@ namespace MotorDepot.Tests
                     {
                         var text = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                         seen.Add(f.Text + ": " + (text != null ? text.GetValue(f) : string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text))));
-                        f.Close();
+                        var button = f.Controls.OfType<Button>().FirstOrDefault(c => c.Text == answer);
+                        if (button != null) button.PerformClick(); else f.Close();
                     }
                 };
                 timer.Start();

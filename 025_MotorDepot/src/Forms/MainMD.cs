@@ -168,7 +168,7 @@ namespace MotorDepot
             if (ord == null) return;
             if (XtraMessageBox.Show(string.Format("Удалить заказ № {0}?", ord.Number), MDController.MesCaption,
                 MessageBoxButtons.YesNo) != DialogResult.Yes) return;
-            if (ord.IsDocBlocked) return;
+            if (OrderController.IsDocBlocked(ord)) return;
             OrderController.DeleteOrder(ord);
             _controller.OrderSetViewDataSource(chShowWorked.Checked);
         }
