@@ -62,7 +62,7 @@ namespace MotorDepot.Tests
         [Fact]
         public void TwoRowsAddedAndOneSavedAndAnObjectSavedWithItsZone()
         {
-            int zone = Convert.ToInt32(Db.Exec("INSERT INTO zones (Name) VALUES ('md-zone'); SELECT LAST_INSERT_ID();"));
+            int zone = Convert.ToInt32(Db.Exec("INSERT INTO zones (Name) VALUES ('md-first'), ('md-zone'); SELECT LAST_INSERT_ID() + 1;"));
             Db.Login("admin", "123");
             MainForm main = null;
             try
@@ -86,6 +86,13 @@ namespace MotorDepot.Tests
                 grid.BeginEdit(true);
                 var combo = (ComboBox)grid.EditingControl;
                 combo.SelectedIndex = combo.FindStringExact("md-zone");
+                grid.EndEdit();
+                Assert.Empty(Ui.ClosingModals(() => dict.btSave.PerformClick()));
+                Assert.Equal(zone, Convert.ToInt32(Db.Exec("SELECT IdZone FROM md_object WHERE Name = 'md-obj'")));
+
+                // its zone cell opened again and left without a choice keeps the zone
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => "md-obj".Equals(r.Cells["Name"].Value)).Cells["zones"];
+                grid.BeginEdit(true);
                 grid.EndEdit();
                 Assert.Empty(Ui.ClosingModals(() => dict.btSave.PerformClick()));
                 Assert.Equal(zone, Convert.ToInt32(Db.Exec("SELECT IdZone FROM md_object WHERE Name = 'md-obj'")));

@@ -130,6 +130,16 @@ namespace MotorDepot
             foreach (DataGridViewRow row in view.Grid.Rows)
                 row.Cells[field].Value = Convert.ToString(Property(Property(row.DataBoundItem, field), display));
             view.Grid.CellValueChanged += LookupChanged;
+            view.Grid.EditingControlShowing -= KeepCellValue;
+            view.Grid.EditingControlShowing += KeepCellValue;
+        }
+
+        // Mono's combo editor opens on the item its list was at (the first, or the one picked in another row) and
+        // its text becomes the cell's value: it opens on the cell's own item, so leaving it changes nothing.
+        private static void KeepCellValue(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            var combo = e.Control as ComboBox;
+            if (combo != null) combo.SelectedIndex = combo.FindStringExact(Convert.ToString(((DataGridView)sender).CurrentCell.Value));
         }
 
         private static object Property(object item, string name)
