@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -33,23 +32,6 @@ namespace Agro
             public override string ToString()
             {
                 return Caption;
-            }
-        }
-
-        /// <summary>
-        /// Ячейка списка: Mono не выбирает в списке код ячейки и разбирает выбранное наименование как число
-        /// </summary>
-        private sealed class LookupCell : DataGridViewComboBoxCell
-        {
-            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
-            {
-                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-                ((ComboBox)DataGridView.EditingControl).SelectedValue = GetValue(rowIndex);
-            }
-
-            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
-            {
-                return ((ComboBox)DataGridView.EditingControl).SelectedValue ?? Value;
             }
         }
 
@@ -214,7 +196,7 @@ namespace Agro
                     values.Rows.InsertAt(none, 0);
                     gridColumn = new DataGridViewComboBoxColumn
                     {
-                        CellTemplate = new LookupCell(), DataSource = values, ValueMember = "Id", DisplayMember = "Name", ValueType = typeof(int)
+                        CellTemplate = new Utilites.TotUtilites.LookupCell(), DataSource = values, ValueMember = "Id", DisplayMember = "Name", ValueType = typeof(int)
                     };
                 }
                 else

@@ -91,6 +91,52 @@ JOIN State f ON f.Id = t.FinalStateId WHERE t.SensorId = @p0 AND t.Title = 'Swit
             }
         }
 
+        /// <summary>Picks the state in a from/to cell of the row as a user does; the row's title cell is then chosen.</summary>
+        private static void pick(DataGridView grid, int row, string column, int state)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            grid.BeginEdit(true);
+            ((ComboBox)grid.EditingControl).SelectedValue = state;
+            grid.CurrentCell = grid.Rows[row].Cells["Title"];
+        }
+
+        [Fact]
+        public void StatesPickedInTheTransitionCellsOfANewAndAnExistingTransitionAreSaved()
+        {
+            Db.AddVehicle(5000);
+            int sensor = Convert.ToInt32(Db.Exec("INSERT INTO sensors (mobitel_id, Name, Length) VALUES (5000, 'set-door', 8); SELECT LAST_INSERT_ID()"));
+            int closed = Convert.ToInt32(Db.Exec("INSERT INTO State (Title, MinValue, `MaxValue`, SensorId) VALUES ('closed', 0, 0, @p0); SELECT LAST_INSERT_ID()", sensor));
+            int open = Convert.ToInt32(Db.Exec("INSERT INTO State (Title, MinValue, `MaxValue`, SensorId) VALUES ('open', 1, 1, @p0); SELECT LAST_INSERT_ID()", sensor));
+            Db.Exec("INSERT INTO Transition (InitialStateId, FinalStateId, Title, SensorId) VALUES (@p1, @p2, 'set-opened', @p0)", sensor, closed, open);
+            Singleton<AppModel>.Instance.DataSet = null;
+            MainForm main = Ui.Main();
+            try
+            {
+                Ui.Services(main, 1).PerformClick();
+                DataGridView vehicles = Ui.Find<DataGridView>(main, "_vehiclesGrid");
+                vehicles.CurrentCell = vehicles.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "SET5000").Cells[0];
+                DataGridView sensors = Ui.Find<DataGridView>(main, "_sensorsGrid");
+                sensors.CurrentCell = sensors.Rows[0].Cells[0];
+                Ui.Modal<SensorTransitionFormDvx>(() => Ui.Tool(main, "_sensorTools", "_transitionsBtn").PerformClick(), form =>
+                {
+                    DataGridView grid = Ui.Find<DataGridView>(form, "_grid");
+                    Ui.Tool(form, "_tools", "_addBtn").PerformClick();
+                    pick(grid, 0, "InitialStateId", open);
+                    pick(grid, 0, "FinalStateId", closed);
+                    pick(grid, 1, "InitialStateId", open);
+                    pick(grid, 1, "FinalStateId", closed);
+                    Ui.Find<Button>(form, "_okBtn").PerformClick();
+                });
+                Assert.Equal(open + ">" + closed + " " + open + ">" + closed, Db.Exec(
+                    "SELECT GROUP_CONCAT(CONCAT(InitialStateId, '>', FinalStateId) ORDER BY Id SEPARATOR ' ') FROM Transition WHERE SensorId = @p0", sensor));
+            }
+            finally
+            {
+                main.Close();
+                Db.Clean();
+            }
+        }
+
         [Fact]
         public void SaveKeepsNoGroupTeamDriverAndSettingsAndTheStartLoadsThem()
         {

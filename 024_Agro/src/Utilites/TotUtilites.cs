@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using TrackControl.General;
@@ -40,6 +41,23 @@ namespace Agro.Utilites
         public static DateTime GetOrderDate(DateTime time)
         {
             return time.Date;
+        }
+
+        /// <summary>
+        /// Ячейка списка: Mono не выбирает в списке код ячейки и разбирает выбранное наименование как число
+        /// </summary>
+        public sealed class LookupCell : DataGridViewComboBoxCell
+        {
+            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                ((ComboBox)DataGridView.EditingControl).SelectedValue = GetValue(rowIndex);
+            }
+
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                return ((ComboBox)DataGridView.EditingControl).SelectedValue ?? Value;
+            }
         }
 
         /// <summary>

@@ -69,6 +69,7 @@ namespace TrackControl.Setting
                 Name = name,
                 DataPropertyName = name,
                 HeaderText = header,
+                CellTemplate = new Agro.Utilites.TotUtilites.LookupCell(),
                 DataSource = states,
                 ValueMember = "Id",
                 DisplayMember = "Title"
