@@ -117,7 +117,7 @@ namespace BaseReports
         }
 
         /// <summary>
-        /// Строки отчета выбранного телетрека
+        /// Строки отчета выбранного телетрека; печать и Excel - если они есть
         /// </summary>
         public virtual void Select(cymerioDataSet.mobitelsRow m_row)
         {
@@ -126,6 +126,7 @@ namespace BaseReports
             curMrow = m_row;
             vehicleInfo = new VehicleInfo(m_row);
             cymerioDataSetBindingSource.Filter = String.Format("Mobitel_Id={0}", m_row.Mobitel_ID);
+            printToolStripButton.Enabled = ExcelToolStripButton.Enabled = excelSplitButton.Enabled = cymerioDataSetBindingSource.Count > 0;
         }
 
         public virtual void SelectGraphic(cymerioDataSet.mobitelsRow mobitel_row)
@@ -218,9 +219,6 @@ namespace BaseReports
             {
                 Cursor.Current = current;
             }
-            printToolStripButton.Enabled = true;
-            ExcelToolStripButton.Enabled = true;
-            excelSplitButton.Enabled = true;
         }
 
         protected virtual void printToolStripButton_Click(object sender, EventArgs e)

@@ -99,6 +99,33 @@ namespace Reports2.Tests
         }
 
         /// <summary>
+        /// Печать and Excel of the passenger and fuel-per-day tabs: off after a run with nothing loaded, on after a run
+        /// with results, off again after a load that finds no points.
+        /// </summary>
+        [Fact]
+        public void PrintAndExcelAreOnOnlyWhileTheVehicleHasResults()
+        {
+            addTrip(8314);
+            Open(8314);
+            Control[] tabs = { Tab<ReportsOnFuelExpenses.FuelExpensesControlDutDay>(), Tab<PassTrafficDaily>() };
+            Func<bool[]> enabled = () => new[] { Button(tabs[0], "printToolStripButton"), Button(tabs[0], "excelSplitButton"),
+                Button(tabs[1], "printToolStripButton"), Button(tabs[1], "ExcelToolStripButton") }.Select(b => b.Enabled).ToArray();
+            Array.ForEach(tabs, Run);
+            Assert.Equal(new bool[4], enabled());
+
+            Mode.From.Value = Db.Day;
+            Mode.To.Value = Db.Day.AddDays(1).AddMinutes(-1);
+            Assert.Empty(Ui.ActingOnModal<Form>(() => Mode.LoadButton.PerformClick(), null));
+            Array.ForEach(tabs, Run);
+            Assert.Equal(new[] { true, true, true, true }, enabled());
+
+            Mode.From.Value = Db.Day.AddDays(5);
+            Mode.To.Value = Db.Day.AddDays(6);
+            Assert.Single(Ui.ActingOnModal<Form>(() => Mode.LoadButton.PerformClick(), null));
+            Assert.Equal(new bool[4], enabled());
+        }
+
+        /// <summary>
         /// Mono's print preview needs an installed printer (without one it says so): the test draws the previewed
         /// document's page itself, on a bitmap.
         /// </summary>

@@ -57,6 +57,15 @@ namespace Reports2.Tests
         /// <summary>The mode with the trackers checked and their points of the period loaded.</summary>
         protected void Load(DateTime from, DateTime to, params int[] mobitels)
         {
+            Open(mobitels);
+            Mode.From.Value = from;
+            Mode.To.Value = to;
+            Xunit.Assert.Empty(Ui.ActingOnModal<Form>(() => Mode.LoadButton.PerformClick(), null));
+        }
+
+        /// <summary>The mode with the trackers checked, nothing loaded.</summary>
+        protected void Open(params int[] mobitels)
+        {
             DataSet.Clear();
             DataSetManager.Fill(DataSet);
             DbCommon db = new DbCommon(Db.ConnectionString);
@@ -66,9 +75,6 @@ namespace Reports2.Tests
             _view.Show();
             foreach (int mobitel in mobitels)
                 Mode.Vehicles.SetItemChecked(Mode.Vehicles.Items.IndexOf("AA" + mobitel + " \"Make Model\""), true);
-            Mode.From.Value = from;
-            Mode.To.Value = to;
-            Xunit.Assert.Empty(Ui.ActingOnModal<Form>(() => Mode.LoadButton.PerformClick(), null));
         }
 
         /// <summary>The tab of type T, chosen in the tab control.</summary>

@@ -180,6 +180,7 @@ namespace TrackControl.Reports
 
             if (dataset.dataview.Count == 0 && DataSetManager.GpsDatas64.Count == 0)
             {
+                _reports.SelectItem(Current);
                 XtraMessageBox.Show(Resources.Reports_LoadingFailed, Resources.Mode_Reports, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
