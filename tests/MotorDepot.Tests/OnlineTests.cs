@@ -43,6 +43,35 @@ namespace MotorDepot.Tests
             return order;
         }
 
+        private static int polls;
+
+        private static void CountPoll() { polls++; }
+
+        /// <summary>
+        /// The module's Онлайн tab, opened as admin from the main menu, with the online polls counted in polls;
+        /// the online points and the zones' points are removed after.
+        /// </summary>
+        private static void OnOnlineTab(Action<MainMD> test)
+        {
+            var online = TrackControl.General.Core.Singleton<MotorDepot.MonitoringGps.OnlineController>.Instance;
+            Db.Login("admin", "123");
+            MainForm main = null;
+            online.DrawVehicles += CountPoll;
+            try
+            {
+                MainMD md = ModuleTests.OpenFromMainMenu(out main);
+                Ui.Tab(md, "Онлайн");
+                test(md);
+            }
+            finally
+            {
+                online.DrawVehicles -= CountPoll;
+                Db.Exec("DELETE FROM online WHERE Mobitel_ID BETWEEN 5000 AND 5099; DELETE FROM points WHERE Zone_ID IN (SELECT Zone_ID FROM zones WHERE Name LIKE 'md-%')");
+                Ui.CloseAll<MainMD>();
+                if (main != null) main.Close();
+            }
+        }
+
         [Fact]
         public void OpenOrderIsTrackedOnTheMapAndFreeVehicleMovingIsLogged()
         {
@@ -54,12 +83,8 @@ namespace MotorDepot.Tests
             Online(5006, 1, 1, 48.01, 31.01, 0);
             Online(5007, 1, 11, 47.50, 30.50, 20);
             Online(5007, 2, 1, 47.51, 30.51, 20);
-            Db.Login("admin", "123");
-            MainForm main = null;
-            try
+            OnOnlineTab(md =>
             {
-                MainMD md = ModuleTests.OpenFromMainMenu(out main);
-                Ui.Tab(md, "Онлайн");
                 Assert.False(md.btOnlineStop.Enabled);
                 md.btOnlineStart.PerformClick();
                 Assert.True(md.btOnlineStop.Enabled);
@@ -72,13 +97,7 @@ namespace MotorDepot.Tests
                 WaitFor(() => Db.Exec("SELECT COUNT(*) FROM md_log WHERE ParamMessage = 'Движение без заказа' AND IdWayBill IN (SELECT Id FROM md_waybill WHERE Remark = 'md-wb2')").ToString() == "1");
                 Assert.Equal(1L, Db.Exec("SELECT COUNT(*) FROM md_log WHERE ParamMessage = 'Движение без заказа' AND IdWayBill IN (SELECT Id FROM md_waybill WHERE Remark = 'md-wb2')"));
                 md.btOnlineStop.PerformClick();
-            }
-            finally
-            {
-                Db.Exec("DELETE FROM online WHERE Mobitel_ID BETWEEN 5000 AND 5099; DELETE FROM points WHERE Zone_ID IN (SELECT Zone_ID FROM zones WHERE Name LIKE 'md-%')");
-                Ui.CloseAll<MainMD>();
-                if (main != null) main.Close();
-            }
+            });
         }
 
         [Fact]
@@ -88,36 +107,22 @@ namespace MotorDepot.Tests
             var path = new[] { new PointLatLng(47.99, 31.01), new PointLatLng(47.995, 31.015), new PointLatLng(48.005, 31.01),
                 new PointLatLng(48.015, 31.015), new PointLatLng(48.03, 31.01) };
             for (int i = 0; i < 3; i++) Online(5008, i + 1, 5 - i, path[i].Lat, path[i].Lng, 20);
-            Db.Login("admin", "123");
-            MainForm main = null;
-            int polls = 0;
-            VoidHandler polled = () => polls++;
-            var online = TrackControl.General.Core.Singleton<MotorDepot.MonitoringGps.OnlineController>.Instance;
-            try
+            OnOnlineTab(md =>
             {
-                MainMD md = ModuleTests.OpenFromMainMenu(out main);
-                Ui.Tab(md, "Онлайн");
                 md.btOnlineStart.PerformClick();
                 WaitFor(() => Db.Exec("SELECT TimeEnter FROM md_ordert WHERE IdOrder = @p0", order) is DateTime);
-                online.DrawVehicles += polled;
-                WaitFor(() => polls > 0);
+                int seen = polls;
+                WaitFor(() => polls > seen);
                 for (int i = 3; i < 5; i++) Online(5008, i + 1, 5 - i, path[i].Lat, path[i].Lng, 20);
                 WaitFor(() => Db.Exec("SELECT TimeExit FROM md_ordert WHERE IdOrder = @p0", order) is DateTime);
-                int seen = polls;
+                seen = polls;
                 WaitFor(() => polls > seen); // the poll that wrote the exit is over
 
                 Func<int, int, decimal> km = (from, to) => Math.Round((decimal)Enumerable.Range(from, to - from).Sum(i => СGeoDistance.GetDistance(path[i], path[i + 1])), 2);
                 Assert.Equal(km(0, 2), Db.Exec("SELECT DistanceToObjectFact FROM md_ordert WHERE IdOrder = @p0", order));
                 Assert.Equal(km(2, 4), Db.Exec("SELECT DistanceInObject FROM md_ordert WHERE IdOrder = @p0", order));
                 md.btOnlineStop.PerformClick();
-            }
-            finally
-            {
-                online.DrawVehicles -= polled;
-                Db.Exec("DELETE FROM online WHERE Mobitel_ID BETWEEN 5000 AND 5099; DELETE FROM points WHERE Zone_ID IN (SELECT Zone_ID FROM zones WHERE Name LIKE 'md-%')");
-                Ui.CloseAll<MainMD>();
-                if (main != null) main.Close();
-            }
+            });
         }
 
         [Fact]
@@ -127,40 +132,26 @@ namespace MotorDepot.Tests
             var path = new[] { new PointLatLng(47.99, 31.01), new PointLatLng(48.005, 31.01), new PointLatLng(48.015, 31.015), new PointLatLng(48.03, 31.01) };
             Online(5009, 1, 70, path[0].Lat, path[0].Lng, 20); // before the order's start, outside the object
             Online(5009, 2, 4, path[1].Lat, path[1].Lng, 20);
-            Db.Login("admin", "123");
-            MainForm main = null;
-            int polls = 0;
-            VoidHandler polled = () => polls++;
-            var online = TrackControl.General.Core.Singleton<MotorDepot.MonitoringGps.OnlineController>.Instance;
-            try
+            OnOnlineTab(md =>
             {
-                MainMD md = ModuleTests.OpenFromMainMenu(out main);
-                Ui.Tab(md, "Онлайн");
                 md.btOnlineStart.PerformClick();
                 WaitFor(() => Db.Exec("SELECT TimeEnter FROM md_ordert WHERE IdOrder = @p0", order) is DateTime);
                 // Стоп, Старт: the points are fed again to new checkers
                 md.btOnlineStop.PerformClick();
-                online.DrawVehicles += polled;
+                int seen = polls;
                 md.btOnlineStart.PerformClick();
-                WaitFor(() => polls > 0);
+                WaitFor(() => polls > seen);
                 Assert.Equal(DBNull.Value, Db.Exec("SELECT TimeExit FROM md_ordert WHERE IdOrder = @p0", order));
                 for (int i = 2; i < 4; i++) Online(5009, i + 1, 5 - i, path[i].Lat, path[i].Lng, 20);
                 WaitFor(() => Db.Exec("SELECT TimeExit FROM md_ordert WHERE IdOrder = @p0", order) is DateTime);
-                int seen = polls;
+                seen = polls;
                 WaitFor(() => polls > seen); // the poll that wrote the exit is over
 
                 Assert.Equal(Math.Round((decimal)(СGeoDistance.GetDistance(path[1], path[2]) + СGeoDistance.GetDistance(path[2], path[3])), 2),
                     Db.Exec("SELECT DistanceInObject FROM md_ordert WHERE IdOrder = @p0", order));
                 Assert.Equal("Въезд в объект,Выезд из объекта", Db.Exec("SELECT GROUP_CONCAT(ParamMessage ORDER BY Id) FROM md_log WHERE IdOrder = @p0", order));
                 md.btOnlineStop.PerformClick();
-            }
-            finally
-            {
-                online.DrawVehicles -= polled;
-                Db.Exec("DELETE FROM online WHERE Mobitel_ID BETWEEN 5000 AND 5099; DELETE FROM points WHERE Zone_ID IN (SELECT Zone_ID FROM zones WHERE Name LIKE 'md-%')");
-                Ui.CloseAll<MainMD>();
-                if (main != null) main.Close();
-            }
+            });
         }
     }
 

@@ -21,6 +21,15 @@ namespace Settings.Tests
             grid.Rows[row].Cells[column].Value = value;
         }
 
+        /// <summary>Сервис → Транспорт и датчики with the vehicle SET5000 chosen; the number cell of its row.</summary>
+        private static DataGridViewCell vehiclesPage(MainForm main)
+        {
+            Ui.Services(main, 1).PerformClick();
+            DataGridView vehicles = Ui.Find<DataGridView>(main, "_vehiclesGrid");
+            vehicles.CurrentCell = vehicles.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "SET5000").Cells[0];
+            return vehicles.CurrentCell;
+        }
+
         [Fact]
         public void SensorWithAlgorithmStatesTransitionAndCalibrationIsAddedAndDeleted()
         {
@@ -30,10 +39,7 @@ namespace Settings.Tests
             MainForm main = Ui.Main();
             try
             {
-                Ui.Services(main, 1).PerformClick();
-                DataGridView vehicles = Ui.Find<DataGridView>(main, "_vehiclesGrid");
-                DataGridViewRow vehicle = vehicles.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "SET5000");
-                vehicles.CurrentCell = vehicle.Cells[0];
+                vehiclesPage(main);
 
                 Ui.Tool(main, "_sensorTools", "_addSensorBtn").PerformClick();
                 DataGridView sensors = Ui.Find<DataGridView>(main, "_sensorsGrid");
@@ -112,9 +118,7 @@ JOIN State f ON f.Id = t.FinalStateId WHERE t.SensorId = @p0 AND t.Title = 'Swit
             MainForm main = Ui.Main();
             try
             {
-                Ui.Services(main, 1).PerformClick();
-                DataGridView vehicles = Ui.Find<DataGridView>(main, "_vehiclesGrid");
-                vehicles.CurrentCell = vehicles.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "SET5000").Cells[0];
+                vehiclesPage(main);
                 DataGridView sensors = Ui.Find<DataGridView>(main, "_sensorsGrid");
                 sensors.CurrentCell = sensors.Rows[0].Cells[0];
                 Ui.Modal<SensorTransitionFormDvx>(() => Ui.Tool(main, "_sensorTools", "_transitionsBtn").PerformClick(), form =>
@@ -152,10 +156,7 @@ UPDATE vehicle SET Team_id = -1 WHERE Mobitel_id = 5002");
             MainForm main = Ui.Main();
             try
             {
-                Ui.Services(main, 1).PerformClick();
-                DataGridView vehicles = Ui.Find<DataGridView>(main, "_vehiclesGrid");
-                DataGridViewCell number = vehicles.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "SET5000").Cells[0];
-                vehicles.CurrentCell = number;
+                DataGridViewCell number = vehiclesPage(main);
                 number.Value = "SET5000a";
                 Ui.Tool(main, "_vehicleTools", "_saveVehiclesBtn").PerformClick();
                 Assert.Equal("SET5000a,-,Unknown,Default SET5001,set-team,set-drv,set-setting SET5002,-,Unknown,Default", Db.Exec(
@@ -180,9 +181,7 @@ WHERE v.Mobitel_id BETWEEN 5000 AND 5002"));
             MainForm main = Ui.Main();
             try
             {
-                Ui.Services(main, 1).PerformClick();
-                DataGridView vehicles = Ui.Find<DataGridView>(main, "_vehiclesGrid");
-                vehicles.CurrentCell = vehicles.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "SET5000").Cells[0];
+                vehiclesPage(main);
                 for (int i = 0; i < 3; i++) Ui.Tool(main, "_sensorTools", "_addSensorBtn").PerformClick();
                 DataGridView sensors = Ui.Find<DataGridView>(main, "_sensorsGrid");
                 Func<int, int> id = row => (int)((DataRowView)sensors.Rows[row].DataBoundItem)["id"];
