@@ -25,7 +25,7 @@ namespace BaseReports.Procedure
 
         public override void Run()
         {
-            // The loop starts at the second point, so the first point is never passed to the
+            // The loop starts at the first point, so every point is passed to the
             // trackers.
             if (GpsDatas.Length == 0 || S_rows.Length == 0) return;
 
@@ -33,7 +33,7 @@ namespace BaseReports.Procedure
 
              bool last = false;
             
-            for (int i = 1; i < GpsDatas.Length; i++)
+            for (int i = 0; i < GpsDatas.Length; i++)
             {
 
                 // Tells trackers this is the final point so they can close an open event.
