@@ -36,6 +36,7 @@ namespace BaseReports.Procedure
         private int width;
         private LocalCache.cymerioDataSet.KilometrageReportRow[] kilometrage_rows;
         private AlgorithmType algType;
+        private int currentSensor; // индекс датчика, обрабатываемого в Run
 
         public Fuel_Dictionarys fuelDictionary;
 
@@ -328,6 +329,7 @@ namespace BaseReports.Procedure
             TimeSpan interval = new TimeSpan ();
             for (n = 0; n < fuelDictionary.valueFuelArrayDict.Count; n++)
             {
+                currentSensor = n;
                 // A sensor with no readings ends the whole run, without the overall summary or
                 // AfterReportFilling.
                 if (fuelDictionary.valueFuelArrayDict[n].Count == 0) return;
@@ -442,7 +444,7 @@ namespace BaseReports.Procedure
                                     fuelReport_row = Algorithm.CymerioDataSet.FuelReport.NewFuelReportRow();
 
                                     fuelReport_row.mobitel_id = bz.Mobitel_ID;
-                                    fuelReport_row.sensor_id = s_row.id;
+                                    fuelReport_row.sensor_id = fuelDictionary.fuelSensors[n].id;
                                     fuelReport_row.Location = current.Location;
                                     fuelReport_row.beginValue = beginVal;
                                     fuelReport_row.endValue = endVal;
@@ -485,13 +487,17 @@ namespace BaseReports.Procedure
                 }
 
 
-                // fueling, discharge and their counts are declared before the sensor loop, so each
-                // sensor's summary also includes the totals of the sensors before it. Here a
-                // dValue of zero counts as a discharge.
+                // fueling, discharge and their counts are reset for each sensor and count only
+                // that sensor's rows. Here a dValue of zero counts as a discharge.
+                fueling = 0.0;
+                discharge = 0.0;
+                fuelingCount = 0;
+                dischargeCount = 0;
                 if (bz.GetFuelReportRows() != null)
                 {
                     foreach (LocalCache.cymerioDataSet.FuelReportRow fuelReport_row in bz.GetFuelReportRows())
                     {
+                        if (fuelReport_row.sensor_id != fuelDictionary.fuelSensors[n].id) continue;
                         if (fuelReport_row.dValue > 0)
                         {
                             fueling += fuelReport_row.dValue;
@@ -753,8 +759,8 @@ namespace BaseReports.Procedure
         }
 
         /// <summary>
-        /// One calibration is made per existing sensor. calibrations[i] is paired with
-        /// fuelSensors[i], so the indices match only when every sensor exists. Raw and smoothed
+        /// One calibration is made per existing sensor and a missing sensor gets null, so
+        /// calibrations[i] stays paired with fuelSensors[i]. Raw and smoothed
         /// values both start as the calibrated reading.
         /// </summary>
         protected void SelectFuelValues(Fuel_Dictionarys fuelDict, TrackControl.Vehicles.GpsData[] d_rows_sv)
@@ -767,6 +773,10 @@ namespace BaseReports.Procedure
                 {
                     s_row = fuelDict.fuelSensors[i];
                     calibrations.Add(Calibration());
+                }
+                else
+                {
+                    calibrations.Add(null);
                 }
             }
 
@@ -1092,6 +1102,7 @@ namespace BaseReports.Procedure
         {
             List<LocalCache.cymerioDataSet.KilometrageReportRow> tmpKrr = new List<LocalCache.cymerioDataSet.KilometrageReportRow>();
             Boolean addRow = false;
+            int lastMerged = -1;
             TimeSpan timeBreak = new TimeSpan(0, 5, 0);
             if (set_row != null)
             {
@@ -1170,6 +1181,7 @@ namespace BaseReports.Procedure
 
                                     // Skips the move and the following row, which are now part of
                                     // newItem.
+                                    lastMerged = i + 2;
                                     i+=2;
                                     addRow = true;
                                     continue;
@@ -1181,9 +1193,10 @@ namespace BaseReports.Procedure
                     }
                 }
             }
-            // addRow reflects only the last stop examined. If it was merged, the tail was already
-            // consumed. Otherwise the last row is added if it is a stop, else the one before it.
-            if (!addRow)
+            // addRow reflects only the last stop examined. If it was merged into one of the last
+            // two rows, the tail was already consumed. Otherwise the last row is added if it is a
+            // stop, else the one before it.
+            if (!addRow || lastMerged < kr_row.Length - 2)
             {
                 if (kr_row[kr_row.Length - 1].Distance == 0)
                 {
@@ -1261,11 +1274,17 @@ namespace BaseReports.Procedure
                 }
             }
             
-            krRows[index].InitialPointId = krRows[0].InitialPointId;
-            krRows[index].FinalPointId = krRows[krRows.Count()-1].FinalPointId;
-            krRows[index].InitialTime = krRows[0].InitialTime;
-            krRows[index].FinalTime = krRows[krRows.Count() - 1].FinalTime;
-            krRowsCombined.Add(krRows[index]);
+            LocalCache.cymerioDataSet.KilometrageReportRow tmpRow = Algorithm.CymerioDataSet.KilometrageReport.NewKilometrageReportRow();
+            tmpRow.MobitelId = krRows[index].MobitelId;
+            tmpRow.Distance = krRows[index].Distance;
+            tmpRow.Location = krRows[index].Location;
+            tmpRow.State = krRows[index].State;
+            tmpRow.InitialPointId = krRows[0].InitialPointId;
+            tmpRow.FinalPointId = krRows[krRows.Count()-1].FinalPointId;
+            tmpRow.InitialTime = krRows[0].InitialTime;
+            tmpRow.FinalTime = krRows[krRows.Count() - 1].FinalTime;
+            tmpRow.Interval = tmpRow.FinalTime - tmpRow.InitialTime;
+            krRowsCombined.Add(tmpRow);
             return krRowsCombined.ToArray();
         }
 
@@ -1668,15 +1687,15 @@ namespace BaseReports.Procedure
             {
                 
                 prevMoveTime = tmpKilimetrage_rows[numStop].InitialTime - tmpKilimetrage_rows[numStop - 1].FinalTime;
-                // Indexing ValueFuelSum throws KeyNotFoundException when the row's point id is
-                // missing from the summed series.
-                endPrevFuel = fuelDictionary.ValueFuelSum[tmpKilimetrage_rows[numStop - 1].FinalPointId].averageValue;
+                // Indexing the sensor's series throws KeyNotFoundException when the row's point id
+                // is missing from it.
+                endPrevFuel = fuelDictionary.valueFuelArrayDict[currentSensor][tmpKilimetrage_rows[numStop - 1].FinalPointId].averageValue;
             }
 
             if (numStop + 1 < tmpKilimetrage_rows.Length)
             {
                 nextMoveTime = tmpKilimetrage_rows[numStop + 1].InitialTime - tmpKilimetrage_rows[numStop].FinalTime;
-                beginNextFuel = fuelDictionary.ValueFuelSum[tmpKilimetrage_rows[numStop + 1].InitialPointId].averageValue;
+                beginNextFuel = fuelDictionary.valueFuelArrayDict[currentSensor][tmpKilimetrage_rows[numStop + 1].InitialPointId].averageValue;
                 
             }
 
@@ -1803,7 +1822,7 @@ namespace BaseReports.Procedure
             if (bz.GetFuelReportRows() != null)
             {
                 LocalCache.cymerioDataSet.FuelReportRow[] fRows;
-                fRows = bz.GetFuelReportRows();
+                fRows = bz.GetFuelReportRows().Where(r => r.sensor_id == fuelDictionary.fuelSensors[currentSensor].id).ToArray();
 
                 if (fRows.Length > 1)
                 {
