@@ -73,14 +73,14 @@ namespace BaseReports.Procedure
 
 			var listResult = new List<cymerioDataSet.FuelerReportRow>();
 			
-			// The loop stops two short of the end, so the last pair of readings never opens or
-			// closes an event; an event still open when the loop ends is dropped, not added.
-			for (int i = 0; i < (fuelRateDict.ValSeries1.Count - 2); i++)
+			// The last reading has no following step, so an event still open there closes on it
+			// and is added.
+			for (int i = 0; i < fuelRateDict.ValSeries1.Count; i++)
 			{
                 // A step counts as refuelling when the absolute change between neighbouring
                 // readings, rounded to 5 decimals, reaches the sensor's K and the two points are
                 // less than the maximum interval apart.
-                if (Math.Round(Math.Abs(kvpFueler[i].Value - kvpFueler[i + 1].Value), 5) >= fuelRateDict.fuelRateSensor1.K 
+                if (i < fuelRateDict.ValSeries1.Count - 1 && Math.Round(Math.Abs(kvpFueler[i].Value - kvpFueler[i + 1].Value), 5) >= fuelRateDict.fuelRateSensor1.K 
                     && !IsExceedMaxInterval(kvpFueler[i], kvpFueler[i + 1], maxIntervalBetweenPointsInHour)) 
 				{
 					// Only the first qualifying step of a run fills the start fields; later steps
