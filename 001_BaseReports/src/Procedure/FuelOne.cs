@@ -918,10 +918,10 @@ namespace BaseReports.Procedure
                 }
 
                 {
-                    // Points after the last row's range are smoothed with that row's bounds.
+                    // Points after the last row's range are smoothed among themselves.
                     for (int i = upperdBound; i < valueSeries.Count; i++)
                     {
-                        valueSeries[keys[i]].averageValue = average(value, lowerBound, upperdBound, i);
+                        valueSeries[keys[i]].averageValue = average(value, upperdBound, valueSeries.Count, i);
                     }
 
                 }
@@ -932,7 +932,7 @@ namespace BaseReports.Procedure
         /// <summary>
         /// Builds ValueFuelSum, keyed by point id, holding the sum over all sensors of raw values
         /// and of smoothed values. Despite the name avgSensors it is a sum. The keys are taken from
-        /// the last sensor's series, so every sensor is expected to share the same ids in the same
+        /// the longest sensor's series, so every sensor is expected to share the same ids in the same
         /// order. Ids already present are kept as they were.
         /// </summary>
         protected void CorrectFuelForTwoSensors(Fuel_Dictionarys fuelDict)
@@ -953,8 +953,8 @@ namespace BaseReports.Procedure
                 long[] masKey = null;
                 for (int i = 0; i < fuelDict.valueFuelArrayDict.Count; i++)
                 {
-                    masKey = new long[fuelDict.valueFuelArrayDict[i].Count];
-                    fuelDict.valueFuelArrayDict[i].Keys.CopyTo(masKey, 0);
+                    masKey = new long[fuelDict.valueFuelArrayDict[indexMaxSize].Count];
+                    fuelDict.valueFuelArrayDict[indexMaxSize].Keys.CopyTo(masKey, 0);
                 }
 
                 if (fuelDict.valueFuelArrayDict.Count > 0)

@@ -807,7 +807,7 @@ namespace BaseReports.Procedure
             }
             // усредняем остатки (связанно с тем что последний километраж может быть не обработан)
             for (j = upper; j < valueSeries.Count; j++)
-                valueSeries[keys[j]].averageValue = average(data, lower, upper, j);
+                valueSeries[keys[j]].averageValue = average(data, upper, valueSeries.Count, j);
         }
 
         /// <summary>
@@ -834,8 +834,8 @@ namespace BaseReports.Procedure
                 long[] LineKey = null;
                 for (i = 0; i < GrainDict.valueGrainArrayDict.Count; i++)
                 {
-                    LineKey = new long[GrainDict.valueGrainArrayDict[i].Count];
-                    GrainDict.valueGrainArrayDict[i].Keys.CopyTo(LineKey, 0);
+                    LineKey = new long[GrainDict.valueGrainArrayDict[num].Count];
+                    GrainDict.valueGrainArrayDict[num].Keys.CopyTo(LineKey, 0);
                 }
 
                 if (GrainDict.valueGrainArrayDict.Count > 0)
@@ -1012,7 +1012,7 @@ namespace BaseReports.Procedure
                                 corrKilimetrageRow.Add(newKilimetrage_row);
                                 // Skips the two rows that were just merged into this stop.
                                 i += 2;
-                                isCorr = true;
+                                isCorr = i >= kr_row.Length - 2;
 
                                 continue;
                             }
@@ -1022,8 +1022,8 @@ namespace BaseReports.Procedure
                 }
             }
 
-            // isCorr only shows whether the last stop handled was merged; when it was not, the
-            // final stop, or the row before the last, is appended.
+            // isCorr shows whether a merged stop reached one of the final two rows; when it did
+            // not, the final stop, or the row before the last, is appended.
             if (!isCorr)
             {
                 if (kr_row[kr_row.Length - 1].Distance == 0)
@@ -1094,17 +1094,23 @@ namespace BaseReports.Procedure
                 }
             }
 
+            KilometrageReportRow totalRow = Algorithm.CymerioDataSet.KilometrageReport.NewKilometrageReportRow();
+            totalRow.MobitelId = krRows[index].MobitelId;
+            totalRow.Distance = krRows[index].Distance;
+            totalRow.Location = krRows[index].Location;
+            totalRow.State = krRows[index].State;
             // начальное время точек первого пути
-            krRows[index].InitialPointId = krRows[0].InitialPointId;
+            totalRow.InitialPointId = krRows[0].InitialPointId;
             // конечное время точек последнего пути
-            krRows[index].FinalPointId = krRows[krRows.Count() - 1].FinalPointId;
+            totalRow.FinalPointId = krRows[krRows.Count() - 1].FinalPointId;
 
             // начальное время пути первого пути
-            krRows[index].InitialTime = krRows[0].InitialTime;
+            totalRow.InitialTime = krRows[0].InitialTime;
             // конечное время пути последнего пути
-            krRows[index].FinalTime = krRows[krRows.Count() - 1].FinalTime;
+            totalRow.FinalTime = krRows[krRows.Count() - 1].FinalTime;
+            totalRow.Interval = totalRow.FinalTime - totalRow.InitialTime;
 
-            krRowsCombined.Add(krRows[index]);
+            krRowsCombined.Add(totalRow);
             return krRowsCombined.ToArray();
         }
 
