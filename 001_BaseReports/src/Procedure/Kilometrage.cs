@@ -334,16 +334,15 @@ namespace BaseReports.Procedure
                     addBreakToReport(breakPoint, Algorithm.GpsDatas[Algorithm.GpsDatas.Length - 1], Algorithm.GpsDatas[Algorithm.GpsDatas.Length - 1].Time - breakPoint.Time);
                 }
 
-                // This condition is the same one the add methods use to write straight into
-                // KilometrageReport. When it holds, FormatingIntervals returns at once, because it
-                // tests the same condition.
-                if (!FormInterval.isActiveMonth() && !FormInterval.isActiveWeek() && !FormInterval.isActiveTime() && !FormInterval.isActivateNewAlgorythm)
+                // A time, week or month mode cuts the rows in tempReport into shifts. Otherwise
+                // any rows held in tempReport are copied over.
+                if (FormInterval.isActiveMonth() || FormInterval.isActiveWeek() || FormInterval.isActiveTime())
                 {
                     FormatingIntervals();
                 }
                 else
                 {
-                    // Shift mode: rows from tempReport are copied to the shared table. Only
+                    // Rows from tempReport are copied to the shared table. Only
                     // parking rows get a looked-up address and LatLng.
                     cymerioDataSet.KilometrageReportRow added_row;
                     PointLatLng point;
@@ -873,16 +872,22 @@ namespace BaseReports.Procedure
                         }
                     }
 
-                    // Index 0 is always checked, so only marked rows at the head of the table are
-                    // removed, one per step.
-                    for (int id = 0; id < Algorithm.CymerioDataSet.KilometrageReport.Count; id++)
+                    // Every marked row is removed, walking from the end of the table.
+                    bool removed = false;
+                    for (int id = Algorithm.CymerioDataSet.KilometrageReport.Count - 1; id >= 0; id--)
                     {
-                        newRow = Algorithm.CymerioDataSet.KilometrageReport[0];
-                        if (newRow.StateForDelete == "del")
+                        newRow = Algorithm.CymerioDataSet.KilometrageReport[id];
+                        if (!newRow.IsNull(Algorithm.CymerioDataSet.KilometrageReport.StateForDeleteColumn) && newRow.StateForDelete == "del")
                         {
                             Algorithm.CymerioDataSet.KilometrageReport.RemoveKilometrageReportRow(newRow);
+                            removed = true;
                         }
                     }
+
+                    // With nothing removed, the scan goes on with the next row; a restart would
+                    // find the same movement again.
+                    if (!removed)
+                        continue;
 
                     // Restarts the scan. The loop's ++ makes it resume at index 1.
                     id_movement = 0;
