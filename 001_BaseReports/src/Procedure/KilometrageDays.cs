@@ -411,6 +411,7 @@ namespace BaseReports.Procedure
                         if (dtBegin.Day != km_rows[i].FinalTime.Day)
                         {
                             distance = 0;
+                            tsInterval = new TimeSpan(0, 0, 0, 0, 0);
                             Split(ref km_rows[i], ref endDayPoint, ref beginDayPoint, ref distance, ref dtBegin, ref dtEnd, ref tsInterval);
                         }
                         else
@@ -718,6 +719,9 @@ namespace BaseReports.Procedure
         {
             
             DateTime dtSeek = new DateTime();
+            var rowPart = (cymerioDataSet.KilometrageReportRow)km_row.Table.NewRow();
+            rowPart.ItemArray = km_row.ItemArray;
+            km_row = rowPart;
             // The first day is closed at 23:59:59 of the row's start date, so the split leaves one
             // second uncounted.
             dtEnd = new DateTime(km_row.InitialTime.Year, km_row.InitialTime.Month, km_row.InitialTime.Day).AddDays(1).AddSeconds(-1);
@@ -766,7 +770,7 @@ namespace BaseReports.Procedure
             tsDayMove += dtEnd.Subtract(endDayPoint.InitialTime);
             addDayToReport(beginDayPoint, endDayPoint, dtBegin, dtEnd, tsDayMove, distance);
 
-            // The row itself is rewritten to describe only the part after midnight. Later reads of
+            // A working copy of the row is rewritten to describe only the part after midnight. Later reads of
             // km_rows[i] see these changed point ids.
             km_row.InitialPointId = km_row.FinalPointId;
             km_row.FinalPointId = FinalPointId;
@@ -824,6 +828,7 @@ namespace BaseReports.Procedure
         /// <param name="dtStop"></param>
         public void FillStopsOneDay(DateTime dtStop)
         {
+            dtStop = dtStop.Date;
             // A day is filled only when it has at least two GPS points. Days with one point or
             // none stay absent from the report.
             var arrayGpsDataForDay = Algorithm.GpsDatas.Where(gps => gps.Time >= dtStop && gps.Time < dtStop.AddDays(1)).ToArray();
@@ -843,8 +848,8 @@ namespace BaseReports.Procedure
                 rowKD.MobitelId = bz.Mobitel_ID;
                 rowKD.LocationStart = locationStart;
                 rowKD.LocationEnd = locationEnd;
-                // The day starts at dtStop's own time of day, not at midnight. When called with
-                // dtMarkerReport plus whole days, it keeps that time.
+                // The day starts at midnight of dtStop's date, whatever time of day dtStop
+                // carries.
                 rowKD.InitialTime = new DateTime(dtStop.Year, dtStop.Month, dtStop.Day, dtStop.Hour, dtStop.Minute, dtStop.Second);
                 rowKD.FinalTime = new DateTime(dtStop.Year, dtStop.Month, dtStop.Day, 23, 59, 59);
                 rowKD.IntervalWork = "00:00";
@@ -944,12 +949,11 @@ namespace BaseReports.Procedure
         /// <returns></returns>
         public int ReportDaysBetweenDates(DateTime dtFrom, DateTime dtTo)
         {
-            // Rebuilding the dates to the second drops milliseconds, so a span just under a whole
-            // day does not round up.
-            dtFrom = new DateTime(dtFrom.Year, dtFrom.Month, dtFrom.Day, dtFrom.Hour, dtFrom.Minute, dtFrom.Second);
-            dtTo = new DateTime(dtTo.Year, dtTo.Month, dtTo.Day, dtTo.Hour, dtTo.Minute, dtTo.Second);
-            // Only whole days are counted. For example, 10:00 on one day to 09:00 two days later
-            // gives 1, not 2.
+            // Rebuilding the dates from their calendar parts drops the time of day.
+            dtFrom = new DateTime(dtFrom.Year, dtFrom.Month, dtFrom.Day);
+            dtTo = new DateTime(dtTo.Year, dtTo.Month, dtTo.Day);
+            // Calendar days are counted. For example, 10:00 on one day to 09:00 two days later
+            // gives 2.
             TimeSpan timeDiff = dtTo.Subtract(dtFrom);
             return timeDiff.Days;
         }
