@@ -192,8 +192,32 @@ namespace BaseReports.Procedure
                     ReportProgressChanged(countFilling);
             }
 
-            // A run still open when the points run out is left with zero duration, its MiddleValue
-            // still a sum, and no final point id.
+            // A run still open when the points run out is closed on the last point.
+            if (GpsDatas.Length > 0)
+            {
+                GpsData lastGps = GpsDatas[GpsDatas.Length - 1];
+                if (ks > 0)
+                {
+                    if (lastGps.Time > rowSpeed.Time)
+                        rowSpeed.Duration = lastGps.Time - rowSpeed.Time;
+                    rowSpeed.MiddleValue = rowSpeed.MiddleValue / ks;
+                    rowSpeed.FinalPointId = lastGps.Id;
+                }
+                if (ka > 0)
+                {
+                    if (lastGps.Time > rowAccel.Time)
+                        rowAccel.Duration = lastGps.Time - rowAccel.Time;
+                    rowAccel.MiddleValue = rowAccel.MiddleValue / ka;
+                    rowAccel.FinalPointId = lastGps.Id;
+                }
+                if (kb > 0)
+                {
+                    if (lastGps.Time > rowBreak.Time)
+                        rowBreak.Duration = lastGps.Time - rowBreak.Time;
+                    rowBreak.MiddleValue = rowBreak.MiddleValue / kb;
+                    rowBreak.FinalPointId = lastGps.Id;
+                }
+            }
             AfterReportFilling();
         }
     }
