@@ -432,6 +432,13 @@ namespace BaseReports.Procedure
                             greatRez = false;
                         }
                     }
+                    else
+                    {
+                        SelectValues(fRD.ValSeries1, fRD.ValSeries2, fRD, gpsData);
+                        CorrectValuesDrtAdd(fRD.ValSeries1, fRD.ValSeries2, fRD.fuelRateSensor1, fRD.fuelRateSensor2, gpsData);
+                        CorrectForTwoSensors(fRD.ValSeries1, fRD.ValSeries2, fRD.ValueSeriesSum);
+                        greatRez = false;
+                    }
                 }
 
                 #endregion
@@ -635,6 +642,13 @@ namespace BaseReports.Procedure
                             CorrectForTwoSensors(fRD.ValSeries1, fRD.ValSeries2, fRD.ValueSeriesSum);
                             greatRez = false;
                         }
+                    }
+                    else
+                    {
+                        SelectValues(fRD.ValSeries1, fRD.ValSeries2, fRD, d_rows);
+                        CorrectValuesDrtAdd(fRD.ValSeries1, fRD.ValSeries2, fRD.fuelRateSensor1, fRD.fuelRateSensor2, d_rows);
+                        CorrectForTwoSensors(fRD.ValSeries1, fRD.ValSeries2, fRD.ValueSeriesSum);
+                        greatRez = false;
                     }
                 }
 
