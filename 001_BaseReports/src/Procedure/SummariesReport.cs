@@ -350,9 +350,8 @@ namespace BaseReports.Procedure
                 summ.timeStoping = tempFuelRateTotal.TotalTimeStops;
 
             }
-            // Add throws if this vehicle already has a summary, so Run must reach this point at
-            // most once per vehicle per dictionary.
-            dictionarys.Summarieses.Add(mRow.Mobitel_ID, summ);
+            // A later run for the same vehicle replaces its earlier summary.
+            dictionarys.Summarieses[mRow.Mobitel_ID] = summ;
         }
 
 
@@ -408,10 +407,6 @@ namespace BaseReports.Procedure
 
                 TimeSpan d = vvc.Elapsed;
 
-                // Hourly rate uses motion time plus engine-on stop time. TotalTimeMotion is still
-                // zero at this point, because it is only accumulated in the loop below.
-                tempFuelRateSensors.TotalFuelRateOnHour = (fum + fus) / ((tempFuelRateSensors.TotalTimeMotion) + (stopTime - stopTimeEngOff)).TotalHours;
-                tempFuelRateSensors.TotalFuelRateOnHour = Math.Round(tempFuelRateSensors.TotalFuelRateOnHour, 2);
                 tempFuelRateSensors.TotalFuelRateOnHundred = Math.Round(m_row.motionFuelRate, 2);
                 tempFuelRateSensors.TotalFuelRate = Math.Round(m_row.summFuelRate, 2);
 
@@ -427,6 +422,11 @@ namespace BaseReports.Procedure
                     else
                         tempFuelRateSensors.TotalTimeStops += fuelRow.duration;
                 }
+
+                // Hourly rate uses motion time plus engine-on stop time, once TotalTimeMotion has
+                // been accumulated in the loop above.
+                tempFuelRateSensors.TotalFuelRateOnHour = (fum + fus) / ((tempFuelRateSensors.TotalTimeMotion) + (stopTime - stopTimeEngOff)).TotalHours;
+                tempFuelRateSensors.TotalFuelRateOnHour = Math.Round(tempFuelRateSensors.TotalFuelRateOnHour, 2);
             }
             else
                 tempFuelRateSensors = null;
