@@ -328,7 +328,7 @@ namespace BaseReports
 				reportRepTmp = (IReportTabControl)reports[j].Tag;
 				// The page is matched by caption text. If two reports share a caption, the first
 				// one in the list is the one marked.
-				if (reportRepTmp.Caption == selecttabpage.Text)
+				if (selecttabpage != null && reportRepTmp.Caption == selecttabpage.Text)
 				{
 					reportRepTmp.CurrentActivateReport = reportRepTmp.Caption;
 					break;
