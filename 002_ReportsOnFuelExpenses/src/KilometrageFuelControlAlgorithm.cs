@@ -270,13 +270,12 @@ namespace ReportsOnFuelExpenses
                         // its earlier value.
                         if (row3.FuelUseAvg > 0.0)
                         {
-                            row3.DeviationFuel = row3.FuelUseAvg - row3.FuelAvgNormal;
+                            row3.DeviationFuel = row3.FuelUseAvg - row3.NormalFuel100;
                         }
                         row3.TypeAlgorythm = (int) this.algorythmType;
                     }
-                    // Index 0 is the first row of the whole table, not at index count, so with
-                    // several vehicles this reads another vehicle's row.
-                    FuelExpensesDataSet.KilometrageControlFuelDUTRow row5 = this.feDataSet.KilometrageControlFuelDUT[0];
+                    // Index count is the first row added for this vehicle.
+                    FuelExpensesDataSet.KilometrageControlFuelDUTRow row5 = this.feDataSet.KilometrageControlFuelDUT[count];
                     double num14 = 0.0;
                     if (row5["FuelBegin"] != DBNull.Value)
                     {
@@ -284,11 +283,11 @@ namespace ReportsOnFuelExpenses
                     }
                     row5 = this.feDataSet.KilometrageControlFuelDUT[this.feDataSet.KilometrageControlFuelDUT.Count - 1];
                     double num15 = 0.0;
-                    if (row5["FuelBegin"] != DBNull.Value)
+                    if (row5["FuelEnd"] != DBNull.Value)
                     {
-                        num15 = Math.Round(row5.FuelBegin, 2);
+                        num15 = Math.Round(row5.FuelEnd, 2);
                     }
-                    // Overwrites the per-segment total with first start level minus last start
+                    // Overwrites the per-segment total with first start level minus last end
                     // level, plus the external refueling value.
                     this._summar.TotalFuel = (num14 - num15) + Math.Round(this.valueFueling, 2);
                     this._summar.FuelNorma = fuelWayLiter;
@@ -302,9 +301,8 @@ namespace ReportsOnFuelExpenses
                     // Converts the norm from l/100 km into expected litres, e.g. 350 km at 12
                     // gives 42.
                     this._summar.FuelNorma = (this._summar.TotalTravel / 100.0) * this._summar.FuelNorma;
-                    // Subtracts expected litres from an average in l/100 km, so the two sides have
-                    // different units.
-                    this._summar.Deviation = this._summar.FuelAvg - this._summar.FuelNorma;
+                    // Subtracts expected litres from the litres actually used.
+                    this._summar.Deviation = this._summar.TotalFuel - this._summar.FuelNorma;
                 }
             }
         }
