@@ -86,7 +86,7 @@ namespace ReportsOnFuelExpenses
                 tRow.TotalFuelUse = tRow.FuelUseOnStop + tRow.FuelUseInMotion;
                 // Average litres per engine hour, covering moving and engine-on stopped time
                 // together.
-                tRow.TotalMiddleFuelUseOneTime = tRow.TotalFuelUse / (tRow.TimeStopWithEngineOn + tRow.TimeMoving);
+                tRow.TotalMiddleFuelUseOneTime = (tRow.TimeStopWithEngineOn + tRow.TimeMoving) == 0 ? 0 : tRow.TotalFuelUse / (tRow.TimeStopWithEngineOn + tRow.TimeMoving);
                 feDataSet.FuelExpensesDRT_Total.AddFuelExpensesDRT_TotalRow(tRow);
             }
             ReportProgressChanged(1);
