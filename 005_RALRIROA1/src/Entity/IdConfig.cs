@@ -116,6 +116,7 @@ namespace RALRIRO.A1.Entity
      {
 
         get { return moduleIdMm; }
+        set { moduleIdMm = value; }
      }  
 
      //Идентификатор платы датчиков
