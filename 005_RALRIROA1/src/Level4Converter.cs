@@ -303,10 +303,10 @@ namespace RALRIRO.A1
 			}
 			// ----------------------------------------------
 
-			byte[] result = new Byte[value.Length];
+			byte[] result = new Byte[maxLength];
 
-			// The result has value.Length bytes whatever maxLength is. When maxLength is the
-			// smaller value, the bytes past it stay zero, which acts as the terminator.
+			// The result has maxLength bytes. A shorter string leaves the bytes past it zero, which
+			// acts as the terminator; a longer one is cut to maxLength.
 			for (int i = 0; i < Math.Min(value.Length, maxLength); i++) 
 			{
 				result[i] = Util.ConvertCharToAsciiWin1251(value[i]);
