@@ -77,8 +77,9 @@ namespace TransitServisLib
       }
       else
       {
-        // An e-mail longer than EMAIL_SIZE overwrites the attribute that follows.
-        Encoding.ASCII.GetBytes(e_mail).CopyTo(pack, 0);
+        // An e-mail longer than EMAIL_SIZE is cut to EMAIL_SIZE bytes.
+        byte[] mail = Encoding.ASCII.GetBytes(e_mail);
+        Array.Copy(mail, 0, pack, 0, Math.Min(mail.Length, EMAIL_SIZE));
       }
 
       Array.Copy(A1_TT, 0, pack, EMAIL_SIZE, A1_ATR_LENGTH);
