@@ -89,10 +89,9 @@ namespace TransitServisLib
                 // the header.
                 int pos = FindBytes(incomPack, NUL_SIMB, ATR_LENGTH + header_pos);
                 login = Encoding.ASCII.GetString(incomPack, ATR_LENGTH + header_pos, pos - (ATR_LENGTH + header_pos));
-                // The search start adds header_pos to pos, and pos is already absolute, so the
-                // search begins header_pos bytes later than the byte after the terminator.
-                int to = FindBytes(incomPack, NUL_SIMB, pos + 1 + header_pos);
-                password = Encoding.ASCII.GetString(incomPack, pos + 1 + header_pos, to - (pos + 1) + header_pos);
+                // pos is already absolute, so the search begins at the byte after the terminator.
+                int to = FindBytes(incomPack, NUL_SIMB, pos + 1);
+                password = Encoding.ASCII.GetString(incomPack, pos + 1, to - (pos + 1));
                 // The return value is the number of characters read, without the header or
                 // terminators, and not the full packet length.
                 offset = login.Length + password.Length;
