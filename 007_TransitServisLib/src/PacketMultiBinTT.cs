@@ -57,14 +57,18 @@ namespace TransitServisLib
             // The layout is the header, one byte with the record count, then the raw data.
             byte[] output = new byte[ATR_LENGTH + 1 + dat.Length];
             int count = dat.Length / 32;
-            // If there are 256 or more records, the count cannot fit in a byte, and the output
-            // comes back with its header left as zeros.
+            // If there are 256 or more records, the count cannot fit in a byte, and an
+            // exception is thrown.
             if (count < 256)
             {
                 this.Bin_Count = (byte)count;
                 PacketTT.MBIN_TT.CopyTo(output, 0);
                 output[ATR_LENGTH] = this.Bin_Count;
                 Array.Copy(dat, 0, output, ATR_LENGTH + 1, dat.Length);
+            }
+            else
+            {
+                throw new ArgumentException("Record count does not fit in one byte.", "dat");
             }
             return output;
         }
@@ -88,13 +92,13 @@ namespace TransitServisLib
             {
                 // The count byte is read from just after the header.
                 bin_count = incomPack[ATR_LENGTH  + header_pos];
-                // offset is relative to header_pos, but it is checked against the whole buffer
-                // length.
+                // offset is relative to header_pos, so header_pos is added before checking it
+                // against the whole buffer length.
                 offset = ATR_LENGTH + 1 + bin_count * BIN_LENGTH;
                 
-                // With a zero count or a short buffer, no records are added, yet offset is still
-                // returned.
-                if ((bin_count != 0) && (offset <= incomPack.Length))
+                // With a zero count or a short buffer, no records are added, and offset is still
+                // returned, so the caller keeps a short packet until the rest arrives.
+                if ((bin_count != 0) && (offset + header_pos <= incomPack.Length))
                 {
                     for (int i = 0; i < bin_count ; i++)
                     {
