@@ -220,12 +220,18 @@ namespace TransitServisLib
                     0, new AsyncCallback(ReceiveCallback), currentConnection);
 
                 // The next accept is posted only after the receive has started; if anything before
-                // it throws, the empty catch swallows the error and the server stops accepting.
+                // it throws, the catch reports the error, closes the accepted socket and posts it again.
                 serverSocket.BeginAccept(new AsyncCallback(AsyncAcceptCallback), (object)null);
 
             }
-            catch(Exception)
+            catch(Exception ex)
             {
+                CloseSocket(currentConnection);
+                SendErrMessage(currentConnection, ex);
+                if (serverSocket != null)
+                {
+                    AsynchronousAcceptConnections();
+                }
             }
         }
 
@@ -413,7 +419,7 @@ namespace TransitServisLib
         /// </summary>
         public void CloseClient()
         {
-            if (cl_connection != null)
+            if (cl_connection != null && cl_connection.socket != null)
             {
                 
                 cl_connection.socket.Close();
@@ -487,9 +493,9 @@ namespace TransitServisLib
                 byte[] tmpPackByteA = new byte[1];
                 socket.Blocking = false;
                 socket.Send(tmpPackByteA, 0, SocketFlags.None);
-                // When data is waiting this call consumes one byte of it, so that byte never
+                // When data is waiting this call only peeks at one byte, so it still
                 // reaches the receive loop.
-                socket.Receive(tmpPackByteA, 1, SocketFlags.None);
+                socket.Receive(tmpPackByteA, 1, SocketFlags.Peek);
                 
                 isSocketCorrect = true;
                 
