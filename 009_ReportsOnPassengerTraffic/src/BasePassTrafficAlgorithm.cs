@@ -125,13 +125,13 @@ namespace ReportsOnPassengerTraffic
             // Stop results left over from a previous vehicle must not mix with this one.
             SensorValuesOnStops.Clear();
 
-            SelectValues();
-            // Correction needs the raw readings selected first. Both steps run outside the try, so
-            // if either throws the series are not cleared.
-            CorrectValues();
-
             try
             {
+                SelectValues();
+                // Correction needs the raw readings selected first. Both steps run inside the try,
+                // so the series are cleared even if either throws.
+                CorrectValues();
+
                 ProbeTriggeringCount();
                 FillReport();
             }
@@ -144,7 +144,7 @@ namespace ReportsOnPassengerTraffic
 
                 AfterReportFilling();
 
-                // The action notification is raised on every path that reaches counting, including
+                // The action notification is raised on every path that reaches selection, including
                 // a failed one.
                 OnAction(this, null);
             }
@@ -322,7 +322,7 @@ namespace ReportsOnPassengerTraffic
             series[kvpArray[0].Key] = 0;
             for (int i = 1; i < kvpArray.Length; i++)
             {
-                series[kvpArray[i].Key] = series[kvpArray[i - 1].Key] + valueChanges[i];
+                series[kvpArray[i].Key] = series[kvpArray[i - 1].Key] + valueChanges[i - 1];
             }
         }
 
