@@ -414,7 +414,6 @@ namespace TrackControl.Online
                         // Clearing the begin time lets the next Moving transition record a fresh
                         // start.
                         _motionBeginTime = null;
-                        _motionEndTime = _lastTime;
                     }
                 }
             }
