@@ -68,8 +68,8 @@ namespace TrackControl.Online
 
 				foreach (IZone zone in zones)
 				{
-					// Each zone's Tag must hold its OnlineZone, so Activate must have run first.
-					ov = (OnlineZone)zone.Tag;
+					// A zone's Tag holds its OnlineZone once Activate has run; otherwise the wrapper is looked up.
+					ov = (zone.Tag as OnlineZone) ?? this._zones.Find((OnlineZone o) => o.Zone == zone);
 					ov.Visible = visibility;
 				}
 
