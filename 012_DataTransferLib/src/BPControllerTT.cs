@@ -150,7 +150,7 @@ namespace DataTransferLib
             // Enqueues a container with a null sender. This wakes waiting workers, and a worker
             // that dequeues it breaks out of its loop.
             this.IncomDataFromTT(null, null);
-            foreach (Thread item in this.workers)
+            foreach (Thread item in this.workers ?? new Thread[0])
             {
                 // Join waits for every worker. A worker stuck in a long handler delays Dispose
                 // until that handler finishes.
