@@ -95,6 +95,7 @@ namespace DataTransferLib
                 {
                     this.sockServerClass.KeepAliveOn();
                 }
+                this.sockServerClass.bEndOfAcceptConn = false;
 
                 this.sockServerClass.AsynchronousAcceptConnections(type);
                 result = true;
@@ -104,8 +105,8 @@ namespace DataTransferLib
         }
 
         /// <summary>
-        /// Unlike the keep-alive overload, this one clears bEndOfAcceptConn, so it is the overload
-        /// that can restart accepting after ServerStop has set the flag.
+        /// Like the keep-alive overload, this one clears bEndOfAcceptConn, so it can restart
+        /// accepting after ServerStop has set the flag.
         /// </summary>
         public bool ServerStart(string address, int sock_port, Type type)
         {
