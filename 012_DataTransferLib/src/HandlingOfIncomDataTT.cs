@@ -160,14 +160,14 @@ namespace DataTransferLib
             {
                 this.HandlingOfPack(pk, conn, data, header_pos);
             }
-            else if (data.Length >= 4)
+            else if (data.Length - header_pos >= 4)
             {
                 new Exception( String.Format("Принят набор байт, не отвечающих протоколу: {0}", System.Text.Encoding.ASCII.GetString(data)));
             }
             // Если данные неполные, запоминаем для следующего раза
             else
             {
-                // Buffers shorter than 4 bytes are kept as a possible start of a packet.
+                // Fewer than 4 bytes from pos are kept as a possible start of a packet.
                 conn.incompl_pack.PutBufIncompletePack(data, header_pos);
             }
         }
@@ -188,9 +188,12 @@ namespace DataTransferLib
                 if (size + header_pos <= bytes.Length)
                 {                    
                     pk.PacketSize = size;
-                    // Only one packet is taken from each buffer. Bytes after it are neither parsed
-                    // nor kept.
+                    // Bytes after the packet are parsed as the next part of the stream.
                     OnPackFromLanralin(conn, pk);
+                    if (size > 0 && size + header_pos < bytes.Length)
+                    {
+                        DetectPacket(conn, bytes, header_pos + size);
+                    }
                 }
                 else
                 {
