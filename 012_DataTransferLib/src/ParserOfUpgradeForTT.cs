@@ -64,10 +64,9 @@ namespace DataTransferLib
                         break;
 
                     default:
-                        // Unknown commands skip their pair but still add the previous packet,
-                        // which is null if no packet has been built yet.
+                        // Unknown commands skip their pair and add no packet.
                         i += 2;
-                        break;
+                        continue;
                     }
                     lst.Add(first);
             }
