@@ -899,7 +899,8 @@ namespace TrackControl.Notification
                 // The detail table holds the location text and is linked to the master one to one
                 // by log Id.
                 sql = @" SELECT ntf_log.Id , ntf_log.DateEvent , ntf_log.Location  
-                        FROM ntf_log";
+                        FROM ntf_log
+                        INNER JOIN ntf_main ON ntf_log.Id_main = ntf_main.Id";
 
                 cn.FillDataSet(sql, ds, "ntf_slave");
 
