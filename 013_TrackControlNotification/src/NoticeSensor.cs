@@ -16,8 +16,8 @@ namespace TrackControl.Notification
         private bool _inRange;
 
         /// <summary>
-        /// The constructor assigns _sensor directly, so calibration is loaded only through this
-        /// setter, and only for a positive id.
+        /// The constructor assigns _sensor directly and loads calibration itself; this setter
+        /// loads it only for a positive id.
         /// </summary>
         public Sensor Sensor
         {
@@ -68,6 +68,10 @@ namespace TrackControl.Notification
             _isActive = true;
 
             _calibrate = new BaseReports.Procedure.Calibration.Calibrate(); 
+            if (_sensor != null)
+            {
+                NoticeProvider.SetCalibration(_sensor.Id, ref _calibrate);
+            }
         }
 
         public override bool CheckEvent(GpsData gps)
