@@ -102,7 +102,7 @@ namespace TrackControl.Notification
                 if (_formWizard.teTimeControl.Text == "0")
                     _formWizard.teTimeControl.Text = _nsi.TimeForControl.ToString();
 
-                _formWizard.Ni.TimeForControl = Convert.ToInt32(_formWizard.teTimeControl.Text);
+                _formWizard.Ni.TimeForControl = Convert.ToInt32(Convert.ToDouble(_formWizard.teTimeControl.Text));
 
                 // A missing image is stored as null rather than as an empty byte array.
                 if (_formWizard.peNotice.Image == null)
