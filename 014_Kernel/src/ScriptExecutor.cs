@@ -29,17 +29,21 @@ namespace Kernel
                 // Пошагово считываем файл
                 while ((currentLine = SQLReader.ReadLine()) != null)
                 {
-                    // Lines are joined with no separator, so a statement split across lines needs
-                    // whitespace at a line end or start.
+                    // Lines are joined with a line break, so tokens on adjacent lines stay separate.
+                    if (currentStatement.Length != 0)
+                        currentStatement.Append(Environment.NewLine);
                     currentStatement.Append(currentLine);
                     if (currentLine.IndexOf(";") >= 0)  // Неразрывная строка заканчивается точкой с запятой
                     {
-                        // Only the first ';' in the buffer is removed; any text after it on that
-                        // line goes into the same command.
-                        int sem = currentStatement.ToString().IndexOf(";");
-                        C.CommandText = currentStatement.Remove(sem, 1).ToString();   //  Подготовить команду к выполнению и удалить из ее текста символ ';'
-                        C.ExecuteNonQuery();             // Выполнить команду
-                        currentStatement.Remove(0, currentStatement.Length);  // Очистить последующие строки запроса
+                        // Each ';' ends a command; text after the last one on the line starts the
+                        // next command.
+                        int sem;
+                        while ((sem = currentStatement.ToString().IndexOf(";")) >= 0)
+                        {
+                            C.CommandText = currentStatement.ToString(0, sem);   //  Подготовить команду к выполнению без символа ';'
+                            C.ExecuteNonQuery();             // Выполнить команду
+                            currentStatement.Remove(0, sem + 1);  // Оставить текст после ';' для следующей команды
+                        }
                     }
                 }
 

@@ -29,8 +29,8 @@ namespace Kernel.Services
 
             List<string> sqlScriptLines = new List<string>();
 
-            // Lines are joined with no separator, so the end of one line runs straight into the
-            // start of the next. A statement ends on any line that contains ';'.
+            // Lines are joined with a line break, so tokens on adjacent lines stay separate.
+            // Each ';' ends a statement.
             using (StreamReader sr = new StreamReader(sqlScriptFile))
             {
                 StringBuilder sqlQuery = new StringBuilder("");
@@ -39,19 +39,22 @@ namespace Kernel.Services
                 while ((sqlLine = sr.ReadLine()) != null)
                 {
                     // add sql query piece
+                    if (sqlQuery.Length != 0)
+                        sqlQuery.Append(Environment.NewLine);
                     sqlQuery.Append(sqlLine);
                     // search delimiter
                     if (sqlLine.IndexOf(";") >= 0)
                     {
-                        // Only the first ';' in the joined text is removed. Any text after it on
-                        // the same line stays in the same statement.
-                        int i = sqlQuery.ToString().IndexOf(";");
-                        if (i >= 0)
-                            sqlQuery.Remove(i, 1);
-                        // add sql query to execute
-                        sqlScriptLines.Add(sqlQuery.ToString());
-                        // init new query
-                        sqlQuery.Remove(0, sqlQuery.Length);
+                        // Each ';' ends a statement. Text after the last one on the line starts
+                        // the next statement.
+                        int i;
+                        while ((i = sqlQuery.ToString().IndexOf(";")) >= 0)
+                        {
+                            // add sql query to execute
+                            sqlScriptLines.Add(sqlQuery.ToString(0, i));
+                            // init new query
+                            sqlQuery.Remove(0, i + 1);
+                        }
                     }
                 }
             }
@@ -100,6 +103,8 @@ namespace Kernel.Services
                     // equal to the column count.
                     if (fv[i] != null)
                         sbFieldVal.Append(fv[i].ToString());
+                    else
+                        sbFieldVal.Append("NULL");
                 }
 
                 sbValues.Append("(").Append(sbFieldVal).Append(")");
