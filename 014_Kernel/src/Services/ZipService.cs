@@ -31,7 +31,7 @@ namespace Kernel.Services
                         // Entries are stored with an empty directory path, so two source files
                         // with the same name in different folders map to the same entry; the later
                         // one replaces the earlier.
-                        if (zip.ContainsEntry(file))
+                        if (zip.ContainsEntry(Path.GetFileName(file)))
                             zip.UpdateFile(file, "");
                         else
                             zip.AddFile(file, "");
