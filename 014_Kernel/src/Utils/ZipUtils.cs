@@ -164,7 +164,7 @@ namespace Kernel.Utils
                     {
                         // GetFullPath resolves "..", so an entry such as "..\a.txt" under base
                         // "C:\out\" becomes "C:\a.txt", fails the prefix test and is rejected.
-                        string targetPath = Path.GetFullPath(Path.Combine(basePath, DestFolder == "" ? entry.FileName : DestFolder + entry.FileName));
+                        string targetPath = Path.GetFullPath(Path.Combine(basePath, entry.FileName));
                         // One rejected entry stops the whole loop; entries extracted before it
                         // stay on disk.
                         if (!targetPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
