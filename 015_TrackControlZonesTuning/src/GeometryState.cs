@@ -60,7 +60,9 @@ namespace TrackControl.Zones.Tuning
                     || mifLine.StartsWith("TEXT")
                     || mifLine.StartsWith("RECT")
                     || mifLine.StartsWith("ROUNDRECT")
-                    || mifLine.StartsWith("ELLIPSE"))
+                    || mifLine.StartsWith("ELLIPSE")
+                    || mifLine.StartsWith("MULTIPOINT")
+                    || mifLine.StartsWith("NONE"))
                 {
                     _controller.GetName();
                 }
