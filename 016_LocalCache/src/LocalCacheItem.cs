@@ -28,6 +28,7 @@ namespace LocalCache
 		public GpsData[] GpsDatas;
 		private Dictionary<Int32, List<GpsData>> GpsDatas64 = new Dictionary<int, List<GpsData>>();
 		bool bDataSetReady;
+		Exception _workerError;
 		cymerioDataSet _dsCymerio;
 		private string CONNECTION_STRING = DriverDb.ConnectionString;
 
@@ -112,8 +113,12 @@ namespace LocalCache
 
 				// запускаем загрузку данных в фоновом режиме 
 				m_row.Check = true;
+				bDataSetReady = false;
+				_workerError = null;
 				bwCreateData.WorkerReportsProgress = true;
+				bwCreateData.DoWork -= bwCreateData_DoWork;
 				bwCreateData.DoWork += bwCreateData_DoWork;
+				bwCreateData.RunWorkerCompleted -= bwCreateData_RunWorkerCompleted;
 				bwCreateData.RunWorkerCompleted += bwCreateData_RunWorkerCompleted;
 				bwCreateData.RunWorkerAsync();
 
@@ -123,6 +128,13 @@ namespace LocalCache
 				while (!bDataSetReady)
 				{
 					Application.DoEvents();
+				}
+
+				if (_workerError != null)
+				{
+					_dsCymerio.dataview.Clear();
+					GpsDatas64.Clear();
+					throw _workerError;
 				}
 
 				// переноситим строки таблицу TABLE_DATAGPS_ID в массив структур объектов данных GpsData
@@ -224,6 +236,8 @@ namespace LocalCache
 
 		void bwCreateData_RunWorkerCompleted(object sender, EventArgs e)
 		{
+			RunWorkerCompletedEventArgs args = e as RunWorkerCompletedEventArgs;
+			_workerError = args != null ? args.Error : null;
 			bDataSetReady = true;
 		}// bwCreateData_RunWorkerCompleted
 
