@@ -138,7 +138,8 @@ namespace LocalCache
                 else
                     r_row.sim = "";
 
-                r_row.LastTimeGps = m_row.LastTimeGps;
+                if (!m_row.IsLastTimeGpsNull())
+                    r_row.LastTimeGps = m_row.LastTimeGps;
                 ds.ReferenceVehical.AddReferenceVehicalRow(r_row);
             }
 

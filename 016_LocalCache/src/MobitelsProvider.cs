@@ -64,8 +64,9 @@ FROM mobitels m
                             // dark blue when no color is set
                             mr.colorTrack = (reader.IsDBNull(reader.GetOrdinal("Color")) ? unchecked((int)0xFF00008B) : reader.GetInt32("Color"));
                             // LastTimeGps is read as a DateTime; a unit with a null LastInsertTime
-                            // would make this read throw.
-                            mr.LastTimeGps = reader.GetDateTime("LastTimeGps");
+                            // leaves the column at its default.
+                            if (!reader.IsDBNull(reader.GetOrdinal("LastTimeGps")))
+                                mr.LastTimeGps = reader.GetDateTime("LastTimeGps");
                             
                             mobitels.AddmobitelsRow(mr);
                         }
