@@ -116,6 +116,12 @@ ORDER BY UnixTime, LogId;
                     count++;
                 }
                 if (!work.CancellationPending && listSql.Count > 0) { GetDailyHistoryExtracted(dh, listSql, work); }
+                foreach (QuerySql pending in listSql)
+                {
+                    ((MySqlDataReader)pending.cmd.EndExecuteReader(pending.result)).Close();
+                    pending.cmd.Connection.Close();
+                }
+                listSql.Clear();
             }
             catch (MySqlException ex)
             {
@@ -247,7 +253,7 @@ ORDER BY UnixTime, LogId;
                 {
                     if (work.CancellationPending == true)
                     {
-                        break;
+                        return;
                     }
                     if (listSql[j].result.IsCompleted)
                     {
@@ -255,8 +261,7 @@ ORDER BY UnixTime, LogId;
                         break;
                     }
                 }
-                // j equals Count when cancellation broke the scan or nothing completed yet; only a
-                // found index is consumed.
+                // j equals Count when nothing completed yet; only a found index is consumed.
                 if (j < listSql.Count)
                 {
                     listSql.Remove(listSql[j]);
