@@ -763,26 +763,28 @@ namespace LocalCache.cymerioDataSetTableAdapters {
                 ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[5])).Value = ((string)(SoundName));
             }
             ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[6])).Value = ((byte)(Enabled));
-            ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[7])).Value = ((int)(Original_Id));
+            // This overload takes no new ViewInReport value, so the column keeps its original value.
+            ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[7])).Value = ((byte)(Original_ViewInReport));
+            ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[8])).Value = ((int)(Original_Id));
             // The original nullable values again use a flag and value pair. Null sends flag 1 and
             // DBNull, and a value sends flag 0 and the value. Both the flag and the value must be
             // set together, or the WHERE clause compares against a stale value from an earlier
             // call.
             if ((Original_InitialStateId.HasValue == true)) {
-                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[8])).Value = ((object)(0));
-                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[9])).Value = ((int)(Original_InitialStateId.Value));
+                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[9])).Value = ((object)(0));
+                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[10])).Value = ((int)(Original_InitialStateId.Value));
             }
             else {
-                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[8])).Value = ((object)(1));
-                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[9])).Value = global::System.DBNull.Value;
+                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[9])).Value = ((object)(1));
+                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[10])).Value = global::System.DBNull.Value;
             }
             if ((Original_FinalStateId.HasValue == true)) {
-                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[10])).Value = ((object)(0));
-                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[11])).Value = ((int)(Original_FinalStateId.Value));
+                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[11])).Value = ((object)(0));
+                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[12])).Value = ((int)(Original_FinalStateId.Value));
             }
             else {
-                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[10])).Value = ((object)(1));
-                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[11])).Value = global::System.DBNull.Value;
+                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[11])).Value = ((object)(1));
+                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[12])).Value = global::System.DBNull.Value;
             }
             // The original Title is matched with plain equality, so null is refused before the
             // command runs.
@@ -790,30 +792,30 @@ namespace LocalCache.cymerioDataSetTableAdapters {
                 throw new global::System.ArgumentNullException("Original_Title");
             }
             else {
-                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[12])).Value = ((string)(Original_Title));
+                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[13])).Value = ((string)(Original_Title));
             }
             if ((Original_SensorId.HasValue == true)) {
-                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[13])).Value = ((object)(0));
-                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[14])).Value = ((int)(Original_SensorId.Value));
+                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[14])).Value = ((object)(0));
+                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[15])).Value = ((int)(Original_SensorId.Value));
             }
             else {
-                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[13])).Value = ((object)(1));
-                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[14])).Value = global::System.DBNull.Value;
+                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[14])).Value = ((object)(1));
+                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[15])).Value = global::System.DBNull.Value;
             }
             if ((Original_IconName == null)) {
                 throw new global::System.ArgumentNullException("Original_IconName");
             }
             else {
-                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[15])).Value = ((string)(Original_IconName));
+                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[16])).Value = ((string)(Original_IconName));
             }
             if ((Original_SoundName == null)) {
                 throw new global::System.ArgumentNullException("Original_SoundName");
             }
             else {
-                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[16])).Value = ((string)(Original_SoundName));
+                ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[17])).Value = ((string)(Original_SoundName));
             }
-            ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[17])).Value = ((byte)(Original_Enabled));
-            ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[18])).Value = ((byte)(Original_ViewInReport));
+            ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[18])).Value = ((byte)(Original_Enabled));
+            ((global::MySql.Data.MySqlClient.MySqlParameter)(this.Adapter.UpdateCommand.Parameters[19])).Value = ((byte)(Original_ViewInReport));
             // This follows the same open/restore pattern as Delete and Insert. The caller's open
             // connection is left open, and one opened only for this call is closed in the finally
             // block.
