@@ -89,6 +89,7 @@ namespace TrackControl.MySqlDal
                         // The zone row and its points are written in one transaction, so a failure
                         // while inserting points also removes the new zone row.
                         var trans = connection.BeginTransaction(IsolationLevel.ReadCommitted);
+                        int previousId = zone.Id;
                         try
                         {
                             // after execute query we get identifier of the inserted record
@@ -126,9 +127,11 @@ namespace TrackControl.MySqlDal
                         }
                         catch (Exception)
                         {
-                            // Any failure is swallowed after the rollback; the caller gets no
-                            // exception, and IsGeometryChanged stays true.
+                            // After the rollback the zone gets its previous id back, so it stays new;
+                            // the failure is swallowed (the MIF import saves on a worker thread with
+                            // no handler), and IsGeometryChanged stays true.
                             trans.Rollback();
+                            zone.Id = previousId;
                         }
                     }
                 }
@@ -176,9 +179,10 @@ namespace TrackControl.MySqlDal
                             }
                             catch (Exception)
                             {
-                                // As in the insert branch, the error is swallowed and the geometry
-                                // stays marked as changed.
+                                // The error reaches the caller and the geometry stays marked as
+                                // changed.
                                 trans.Rollback();
+                                throw;
                             }
                         }
                     }
