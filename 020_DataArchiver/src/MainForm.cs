@@ -144,7 +144,8 @@ namespace DataArchiver
         /// </summary>
         public void LockForm()
         {
-            _lockFlag = true;
+            lock (this)
+                _lockFlag = true;
         }
 
         public void UnLockForm()
