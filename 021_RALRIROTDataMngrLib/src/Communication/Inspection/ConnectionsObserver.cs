@@ -108,7 +108,6 @@ namespace RALRIRO.TDataMngrLib.Communication.Inspection
         {
             // Observe cannot be restarted while a previous run is still live: the two runs would
             // share and replace waitEvent.
-            Thread.Sleep(500);
             active      = true;
             shouldStop  = false;
             // A fresh AutoResetEvent on each run; one Set wakes exactly one WaitOne.
@@ -116,6 +115,7 @@ namespace RALRIRO.TDataMngrLib.Communication.Inspection
 
             try
             {
+                Thread.Sleep(500);
                 while (!shouldStop)
                 {
                     // If the database cannot be reached, the server step is skipped and the loop
@@ -185,9 +185,11 @@ namespace RALRIRO.TDataMngrLib.Communication.Inspection
                 WriteErrorMessage(TDMError.CONNECT_SRV_NOT_AVAILABLE);
                 srvConnectionEstablished = false;
             }
-            // Throws NullReferenceException if called while Observe is not running, because
+            // The wake-up is skipped if called while Observe is not running, because
             // waitEvent is then null.
-            waitEvent.Set();
+            EventWaitHandle ev = waitEvent;
+            if (ev != null)
+                ev.Set();
         }
 
 
