@@ -106,8 +106,8 @@ namespace RALRIRO.TDataMngrLib.DataManagement.Cache
                 List<long> bspIDs;
                 if (beginSrvPacketIDsByMobitelID.TryGetValue(mobitelID, out bspIDs))
                 {
-                    // Removes only the first occurrence when the same ID was added twice.
-                    bspIDs.Remove(beginSrvPacketID);
+                    // Removes every occurrence when the same ID was added more than once.
+                    bspIDs.RemoveAll(id => id == beginSrvPacketID);
                 }
             }
         }
