@@ -110,11 +110,20 @@ namespace RALRIRO.TDataMngrLib.DataManagement.Cache
         /// <param name="mobitelCfg">Конфигурационные параметры телетрека.</param>
         public void AddRow(MobitelCfg mobitelCfg)
         {
-            // Indexer assignment replaces existing keys without throwing. If a MobitelID comes
-            // back with a new DevIdShort, the old DevIdShort key stays in mobitelIDByDevIdShort.
+            // Indexer assignment replaces existing keys without throwing. The old DevIdShort of
+            // the MobitelID and the old MobitelID of the DevIdShort are removed first.
             cachedMobitelsCfg[mobitelCfg.MobitelID] = mobitelCfg;
+            string oldDevIdShort;
+            if (devIdShortByMobitelID.TryGetValue(mobitelCfg.MobitelID, out oldDevIdShort))
+                mobitelIDByDevIdShort.Remove(oldDevIdShort);
             // A null DevIdShort throws ArgumentNullException, after cachedMobitelsCfg has already
             // been updated.
+            int oldMobitelID;
+            if (mobitelIDByDevIdShort.TryGetValue(mobitelCfg.DevIdShort, out oldMobitelID))
+            {
+                devIdShortByMobitelID.Remove(oldMobitelID);
+                cachedMobitelsCfg.Remove(oldMobitelID);
+            }
             mobitelIDByDevIdShort[mobitelCfg.DevIdShort] = mobitelCfg.MobitelID;
             devIdShortByMobitelID[mobitelCfg.MobitelID] = mobitelCfg.DevIdShort;
         }

@@ -56,11 +56,13 @@ namespace RALRIRO.TDataMngrLib.DataManagement.Cache
 		{
 			if (mobitelsCfgMobIdKey.ContainsKey(сonfig.MobitelID))
 			{
+				mobitelsCfgDevIdKey.Remove(mobitelsCfgMobIdKey[сonfig.MobitelID]);
 				mobitelsCfgMobIdKey.Remove(сonfig.MobitelID);
 			}
 
 			if (mobitelsCfgDevIdKey.ContainsKey(сonfig.DevIdShort))
 			{
+				mobitelsCfgMobIdKey.Remove(mobitelsCfgDevIdKey[сonfig.DevIdShort].MobitelID);
 				mobitelsCfgDevIdKey.Remove(сonfig.DevIdShort);
 			}
 
