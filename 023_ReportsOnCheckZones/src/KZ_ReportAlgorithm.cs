@@ -218,6 +218,11 @@ namespace ReportsOnCheckZones
         int count = Singleton<CrossZones>.Instance.Count;
         Singleton<CrossZones>.Instance.GetCrossInfoCollection(this.m_row.Mobitel_ID);
         CrossingInfo[] crossingZones = Singleton<CrossZones>.Instance.GetCrossInfoArray(this.m_row.Mobitel_ID);
+        if (crossingZones.Length == 0)
+        {
+          return;
+        }
+
         List<Zones> crossingZonesList = new List<Zones>();
 
         // перекладываем данные из массива в колекцию
