@@ -159,11 +159,11 @@ namespace Agro
                     }
                     operation.DateStartPlan = (DateTime?)conn.NdbNullReader("DateStartPlan", null);
                     operation.DateEndPlan = (DateTime?)conn.NdbNullReader("DateEndPlan", null);
-                    operation.WorkQtyPlan = (decimal)conn.NdbNullReader("WorkQtyPlan", 0);
+                    operation.WorkQtyPlan = (decimal)conn.NdbNullReader("WorkQtyPlan", 0m);
                     operation.DateStartFact = (DateTime?)conn.NdbNullReader("DateStartFact", null);
                     operation.DateEndFact = (DateTime?)conn.NdbNullReader("DateEndFact", null);
-                    operation.SquareGa = (decimal)conn.NdbNullReader("SquareGa", 0);
-                    operation.SquarePercent = (decimal)conn.NdbNullReader("SquarePercent", 0);
+                    operation.SquareGa = (decimal)conn.NdbNullReader("SquareGa", 0m);
+                    operation.SquarePercent = (decimal)conn.NdbNullReader("SquarePercent", 0m);
                     operation.Comment = (string)conn.NdbNullReader("Comment", "");
 
                     operation.FactRecords = TechOpersFactController.GetList(operation);
