@@ -206,6 +206,10 @@ namespace Agro
                 }
                 // While a change is still being debounced, keep the time of the first record that
                 // showed it, so the event gets the moment the change began.
+                if (dfdr.TT != Convert.ToInt32(dt.Rows[ii]["Mobitel_ID"]))
+                {
+                    dfdr.cBounce = 0;
+                }
                 if (dfdr.cBounce==0)
                 {
                     dfdr.timeEvent = (DateTime)dt.Rows[ii]["FromUT"];
@@ -404,8 +408,9 @@ namespace Agro
                 ChangeProgressBar(_End.Subtract(_Start).Days + 1);
                 int ii = 0;
                 // Fetching runs asynchronously one day ahead: while day N is analysed, day N+1 is
-                // already loading. Each window ends one minute before midnight.
-                IAsyncResult ar = delEven.BeginInvoke(_TT, Start, Start.AddDays(1).AddMinutes(-1), null, null);
+                // already loading. Each window ends one minute before midnight, or at the report end
+                // if that comes first.
+                IAsyncResult ar = delEven.BeginInvoke(_TT, Start, (Start.AddDays(1).AddMinutes(-1) < _End ? Start.AddDays(1).AddMinutes(-1) : _End), null, null);
 
                 while (_End.Subtract(Start).TotalMinutes > 0)
                 {
@@ -418,7 +423,7 @@ namespace Agro
                     }
                     DataTable dtdrv = delEven.EndInvoke(ar);
                     Start = Start.AddDays(1);
-                    ar = delEven.BeginInvoke(_TT, Start, Start.AddDays(1).AddMinutes(-1), null, null);
+                    ar = delEven.BeginInvoke(_TT, Start, (Start.AddDays(1).AddMinutes(-1) < _End ? Start.AddDays(1).AddMinutes(-1) : _End), null, null);
 
                     ChangeStatusEvent(Properties.Resources.Analiz + " " + Start.AddDays(-1).ToString("dd.MM.yyyy"));
 
