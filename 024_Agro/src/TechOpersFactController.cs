@@ -38,9 +38,9 @@ namespace Agro
                     factRecord.VehicleName = conn.GetString("NumberPlate");
                     factRecord.DriverName = (string)conn.NdbNullReader("Family", "");
                     factRecord.AgregateName = (string)conn.NdbNullReader("AgrName", "");
-                    factRecord.SquareFactGa = (decimal)conn.NdbNullReader("SquareFactGa", 0);
+                    factRecord.SquareFactGa = (decimal)conn.NdbNullReader("SquareFactGa", 0m);
                     factRecord.JointProcess = conn.GetBoolean("JointProcess");
-                    factRecord.SquareAfterRecalc = (decimal)conn.NdbNullReader("SquareAfterRecalc", 0);
+                    factRecord.SquareAfterRecalc = (decimal)conn.NdbNullReader("SquareAfterRecalc", 0m);
                     factRecord.DateRecalc = (DateTime?)conn.NdbNullReader("DateRecalc", null);
                     factRecord.UserRecalc = (string)conn.NdbNullReader("UserRecalc", "");
 
