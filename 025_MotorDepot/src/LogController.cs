@@ -78,8 +78,9 @@ namespace MotorDepot
             // new log record links to database state.
             MDController.Instance.ContextMotorDepot.Refresh(System.Data.Objects.RefreshMode.StoreWins, ordt.md_object);
             MDController.Instance.ContextMotorDepot.Refresh(System.Data.Objects.RefreshMode.StoreWins, order);
-            // Throws if the order has no waybill, since Refresh is given a null entity.
-            MDController.Instance.ContextMotorDepot.Refresh(System.Data.Objects.RefreshMode.StoreWins, order.md_waybill);
+            // The waybill is refreshed only when the order has one.
+            if (order.md_waybill != null)
+                MDController.Instance.ContextMotorDepot.Refresh(System.Data.Objects.RefreshMode.StoreWins, order.md_waybill);
 
 
             // Если раньше это событие не регистрировалось, то регистрируем
