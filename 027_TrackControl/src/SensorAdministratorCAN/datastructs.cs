@@ -2,6 +2,7 @@ namespace SensorAdministratorCAN
 {
     #region Параметры, передаваемые на ТС
     // Делитель AC - блок коэффициентов
+    [System.Serializable]
     public class MDAC
     {
         public byte multiply;    //множитель
@@ -27,6 +28,7 @@ namespace SensorAdministratorCAN
     }
 
     // Порог AC
+    [System.Serializable]
     public class sPorog
     {
         public uint level;    //уровень
@@ -62,6 +64,7 @@ namespace SensorAdministratorCAN
     /// <summary>
     /// Pairs a display name with the CAN speed code; the code is a uint, not a byte.
     /// </summary>
+    [System.Serializable]
     public class CanSpeeds
     {
         public CanSpeeds(string str, uint value)

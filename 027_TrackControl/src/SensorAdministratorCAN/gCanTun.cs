@@ -2,6 +2,7 @@ using System;
 
 namespace SensorAdministratorCAN
 {
+    [Serializable]
     public class sSetCANrx
     {
         public uint address;

@@ -6,6 +6,7 @@ namespace SensorAdministratorCAN
     /// <summary>
     /// One RS485 receive channel; GetSize is 5 + MDAC + two thresholds + 2.
     /// </summary>
+    [Serializable]
     public class sSetRs485rx
     {
         public byte protocolCod;
@@ -30,6 +31,7 @@ namespace SensorAdministratorCAN
         }
     }
 
+    [Serializable]
     public class sSetRs485tx
     {
         public UInt16 timeSend;
@@ -44,6 +46,7 @@ namespace SensorAdministratorCAN
         }
     }
 
+    [Serializable]
     public class sSetCount
     {
         public byte codeType = 0xFF;
@@ -56,6 +59,7 @@ namespace SensorAdministratorCAN
         }
     }
 
+    [Serializable]
     public class sSetDin
     {
         public UInt16 timeToOne = 0xFFFF;
@@ -71,6 +75,7 @@ namespace SensorAdministratorCAN
         }
     }
 
+    [Serializable]
     public class sSetAin
     {
         public byte regime = 0xFF;
@@ -89,6 +94,7 @@ namespace SensorAdministratorCAN
         }
     }
 
+    [Serializable]
     public class sSetDout
     {
         public byte codeType;

@@ -1,6 +1,7 @@
 using System;
 namespace SensorAdministratorCAN
 {
+    [Serializable]
     public class SpiDataUnit
     {
         public byte codeType;
