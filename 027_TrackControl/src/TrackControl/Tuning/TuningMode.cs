@@ -211,6 +211,7 @@ namespace TrackControl.Tuning
 			// Falls back to the first registered page when none was chosen beforehand; with no
 			// pages registered, indexing throws.
 			_current = _commons[0];
+			_current.Advise();
 			_view.SetTuning(_current);
 		}
 
