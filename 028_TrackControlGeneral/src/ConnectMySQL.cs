@@ -527,9 +527,9 @@ namespace TrackControl.General
                 return retInsteadOfNullValue;
 
             var tType = typeof(T);
-            // Strings are cast straight from the result with no parsing.
+            // Strings take the text form of the result with no parsing. DBNull gives the fallback.
             if (tType.Name == "String")
-                return (T)obj;
+                return obj is DBNull ? retInsteadOfNullValue : (T)(object)obj.ToString();
 
             // Looks for a static TryParse(string, out T) by reflection. A type without one always
             // gets the fallback.
