@@ -3167,10 +3167,10 @@ namespace TrackControl.General.DatabaseDriver
 
                 Type type = typeof(T);
 
-                // Strings are cast directly with no parsing, so T string needs the column to hold
-                // text.
+                // Strings take the value's text with no parsing; a NULL column returns the
+                // fallback.
                 if (type.Name == "String")
-                    return (T)(_Val as Object);
+                    return (_Val is DBNull) ? retInsteadOfNullValue : (T)(Object)_Val.ToString();
 
                 // Looks up a public static T.TryParse(string, out T). Types without one, such as
                 // int? or byte[], always get the fallback.
@@ -3221,7 +3221,7 @@ namespace TrackControl.General.DatabaseDriver
                 Type type = typeof(T);
 
                 if (type.Name == "String")
-                    return (T)(_Val as Object);
+                    return (_Val is DBNull) ? retInsteadOfNullValue : (T)(Object)_Val.ToString();
 
                 System.Reflection.MethodInfo tryParseMethod = type.GetMethod("TryParse", new Type[] { typeof(String), type.MakeByRefType() });
 
