@@ -37,9 +37,11 @@ namespace TrackControl.General
                 throw new ArgumentNullException("bytes");
 
             MemoryStream ms = new MemoryStream(bytes);
+            Image result = null;
             try
             {
-                return System.Drawing.Image.FromStream(ms);
+                result = System.Drawing.Image.FromStream(ms);
+                return result;
             }
             catch (Exception)
             {
@@ -47,7 +49,8 @@ namespace TrackControl.General
             }
             finally
             {
-                ms.Dispose();
+                if (result == null)
+                    ms.Dispose();
             }
         }
 
@@ -121,19 +124,19 @@ namespace TrackControl.General
             // 400x300 (1.33) gives 400x200.
             double imageFormat = (image.Width * 1.0000) / image.Height;
             double limitFormat = widthLimit * 1.00000 / heightLimit;
-            if (imageFormat > 1 && limitFormat < 1)
+            if (imageFormat > 1 && limitFormat <= 1)
             {
                 int heightNew = Convert.ToInt32(widthLimit / imageFormat);
                 return new Bitmap(image, widthLimit, heightNew);
             }
-            if (imageFormat < 1 && limitFormat > 1)
+            if (imageFormat < 1 && limitFormat >= 1)
             {
                 int widthNew = Convert.ToInt32(heightLimit * imageFormat);
                 return new Bitmap(image, widthNew, heightLimit);
             }
             if (imageFormat > 1 && limitFormat > 1)
             {
-                if (imageFormat > limitFormat)
+                if (imageFormat >= limitFormat)
                 {
                     int heightNew = Convert.ToInt32(widthLimit / imageFormat);
                     return new Bitmap(image, widthLimit, heightNew);
@@ -152,7 +155,7 @@ namespace TrackControl.General
                     int widthNew = Convert.ToInt32(heightLimit * imageFormat);
                     return new Bitmap(image, widthNew, heightLimit);
                 }
-                if (imageFormat > limitFormat)
+                if (imageFormat >= limitFormat)
                 {
                     int heightNew = Convert.ToInt32(widthLimit / imageFormat);
                     return new Bitmap(image, widthLimit, heightNew);
