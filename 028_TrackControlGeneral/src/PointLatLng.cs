@@ -100,7 +100,7 @@ namespace TrackControl.General
         public void Offset(double lat, double lng)
         {
             _lng += lng;
-            _lat -= lat;
+            _lat += lat;
         }
 
         public override int GetHashCode()
