@@ -203,13 +203,14 @@ namespace TrackControl.General
 				CreateParameters(ub, db);
 				// The table name tells the driver where to read the generated id from; -1 is
 				// returned on any failure.
-				return db.ExecuteReturnLastInsert(ins_into_datalogger, db.GetSqlParameterArray,  "users_list");
+				int id = db.ExecuteReturnLastInsert(ins_into_datalogger, db.GetSqlParameterArray,  "users_list");
+				db.CloseDbConnection();
+				return id;
 
 			}
 			catch
 			{
-				// The connection is closed only on failure; the success path returns without
-				// closing it.
+				// The connection is closed on failure as well as on the success path.
 				db.CloseDbConnection();
 				return -1;
 			}
@@ -609,9 +610,9 @@ namespace TrackControl.General
 		/// </summary>
 		public static void SaveUnvisibleRoleItems(int id_type, int id_role, IList<IEntity> objects)
 		{
+			DriverDb db = new DriverDb();
 			try
 			{
-				DriverDb db = new DriverDb();
 
 				db.ConnectDb();
 
@@ -642,6 +643,10 @@ namespace TrackControl.General
 				// the save succeeded.
 				XtraMessageBox.Show(ex.Message + "\n" + ex.StackTrace, "SaveUnvisibleRoleItems",
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+			finally
+			{
+				db.CloseDbConnection();
 			}
 		}
 
