@@ -54,9 +54,8 @@ namespace TrackControl.SQLite
                 var directory = Path.GetDirectoryName(file);
 
                 // Path.GetDirectoryName returns an empty string for a bare file name, and
-                // Directory.Exists is false for it, so such a file name fails in CreateDirectory
-                // and the method returns false.
-                if (!Directory.Exists(directory))
+                // such a file is created in the current directory.
+                if (!string.IsNullOrEmpty(directory) && !Directory.Exists(directory))
                     Directory.CreateDirectory(directory);
 
                 using (var con = new SQLiteConnection())
@@ -307,9 +306,9 @@ namespace TrackControl.SQLite
                 cnn.ConnectionString = "Data Source = " + file;
                 cnn.Open();
 
-                // MBRContains tests only the bounding rectangle, so a point outside a concave or
-                // rotated zone but inside its box still returns that zone.
-                var sql = string.Format("SELECT Zone_ID  FROM zones Where MBRContains(Geometry,GeomFromText('{0}'))", EscapeSql(point));
+                // Contains tests the polygon itself, so a point outside a concave or
+                // rotated zone but inside its box does not return that zone.
+                var sql = string.Format("SELECT Zone_ID  FROM zones Where Contains(Geometry,GeomFromText('{0}'))", EscapeSql(point));
 
                 var r = GetDataReader(sql, cnn);
                 while (r.Read())
