@@ -4,7 +4,7 @@ namespace TrackControl.SrvRepLib.Exceptions
 {
     /// <summary>
     /// Thrown when a four-character tracker identifier has no row in the mobitels table loaded at
-    /// construction; the message carries the connection string used.
+    /// construction.
     /// </summary>
     public class LanralinNotFoundException : Exception
     {
@@ -19,7 +19,7 @@ namespace TrackControl.SrvRepLib.Exceptions
 
         #region Constants
 
-        const string MSG = "Идентификатор телетрека {0} не найден в БД (строка подключения: {1})";
+        const string MSG = "Идентификатор телетрека {0} не найден в БД";
 
         #endregion
     }
