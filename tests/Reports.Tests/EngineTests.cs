@@ -83,6 +83,24 @@ namespace Reports.Tests
         }
 
         [Fact]
+        public void FuelingOnTheFirstOfTwoTanksIsReportedForThatTankOnly()
+        {
+            int first = Db.AddSensor(8253, "tank 1", 0, 8, 15);
+            Db.AddSensor(8253, "tank 2", 8, 8, 15);
+            addTrip(8253, m => m < 15 ? 100 : 150);
+            Db.Exec("UPDATE datagps SET Sensor7 = 80 WHERE Mobitel_ID = 8253");
+            cymerioDataSet.mobitelsRow m_row = load(8253);
+
+            run(new Kilometrage(), m_row);
+            FuelOne fuel = new Fuel();
+            run(fuel, m_row);
+
+            cymerioDataSet.FuelReportRow fueling = m_row.GetFuelReportRows().Single();
+            Assert.Equal(first, fueling.sensor_id);
+            Assert.Equal(new[] { 50.0, 0.0 }, fuel.summary.Select(s => Math.Round(s.Fueling)));
+        }
+
+        [Fact]
         public void RotationCountsEngineTimeInTheBands()
         {
             Db.AddTracker(8252);
