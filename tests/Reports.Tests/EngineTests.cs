@@ -101,6 +101,34 @@ namespace Reports.Tests
         }
 
         [Fact]
+        public void WholePeriodFuelModeLeavesTheMileageRowsAsTheyWere()
+        {
+            int setting = Convert.ToInt32(Db.Exec(@"INSERT INTO setting (Name, TimeBreak, FuelingEdge, FuelingDischarge, FuelingMinMaxAlgorithm)
+VALUES ('rp-8254', '00:01:00', 10, 10, 5); SELECT LAST_INSERT_ID();"));
+            try
+            {
+                Db.AddSensor(8254, "level", 0, 8, 15);
+                addTrip(8254, m => m < 15 ? 100 : 150);
+                Db.Exec("UPDATE vehicle SET setting_id = @p0 WHERE Mobitel_id = 8254", setting);
+                cymerioDataSet.mobitelsRow m_row = load(8254);
+
+                run(new Kilometrage(), m_row);
+                cymerioDataSet.KilometrageReportRow stop = m_row.GetKilometrageReportRows()[1];
+                DateTime begin = stop.InitialTime, end = stop.FinalTime;
+                run(new Fuel(), m_row);
+
+                Assert.Equal(50, m_row.GetFuelReportRows().Single().dValue, 0);
+                Assert.Equal(begin, stop.InitialTime);
+                Assert.Equal(end, stop.FinalTime);
+                Assert.Equal(TimeSpan.FromMinutes(19), stop.Interval);
+            }
+            finally
+            {
+                Db.Exec("DELETE FROM setting WHERE id = @p0", setting);
+            }
+        }
+
+        [Fact]
         public void RotationCountsEngineTimeInTheBands()
         {
             Db.AddTracker(8252);
