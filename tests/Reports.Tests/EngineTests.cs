@@ -129,6 +129,22 @@ VALUES ('rp-8254', '00:01:00', 10, 10, 5); SELECT LAST_INSERT_ID();"));
         }
 
         [Fact]
+        public void RefuellingThatLastsToTheEndOfThePeriodIsReported()
+        {
+            Db.AddTracker(8255);
+            Db.AddSensor(8255, "fueler", 0, 8, 18);
+            // 10 min moving, then parked; the counter gives out 2 a minute over the last 5 minutes
+            Db.AddTrack(8255, Enumerable.Range(0, 41)
+                .Select(m => new[] { m * 60, m <= 10 ? 20 : 0, m < 35 ? 10 : 10 + 2 * (m - 35) }).ToArray());
+            cymerioDataSet.mobitelsRow m_row = load(8255);
+
+            run(new Fueler(), m_row);
+
+            cymerioDataSet.FuelerReportRow fueling = m_row.GetFuelerReportRows().Single();
+            Assert.Equal(10, fueling.changeValue, 0);
+        }
+
+        [Fact]
         public void RotationCountsEngineTimeInTheBands()
         {
             Db.AddTracker(8252);
