@@ -168,5 +168,23 @@ VALUES ('rp-8254', '00:01:00', 10, 10, 5); SELECT LAST_INSERT_ID();"));
             Assert.NotEmpty(Algorithm.CymerioDataSet.RotateReport);
             Assert.Equal(TimeSpan.FromMinutes(20), summary.Summary.EngineOnTime);
         }
+
+        [Fact]
+        public void MileageMergesAShortFirstMovementIntoTheParkingAfterIt()
+        {
+            // 11 min stopped, 2 min moving, 8 min stopped, 15 min moving, 4 min stopped
+            Db.AddTracker(8253);
+            Db.AddTrack(8253, Enumerable.Range(0, 41)
+                .Select(m => new[] { m * 60, (m >= 11 && m <= 12) || (m >= 21 && m <= 35) ? 20 : 0 }).ToArray());
+            cymerioDataSet.mobitelsRow m_row = load(8253);
+            // movements under 5 min count as parking
+            Algorithm.CymerioDataSet.setting.FindByid(1).TimeMinimMovingSize = TimeSpan.FromMinutes(5);
+
+            Assert.Empty(Ui.ClosingModals(() => run(new Kilometrage(), m_row)));
+
+            cymerioDataSet.KilometrageReportRow[] rows = m_row.GetKilometrageReportRows();
+            Assert.Equal(new[] { "Стоянка", "Движение", "Стоянка" }, rows.Select(r => r.State));
+            Assert.Equal(Db.Day.AddHours(10), rows[0].InitialTime);
+        }
     }
 }
