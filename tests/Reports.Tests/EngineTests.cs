@@ -186,5 +186,21 @@ VALUES ('rp-8254', '00:01:00', 10, 10, 5); SELECT LAST_INSERT_ID();"));
             Assert.Equal(new[] { "Стоянка", "Движение", "Стоянка" }, rows.Select(r => r.State));
             Assert.Equal(Db.Day.AddHours(10), rows[0].InitialTime);
         }
+
+        [Fact]
+        public void ParamsOfMovingClosesASpeedingStillOpenAtTheLastPoint()
+        {
+            Db.AddTracker(8254);
+            Db.AddTrack(8254, new[] { 0, 30 }, new[] { 10, 60 }, new[] { 20, 60 }, new[] { 30, 60 });
+            cymerioDataSet.mobitelsRow m_row = load(8254);
+
+            run(new ParamOfMovingAlgorithm(), m_row);
+
+            cymerioDataSet.TrafficDetailReportRow speeding = Algorithm.CymerioDataSet.TrafficDetailReport.Cast<cymerioDataSet.TrafficDetailReportRow>()
+                .Single(r => r.Mobitel_id == 8254 && r.DescribeEvent.StartsWith("Превышение скорости"));
+            Assert.Equal(TimeSpan.FromSeconds(20), speeding.Duration);
+            Assert.Equal(111.12, speeding.MiddleValue, 2);
+            Assert.Equal(DataSetManager.GetDataGpsArray(m_row).Last().Id, speeding.FinalPointId);
+        }
     }
 }
