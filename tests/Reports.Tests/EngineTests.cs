@@ -26,15 +26,20 @@ namespace Reports.Tests
         /// <summary>The reference tables and the day's points of the tracker, as the Reports mode loads them.</summary>
         private static cymerioDataSet.mobitelsRow load(int mobitel)
         {
+            return load(mobitel, Db.Day.AddHours(9), Db.Day.AddHours(12));
+        }
+
+        private static cymerioDataSet.mobitelsRow load(int mobitel, DateTime from, DateTime to)
+        {
             cymerioDataSet ds = new cymerioDataSet();
             DataSetManager.Fill(ds);
             foreach (cymerioDataSet.mobitelsRow row in ds.mobitels)
                 row.Check = row.Mobitel_ID == mobitel;
             string name = "";
-            new DataviewTableAdapter(DriverDb.ConnectionString).Fill(ds, Db.Day.AddHours(9), Db.Day.AddHours(12),
+            new DataviewTableAdapter(DriverDb.ConnectionString).Fill(ds, from, to,
                 new System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true }, ref name, DataSetManager.GpsDatas64);
             Algorithm.CymerioDataSet = ds;
-            Algorithm.Period = new ReportPeriod(Db.Day.AddHours(9), Db.Day.AddHours(12));
+            Algorithm.Period = new ReportPeriod(from, to);
             return ds.mobitels.FindByMobitel_ID(mobitel);
         }
 
@@ -201,6 +206,48 @@ VALUES ('rp-8254', '00:01:00', 10, 10, 5); SELECT LAST_INSERT_ID();"));
             Assert.Equal(TimeSpan.FromSeconds(20), speeding.Duration);
             Assert.Equal(111.12, speeding.MiddleValue, 2);
             Assert.Equal(DataSetManager.GetDataGpsArray(m_row).Last().Id, speeding.FinalPointId);
+        }
+
+        /// <summary>Points a minute apart from the given second after Day 10:00: moving ones, then stopped ones.</summary>
+        private static int[][] trip(int from, int moving, int stopped)
+        {
+            return Enumerable.Range(0, moving + stopped).Select(m => new[] { from + m * 60, m < moving ? 20 : 0 }).ToArray();
+        }
+
+        [Fact]
+        public void MileageByDaysFillsTheStoppedDayBetweenTwoTripDays()
+        {
+            // day 1 from 10:00, day 2 stopped at 12:00, day 3 from 09:00
+            Db.AddTracker(8255);
+            Db.AddTrack(8255, trip(0, 11, 10).Concat(trip(86400 + 7200, 0, 2)).Concat(trip(2 * 86400 - 3600, 11, 10)).ToArray());
+            cymerioDataSet.mobitelsRow m_row = load(8255, Db.Day, Db.Day.AddDays(3));
+
+            run(new KilometrageDays(), m_row);
+
+            cymerioDataSet.KilometrageReportDayRow[] days = Algorithm.CymerioDataSet.KilometrageReportDay
+                .Select("MobitelId = 8255", "InitialTime").Cast<cymerioDataSet.KilometrageReportDayRow>().ToArray();
+            Assert.Equal(new[] { Db.Day, Db.Day.AddDays(1), Db.Day.AddDays(2) }, days.Select(d => d.InitialTime.Date));
+            Assert.Equal(Db.Day.AddDays(1), days[1].InitialTime);
+        }
+
+        [Fact]
+        public void MileageByDaysGivesATripOverMidnightOnlyItsOwnMovementAndLeavesTheMileageRows()
+        {
+            // day 1 from 10:00, day 2 from 23:50 moving over midnight for 21 min
+            Db.AddTracker(8256);
+            Db.AddTrack(8256, trip(0, 11, 10).Concat(trip(86400 + 13 * 3600 + 50 * 60, 21, 10)).ToArray());
+            cymerioDataSet.mobitelsRow m_row = load(8256, Db.Day, Db.Day.AddDays(3));
+            run(new Kilometrage(), m_row);
+            long[][] ids = m_row.GetKilometrageReportRows().Select(r => new[] { r.InitialPointId, r.FinalPointId }).ToArray();
+
+            run(new KilometrageDays(), m_row);
+
+            cymerioDataSet.KilometrageReportDayRow[] days = Algorithm.CymerioDataSet.KilometrageReportDay
+                .Select("MobitelId = 8256", "InitialTime").Cast<cymerioDataSet.KilometrageReportDayRow>().ToArray();
+            Assert.Equal(Db.Day.AddDays(1).AddHours(23).AddMinutes(50), days[1].InitialTime);
+            // 23:50 to 23:59:59
+            Assert.Equal("00:09", days[1].IntervalMove);
+            Assert.Equal(ids, m_row.GetKilometrageReportRows().Select(r => new[] { r.InitialPointId, r.FinalPointId }).ToArray());
         }
     }
 }
