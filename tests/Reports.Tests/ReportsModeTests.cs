@@ -132,6 +132,19 @@ namespace Reports.Tests
         }
 
         [Fact]
+        public void TabsRebuiltAfterAReportListChangeAreTheSame()
+        {
+            fill();
+            _mode.Advise(_view);
+            _view.Show();
+            string[] tabs = _mode.Reports.Tabs.TabPages.Cast<TabPage>().Select(p => p.Text).ToArray();
+
+            _mode.Reports.HandleChangesInReportList();
+
+            Assert.Equal(tabs, _mode.Reports.Tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
+        }
+
+        [Fact]
         public void LoadReadsThePointsOfTheCheckedVehiclesForThePeriod()
         {
             Db.AddTracker(8202);
