@@ -64,6 +64,24 @@ namespace Reports2.Tests
             Assert.Equal("10", StatusText(tab, "lblTotalPassCount"));
         }
 
+        /// <summary>The counters rise at the first point of the first stop (minute 11): those passengers count too.</summary>
+        [Fact]
+        public void PassengersCountedAtTheFirstPointOfAStopAreIncluded()
+        {
+            Db.AddTracker(8315);
+            Db.AddSensor(8315, "pass 1", 0, 8, 9);
+            Db.AddSensor(8315, "pass 2", 8, 8, 10);
+            Db.AddTrack(8315, Db.Day.AddHours(10), Enumerable.Range(0, 51).Select(m =>
+            {
+                int count = (m >= 11 ? 6 : 0) + (m >= 34 ? 4 : 0);
+                return new[] { m * 60, (m > 10 && m < 20) || (m > 30 && m < 40) ? 0 : 20, count, count };
+            }).ToArray());
+
+            PassTrafficDaily tab = run(8315);
+
+            Assert.Equal(10u, day(tab, 8315).PassCount);
+        }
+
         [Fact]
         public void StopInAZoneOfThePassengerReportIsLeftOut()
         {
