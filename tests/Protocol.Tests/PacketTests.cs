@@ -74,6 +74,16 @@ namespace Protocol.Tests
                 IncomToParser(conn);
                 return Packets.Last();
             }
+            public IPacket ParseReads(params byte[][] reads)
+            {
+                ConnectionInfo conn = new ConnectionInfo();
+                foreach (byte[] data in reads)
+                {
+                    conn.EnQueueIncomPack(data);
+                    IncomToParser(conn);
+                }
+                return Packets.Last();
+            }
         }
 
         [Fact]
@@ -114,6 +124,33 @@ namespace Protocol.Tests
             Assert.Equal(bins.Take(32).ToArray(), bin.Packet);
 
             Assert.Equal(8, h.Packets.Count);
+        }
+
+        [Fact]
+        public void Tracker_auth_after_another_packet_in_the_same_read_keeps_login_and_password()
+        {
+            TrackerHandler h = new TrackerHandler();
+            byte[] stream = Cat(new PacketResponseTT().AssemblePacket(true), new PacketAuthTT("tt01", "pw").AssemblePacket());
+
+            PacketAuthTT auth = (PacketAuthTT)h.Parse(stream);
+
+            Assert.Equal(2, h.Packets.Count);
+            Assert.Equal("tt01", auth.Login);
+            Assert.Equal("pw", auth.Password);
+        }
+
+        [Fact]
+        public void Tracker_multi_bin_cut_after_another_packet_gives_all_records_once_the_rest_arrives()
+        {
+            TrackerHandler h = new TrackerHandler();
+            byte[] bins = Enumerable.Range(0, 64).Select(i => (byte)i).ToArray();
+            byte[] stream = Cat(new PacketResponseTT().AssemblePacket(true), new PacketMultiBinTT().AssemblePacket(bins));
+
+            PacketMultiBinTT mbin = (PacketMultiBinTT)h.ParseReads(stream.Take(stream.Length - 3).ToArray(), stream.Skip(stream.Length - 3).ToArray());
+
+            Assert.Equal(2, h.Packets.Count);
+            Assert.Equal(2, mbin.lst_newBin.Count);
+            Assert.Equal(bins.Skip(32).ToArray(), mbin.lst_newBin[1]);
         }
 
         [Fact]
