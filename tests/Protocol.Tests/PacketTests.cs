@@ -154,6 +154,21 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void Tracker_packets_sharing_one_buffer_are_all_raised()
+        {
+            TrackerHandler h = new TrackerHandler();
+            byte[] bins = Enumerable.Range(0, 64).Select(i => (byte)i).ToArray();
+
+            h.Parse(Cat(new PacketResponseTT().AssemblePacket(true), new PacketMultiBinTT().AssemblePacket(bins),
+                new PacketResponseTT().AssemblePacket(false)));
+
+            Assert.Equal(3, h.Packets.Count);
+            Assert.Equal(1, ((PacketResponseTT)h.Packets[0]).Cod_answ);
+            Assert.Equal(bins.Skip(32).ToArray(), ((PacketMultiBinTT)h.Packets[1]).lst_newBin[1]);
+            Assert.Equal(0, ((PacketResponseTT)h.Packets[2]).Cod_answ);
+        }
+
+        [Fact]
         public void Upgrade_file_is_split_into_packets_once_each()
         {
             byte[] file = Encoding.ASCII.GetBytes("VER\r\n1.02\r\nRESET\r\n\r\nDATA\r\n010203\r\n");
