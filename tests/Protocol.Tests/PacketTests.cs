@@ -179,5 +179,15 @@ namespace Protocol.Tests
             Assert.Equal("RESET\r\n", Encoding.ASCII.GetString(packets[1]));
             Assert.Equal(Cat(Encoding.ASCII.GetBytes("DATA\r\n"), new byte[] { 1, 2, 3 }, Encoding.ASCII.GetBytes("\r\n")), packets[2]);
         }
+
+        [Fact]
+        public void Upgrade_file_unknown_commands_add_no_packet()
+        {
+            byte[] file = Encoding.ASCII.GetBytes("UNK\r\n0\r\nRESET\r\n\r\nXYZ\r\n1\r\n");
+            List<byte[]> packets = ParserOfUpgradeForTT.StrippingOfUpg(file);
+
+            Assert.Equal(1, packets.Count);
+            Assert.Equal("RESET\r\n", Encoding.ASCII.GetString(packets[0]));
+        }
     }
 }
