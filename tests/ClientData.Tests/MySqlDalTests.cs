@@ -76,6 +76,25 @@ namespace ClientData.Tests
         }
 
         [Fact]
+        public void AZoneWhoseFirstSaveFailedIsStoredByTheNextSave()
+        {
+            var groups = new ZoneGroupsProvider(_db);
+            var group = new ZonesGroup("cd-group", "g");
+            Assert.True(groups.Save(group));
+            var zones = new ZonesProvider(_db);
+            var zone = new Zone("cd-zone", "z", group, new ZonesStyle());
+            zone.Points = new PointLatLng[0];   // no points: the insert fails and is rolled back
+            zones.Save(zone);
+            Assert.True(zone.IsNew);
+
+            zone.Points = new[] { new PointLatLng(30, 50), new PointLatLng(30, 50.01), new PointLatLng(30.01, 50) };
+            zones.Save(zone);
+            IZone read = zones.GetForGroup(group).Single();
+            Assert.Equal("cd-zone", read.Name);
+            Assert.Equal(3, read.Points.Length);
+        }
+
+        [Fact]
         public void FindsTheNewDatabaseObjects()
         {
             Assert.True(LocalCacheTests.WithTimeout(() => _db.TestIsExistNewObjects()));
