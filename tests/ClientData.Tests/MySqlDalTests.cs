@@ -133,6 +133,24 @@ namespace ClientData.Tests
         }
 
         [Fact]
+        public void ParkingIsTimedFromTheStopNotFromTheSwitch()
+        {
+            Db.AddTracker(8014);
+            var model = new OnlineVehiclesModel(new VehiclesModel(new VehicleProvider(_db), new DriverProvider(_db)));
+            OnlineVehicle vehicle = model.GetAll().Single(v => v.Mobitel.Id == 8014);
+            DateTime now = DateTime.Now;
+            // moving 20 minutes ago, stopped 15 minutes ago, still standing 9 minutes ago
+            foreach (var point in new[] { Tuple.Create(20, 10f), Tuple.Create(15, 0f), Tuple.Create(9, 0f) })
+            {
+                vehicle.LastTime = now.AddMinutes(-point.Item1);
+                vehicle.Speed = point.Item2;
+                vehicle.UpdateMotionState();
+            }
+            Assert.Equal(MotionState.Parking, vehicle.MotionState);
+            Assert.Contains("00:15:", vehicle.StateInfo);
+        }
+
+        [Fact]
         public void OnlineControllerPollsAgainAfterItsInterval()
         {
             Db.AddTracker(8013);
