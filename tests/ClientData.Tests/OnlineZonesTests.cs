@@ -52,5 +52,18 @@ namespace ClientData.Tests
             model.DeActivate();
             Assert.Null(b.Tag);
         }
+
+        [Fact]
+        public void AZoneAddedAfterActivateCanBeShown()
+        {
+            var manager = new Manager();
+            var model = new OnlineZonesModel(manager);
+            model.Activate();
+            IZone zone = new Zone("a", "", new ZonesGroup("g", ""), new ZonesStyle());
+            manager.Add(zone);
+
+            model.ChangeVisibility(new[] { zone }, true);
+            Assert.Equal(new[] { zone }, model.CheckedZones);
+        }
     }
 }
