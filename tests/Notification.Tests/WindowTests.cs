@@ -91,6 +91,22 @@ namespace Notification.Tests
         }
 
         [Fact]
+        public void TheLogOpensAfterARuleWithLogRowsIsDeleted()
+        {
+            NoticeItem rule = Db.SpeedRule("ntf test deleted", false);
+            NoticeItem kept = Db.SpeedRule("ntf test kept", false);
+            foreach (NoticeItem ni in new[] { rule, kept })
+                Db.Exec("INSERT INTO ntf_log (DateEvent, DateWrite, Mobitel_id, Id_main, Location) VALUES (NOW(), NOW(), @p0, @p1, 'ntf place')", Db.Mobitel, ni.Id);
+            Assert.True(NoticeProvider.DeleteRecord(rule.Id));
+            using (NoticesForm form = new NoticesForm(null))
+            {
+                form.Show();
+                Assert.Equal(new[] { kept.Id }, form.gvLog.Grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToInt32(form.gvLog.GetDataRow(r.Index)["Id_main"])));
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void AStoredPeriodBecomesTheMonitorsInterval()
         {
             using (NoticesForm form = new NoticesForm(null))
