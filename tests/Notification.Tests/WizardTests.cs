@@ -91,6 +91,28 @@ namespace Notification.Tests
         }
 
         [Fact]
+        public void AFractionalControlTimeIsSaved()
+        {
+            using (NoticeWizard w = new NoticeWizard(new NoticeItem()))
+            {
+                w.Show();
+                Choose(w.grSelectType, (int)NoticeSubItemTypes.SpeedControl);
+                w.sbNext.PerformClick();
+                Select(w.gvVehicles, "TID", Db.Mobitel);
+                w.sbNext.PerformClick();
+                w.teSpeedMin.Text = "0";
+                w.teSpeedMax.Text = "60";
+                w.sbNext.PerformClick();
+                Assert.Equal(12, w.PageIndex);
+                w.teTitle.Text = "ntf test fractional time";
+                w.teTimeControl.Text = (1.5).ToString();
+                w.sbFinish.PerformClick();
+                Assert.Equal(DialogResult.OK, w.DialogResult);
+            }
+            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM ntf_main WHERE Title = 'ntf test fractional time'"));
+        }
+
+        [Fact]
         public void ASensorRuleOnTwoVehiclesReopenedAndFinishedKeepsThem()
         {
             Db.Vehicle2();
