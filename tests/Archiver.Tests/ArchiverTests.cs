@@ -62,6 +62,23 @@ namespace Archiver.Tests
         }
 
         /// <summary>
+        /// A script statement may go on over several lines, and one line may hold two statements.
+        /// </summary>
+        [Fact]
+        public void ScriptService_RunsStatementsSplitOverLinesAndSharedOnALine()
+        {
+            string script = Path.Combine(_fx.WorkDir, "split.sql");
+            File.WriteAllText(script,
+                "INSERT INTO datagps (Mobitel_ID, LogID) VALUES (9004, 1); INSERT INTO datagps (Mobitel_ID, LogID) VALUES (9004, 2);\r\n" +
+                "DELETE FROM datagps\r\n" +
+                "WHERE Mobitel_ID = 9004 AND LogID = 1;\r\n");
+
+            ScriptService.ExecuteScriptFromFile(script);
+
+            Assert.Equal(1L, ArchiverFixture.Count(9004));
+        }
+
+        /// <summary>
         /// Periods of restored archives stay out of the next dump, also when a tracker has two of
         /// them (each adds its own pair of SQL parameters).
         /// </summary>
