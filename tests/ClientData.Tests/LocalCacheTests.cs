@@ -67,6 +67,21 @@ namespace ClientData.Tests
         }
 
         [Fact]
+        public void LoadsThePointsOfTheSameItemASecondTime()
+        {
+            Db.AddTracker(8006);
+            Db.AddPoint("datagps", 8006, 1, 0, 30.0, 50.0, 10, 0);
+            Db.AddPoint("datagps", 8006, 2, 1, 30.001, 50.0, 10, 0);
+
+            var ds = new cymerioDataSet();
+            var item = new LocalCacheItem(Db.Day.AddHours(9), Db.Day.AddHours(11), 8006);
+            Assert.Equal(2, WithTimeout(() => item.CreateDsCymerio(ref ds)));
+            // the first load has taken its points out of the dataview; the second loads them again
+            Assert.Equal(2, WithTimeout(() => item.CreateDsCymerio(ref ds)));
+            Assert.Equal(new[] { 1, 2 }, item.GpsDatas.Select(g => g.LogId));
+        }
+
+        [Fact]
         public void FillsTheReferenceTablesAndSavesStatesTransitionsAndSettings()
         {
             Db.AddTracker(8002);
