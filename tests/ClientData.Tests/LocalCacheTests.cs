@@ -177,5 +177,29 @@ namespace ClientData.Tests
             Assert.Equal(22.224m, mine[1].speed);
             Assert.Equal(0, online.GetLastData().Select("MobitelId = 8003").Length);
         }
+
+        [Fact]
+        public void UpdatesATransitionThroughTheOverloadWithExplicitValues()
+        {
+            Db.AddTracker(8005);
+            var ds = new cymerioDataSet();
+            DataSetManager.Fill(ds);
+            int sensorId = ((cymerioDataSet.sensorsRow)ds.sensors.Select("mobitel_id = 8005")[0]).id;
+            var adapter = new TransitionTableAdapter();
+            adapter.Connection.ConnectionString = Db.ConnectionString;
+            adapter.Insert(null, null, "cd-off", sensorId, "", "", 1, 1);
+            adapter.Fill(ds.Transition);
+            int id = ((cymerioDataSet.TransitionRow)ds.Transition.Select("SensorId = " + sensorId)[0]).Id;
+
+            Assert.Equal(1, adapter.Update(null, null, "cd-on", sensorId, "", "", 0,
+                id, null, null, "cd-off", sensorId, "", "", 1, 1));
+
+            adapter.Fill(ds.Transition);
+            cymerioDataSet.TransitionRow row = ds.Transition.FindById(id);
+            Assert.Equal("cd-on", row.Title);
+            Assert.False(row.Enabled);
+            // this overload has no new ViewInReport value: the stored one stays
+            Assert.True(row.ViewInReport);
+        }
     }
 }
