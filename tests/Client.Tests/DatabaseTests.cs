@@ -58,6 +58,33 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void StringScalarOfEmptyOrNumberColumn()
+        {
+            // A driver without an identifier: Identifier is NULL, id is a number.
+            Db.Exec("INSERT INTO driver (Family, Name) VALUES ('client-test', 'driver')");
+            try
+            {
+                using (DriverDb db = new DriverDb())
+                {
+                    db.ConnectDb();
+                    int id = db.GetScalarValueIntNull("SELECT MAX(id) FROM driver WHERE Family = 'client-test'");
+                    Assert.Equal("none", db.GetScalarValueNull<string>("SELECT Identifier FROM driver WHERE id = " + id, "none"));
+                    Assert.Equal(id.ToString(), db.GetScalarValueNull<string>("SELECT id FROM driver WHERE id = " + id, "none"));
+
+                    using (ConnectMySQL con = new ConnectMySQL())
+                    {
+                        Assert.Equal("none", con.GetScalarValueNull<string>("SELECT Identifier FROM driver WHERE id = " + id, "none"));
+                        Assert.Equal(id.ToString(), con.GetScalarValueNull<string>("SELECT id FROM driver WHERE id = " + id, "none"));
+                    }
+                }
+            }
+            finally
+            {
+                Db.Exec("DELETE FROM driver WHERE Family = 'client-test'");
+            }
+        }
+
+        [Fact]
         public void ParametersAreCreatedReadAndSet()
         {
             Parameters.Numpar number = Parameters.Numpar.NtfTimeForControl;
