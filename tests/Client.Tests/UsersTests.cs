@@ -19,6 +19,34 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void SavingHiddenItemsLeavesNoConnectionOpen()
+        {
+            UserRole role = new UserRole(-1, "client-test role");
+            role.Id = UserBaseProvider.InsertUserRole(role);
+            try
+            {
+                UserBaseProvider.SaveUnvisibleRoleItems((int)UserAccessObjectsTypes.Vehicles, role.Id, null);
+                int before = OpenConnections();
+                for (int i = 0; i < 5; i++)
+                    UserBaseProvider.SaveUnvisibleRoleItems((int)UserAccessObjectsTypes.Vehicles, role.Id,
+                        new List<IEntity> { new UserRole(93001, "v1") });
+                Assert.True(OpenConnections() - before < 2);
+            }
+            finally
+            {
+                Db.Exec("DELETE FROM users_acs_roles WHERE Name LIKE 'client-test%'");
+                Db.Exec("DELETE FROM users_acs_objects WHERE Id_role = " + role.Id);
+            }
+        }
+
+        private static int OpenConnections()
+        {
+            string name = new MySql.Data.MySqlClient.MySqlConnectionStringBuilder(Db.ConnectionString).Database;
+            using (ConnectMySQL con = new ConnectMySQL())
+                return con.GetScalarValueIntNull("SELECT COUNT(*) FROM information_schema.PROCESSLIST WHERE DB = '" + name + "'");
+        }
+
+        [Fact]
         public void UserAndRoleLifeCycle()
         {
             UserRole role = new UserRole(-1, "client-test role");
