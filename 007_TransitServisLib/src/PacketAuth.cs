@@ -1,179 +1,174 @@
 using System;
-using System.Collections.Generic;
-using System.Text;
-
 
 namespace TransitServisLib
 {
+  /// <summary>
+  /// класс пакета Аутентификации 
+  /// </summary>
+  public class PacketAuth : Packet
+  {
     /// <summary>
-    /// Представляет пакет автоизации на транспортном уровне
+    /// конструктор пакета
     /// </summary>
-    public class PacketAuthTT : PacketTT
+    public PacketAuth()
+    { }
+
+    /// <summary>
+    /// конструктор пакета
+    /// </summary>
+    /// <param name="log">Логин</param>
+    /// <param name="pass">Пароль</param>
+    public PacketAuth(string log, string pass)
     {
-        /// <summary>
-        /// Holds the name and password that AssemblePacket writes out and DisassemblePacket fills
-        /// in.
-        /// </summary>
-        protected string login;
-        protected string password;
-
-        public PacketAuthTT()
-            : base()
-        { }
-
-        public PacketAuthTT(string log, string pass)
-        {
-            login = log;
-            password = pass;
-        } 
-            
-        public string Login
-        {
-            set { login = value; }
-            get { return login; }
-        }
-
-        public string Password
-        {
-            set { password = value; }
-            get { return password; }
-        }
-        
-        
-        /// <summary>
-        /// Builds the login packet from the arguments and leaves the login and password fields
-        /// unchanged.
-        /// </summary>
-        public byte[] AssemblePacket(string login, string pass)
-        {
-            byte[] log_byte = System.Text.Encoding.ASCII.GetBytes(login);
-            // Growing the array by NUL_SIMB.Length adds zero bytes, so each string ends with a
-            // terminator that the parser searches for.
-            Array.Resize<byte>(ref log_byte, log_byte.Length + NUL_SIMB.Length);
-            byte[] pass_byte = System.Text.Encoding.ASCII.GetBytes(pass);
-            Array.Resize<byte>(ref pass_byte, pass_byte.Length + NUL_SIMB.Length);
-            //Формируем пакет
-            byte[] output = new byte[ATR_LENGTH + log_byte.Length + pass_byte.Length];
-            PACK_AUTH_TT.CopyTo(output, 0);
-            log_byte.CopyTo(output, ATR_LENGTH);
-            pass_byte.CopyTo(output, ATR_LENGTH + log_byte.Length);
-            return output;
-        }
+      login = log;
+      password = pass;
+    }
 
 
-        /// <summary>
-        /// Same layout as the overload with arguments, but built from the fields, so Login and
-        /// Password must be set first.
-        /// </summary>
-        public override byte[] AssemblePacket()
-        {
-            byte[] log_byte = System.Text.Encoding.ASCII.GetBytes(login);
-            Array.Resize<byte>(ref log_byte, log_byte.Length + NUL_SIMB.Length);
-            byte[] pass_byte = System.Text.Encoding.ASCII.GetBytes(password);
-            Array.Resize<byte>(ref pass_byte, pass_byte.Length + NUL_SIMB.Length);
-            //Формируем пакет
-            byte[] output =  new byte[ATR_LENGTH + log_byte.Length + pass_byte.Length];
-            PACK_AUTH_TT.CopyTo(output, 0 );
-            log_byte.CopyTo(output, ATR_LENGTH);
-            pass_byte.CopyTo(output, ATR_LENGTH + log_byte.Length);
-            return output;
-        }
+    private string login;
+
+    /// <summary>
+    /// свойство  - Логин
+    /// </summary>
+    public string Login
+    {
+      get { return login; }
+      set { login = value; }
+    }
+
+    private string password;
+
+    /// <summary>
+    /// свойство  - Пароль
+    /// </summary>
+    public string Password
+    {
+      get { return password; }
+      set { password = value; }
+    }
 
 
-        public override int DisassemblePacket(byte[] incomPack, int header_pos)
-        {
-            int offset = -1;
-            try
-            {
-                // pos is the absolute index of the login terminator; the search starts just past
-                // the header.
-                int pos = FindBytes(incomPack, NUL_SIMB, ATR_LENGTH + header_pos);
-                login = Encoding.ASCII.GetString(incomPack, ATR_LENGTH + header_pos, pos - (ATR_LENGTH + header_pos));
-                // pos is already absolute, so the search begins at the byte after the terminator.
-                int to = FindBytes(incomPack, NUL_SIMB, pos + 1);
-                password = Encoding.ASCII.GetString(incomPack, pos + 1, to - (pos + 1));
-                // The return value is the number of characters read, without the header or
-                // terminators, and not the full packet length.
-                offset = login.Length + password.Length;
-            }
-            catch (Exception ex)
-            {
-                // The error arguments are built but never raised, so callers only see the -1.
-                MessageErrorEventArgs evArg = new MessageErrorEventArgs();
-                evArg.Message = ex.Message;
-                evArg.DTime = DateTime.Now;
-                return -1;
-            }
-            return offset;
-        }
+
+    /// <summary>
+    /// собрать пакет.
+    /// структура пакета:
+    ///total_len + "0x00" +
+    ///login     + "0x00" +
+    ///password  + "0x00"
+    /// </summary>
+    /// <param name="login">логин</param>
+    /// <param name="pass">пароль</param>
+    /// <returns>сформированный пакет</returns>
+    public byte[] AssemblePacket(string login, string pass)
+    {
+      byte[] login_b = System.Text.Encoding.ASCII.GetBytes(login);
+      Array.Resize<byte>(ref login_b, login_b.Length + NUL_SIMB.Length);
+
+      byte[] password_b = System.Text.Encoding.ASCII.GetBytes(pass);
+      Array.Resize<byte>(ref password_b, password_b.Length + NUL_SIMB.Length);
+
+      // Two header slots, id and total length, then login and password, each followed by
+      // NUL_SIMB.Length zero bytes added by the resize.
+      byte[] pack = new byte[ATR_LENGTH * 2 + login_b.Length + password_b.Length];
+
+      PACK_AUTH.CopyTo(pack, 0);
+
+      // помещаем размер пакета
+      BitConverter.GetBytes(pack.Length).CopyTo(pack, ATR_LENGTH);
+
+      // помещаем логин после заголовка, нонделения ID и размера пакета
+      login_b.CopyTo(pack, ATR_LENGTH * 2);
+      
+      // помещаем пароль после логина.
+      password_b.CopyTo(pack, ATR_LENGTH * 2 + login_b.Length);
+
+      return pack;
     }
 
     /// <summary>
-    /// Пакет авторизации на транспортном уровне расширенный
+    /// собрать пакет.
+    /// структура пакета:
+    /// 0x0F +  "0x00" +
+    /// total_len + "0x00" +
+    /// login     + "0x00" +
+    /// password  + "0x00"
     /// </summary>
-    public class PacketAuthExtendTT : PacketAuthTT
+    /// <returns>пакет</returns>
+    public override byte[] AssemblePacket()
     {
-        private string version;
+      byte[] login_b = System.Text.Encoding.ASCII.GetBytes(login);
+      Array.Resize<byte>(ref login_b, login_b.Length + NUL_SIMB.Length);
 
-        public PacketAuthExtendTT()
-            : base()
-        { }
+      byte[] password_b = System.Text.Encoding.ASCII.GetBytes(password);
+      Array.Resize<byte>(ref password_b, password_b.Length + NUL_SIMB.Length);
 
-        public PacketAuthExtendTT(string ver, string log, string pass)
-            : base(log, pass)
-        {
-            version = ver;
-        }
+      byte[] pack = new byte[ATR_LENGTH * 2 + login_b.Length + password_b.Length];
 
-        public string Version
-        {
-            set { version = value;}
-            get { return version; }
-        }
+      PACK_AUTH.CopyTo(pack, 0);
 
+      // помещаем размер пакета
+      BitConverter.GetBytes(pack.Length).CopyTo(pack, ATR_LENGTH);
 
-        public override byte[] AssemblePacket()
-        {
-            // Unlike the base packet, the strings are not resized here; their terminators come
-            // from the spare zero bytes in the output array.
-            byte[] ver = System.Text.Encoding.ASCII.GetBytes(version);
-            byte[] log_byte = System.Text.Encoding.ASCII.GetBytes(login);
-            byte[] pass_byte = System.Text.Encoding.ASCII.GetBytes(password);
+      // помещаем логин после заголовка, нонделения ID и размера пакета
+      login_b.CopyTo(pack, ATR_LENGTH * 2);
 
-            // The three extra bytes are the zero terminators after the version, the login and the
-            // password.
-            byte[] output = new byte[ATR_LENGTH + ver.Length + log_byte.Length + + pass_byte.Length + 3];
-            PACK_AUTH_TT.CopyTo(output, 0);
-            ver.CopyTo(output, ATR_LENGTH);
-            // The +1 and +2 leave one zero byte after each string before the next one starts.
-            log_byte.CopyTo(output, ATR_LENGTH + ver.Length + 1);
-            pass_byte.CopyTo(output, ATR_LENGTH + ver.Length + log_byte.Length + 2);
-            return output;
-        }
+      // помещаем пароль после логина.
+      password_b.CopyTo(pack, ATR_LENGTH * 2 + login_b.Length);
 
-        public override int DisassemblePacket(byte[] incomPack, int header_pos)
-        {
-            int offset = -1;
-            try
-            {
-                int pos = FindBytes(incomPack, NUL_SIMB, ATR_LENGTH + header_pos);
-                version = Encoding.ASCII.GetString(incomPack, ATR_LENGTH + header_pos, pos - (ATR_LENGTH + header_pos));
-                // Here pos is used as it stands, with no header_pos added.
-                int to = FindBytes(incomPack, NUL_SIMB, pos + 1);
-                login = Encoding.ASCII.GetString(incomPack, pos+1, to - (pos+1));
-                int to2 = FindBytes(incomPack, NUL_SIMB, to + 1);
-                password = Encoding.ASCII.GetString(incomPack, to + 1, to2 - (to + 1));
-                // The version length is not part of the returned count.
-                offset = login.Length + password.Length;
-            }
-            catch (Exception ex)
-            {
-                MessageErrorEventArgs evArg = new MessageErrorEventArgs();
-                evArg.Message = ex.Message;
-                evArg.DTime = DateTime.Now;
-                return -1;
-            }
-            return offset;
-        }
+      return pack;
+
     }
+
+    /// <summary>
+    /// Разбирает пакет
+    /// структура пакета:
+    /// packet_id + "0x00" +
+    /// total_len + "0x00" +
+    /// login     + "0x00" +
+    /// password  + "0x00"
+    /// </summary>
+    /// <param name="incomPack">Входящий пакет</param>
+    public override int DisassemblePacket(byte[] incomPack, int header_pos)
+    {
+      int pack_size = -1;
+
+      try
+      {
+        // если определили тип пакета.
+        pack_size = BitConverter.ToInt32(incomPack, ATR_LENGTH + header_pos);
+
+        // Unlike the other packet types, this compares pack_size with the buffer length and
+        // ignores header_pos.
+        if (pack_size <= incomPack.Length)
+        {
+          int login_end = FindBytes(incomPack, NUL_SIMB, ATR_LENGTH * 2 + header_pos);
+
+          login = System.Text.Encoding.ASCII.GetString(incomPack, ATR_LENGTH * 2 + header_pos, login_end - (ATR_LENGTH * 2 + header_pos));
+
+          // login_end is already an absolute position in incomPack.
+          int password_end = FindBytes(incomPack, NUL_SIMB, login_end + NUL_SIMB.Length);
+
+          password =
+            System.Text.Encoding.ASCII.GetString(incomPack,
+            login_end + NUL_SIMB.Length,
+            password_end - (login_end + NUL_SIMB.Length));
+        }
+        else
+        {
+          // Thrown only to be caught below and turned into -1.
+          throw new Exception("Нарушена структура пакета");
+        }
+      }
+      catch (Exception ex)
+      {
+        MessageErrorEventArgs mea = new MessageErrorEventArgs();
+        mea.Message = ex.Message;
+        mea.DTime = DateTime.Now;
+
+        return -1;
+      }
+
+      return pack_size;
+    }
+  }
 }
