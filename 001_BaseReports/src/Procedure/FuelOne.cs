@@ -36,7 +36,6 @@ namespace BaseReports.Procedure
         private int width;
         private LocalCache.cymerioDataSet.KilometrageReportRow[] kilometrage_rows;
         private AlgorithmType algType;
-        private int currentSensor; // индекс датчика, обрабатываемого в Run
 
         public Fuel_Dictionarys fuelDictionary;
 
@@ -329,7 +328,6 @@ namespace BaseReports.Procedure
             TimeSpan interval = new TimeSpan ();
             for (n = 0; n < fuelDictionary.valueFuelArrayDict.Count; n++)
             {
-                currentSensor = n;
                 // A sensor with no readings ends the whole run, without the overall summary or
                 // AfterReportFilling.
                 if (fuelDictionary.valueFuelArrayDict[n].Count == 0) return;
@@ -432,7 +430,7 @@ namespace BaseReports.Procedure
                         // Both are in the sensor's calibrated units.
                         if (endVal - beginVal > fuelingEdge || beginVal - endVal > fuelingDischarge)
                         {
-                            if (TestTrueFueling(beginVal, endVal, tmpKilimetrage_rows, ii))
+                            if (TestTrueFueling(beginVal, endVal, tmpKilimetrage_rows, ii, n))
                             // проверка слива по заправке на соседней остановке
                             // проверка симметрии изменения топлива относительно норматива расхода
                             {
@@ -483,7 +481,7 @@ namespace BaseReports.Procedure
 
                 if (useMinMaxAlgoritm == MIN_MAX_AGGREGATE_ON_STOP) {
                     // объединяем действия  ближайшие по времени одного знака, но разделенные  остановками(чаще вего это погрешность расчета)
-                    CombineSimilarActions();
+                    CombineSimilarActions(n);
                 }
 
 
@@ -951,7 +949,7 @@ namespace BaseReports.Procedure
                 }
 
                 long[] masKey = null;
-                for (int i = 0; i < fuelDict.valueFuelArrayDict.Count; i++)
+                if (fuelDict.valueFuelArrayDict.Count > 0)
                 {
                     masKey = new long[fuelDict.valueFuelArrayDict[indexMaxSize].Count];
                     fuelDict.valueFuelArrayDict[indexMaxSize].Keys.CopyTo(masKey, 0);
@@ -1670,7 +1668,7 @@ namespace BaseReports.Procedure
         /// dropped when exactly one does. Aggregate mode skips the test.
         /// </summary>
         Boolean TestTrueFueling(double beginVal, double endVal, LocalCache.cymerioDataSet.KilometrageReportRow[] tmpKilimetrage_rows,
-            int numStop)
+            int numStop, int n)
         {
 
             int countTest = 0;
@@ -1689,13 +1687,13 @@ namespace BaseReports.Procedure
                 prevMoveTime = tmpKilimetrage_rows[numStop].InitialTime - tmpKilimetrage_rows[numStop - 1].FinalTime;
                 // Indexing the sensor's series throws KeyNotFoundException when the row's point id
                 // is missing from it.
-                endPrevFuel = fuelDictionary.valueFuelArrayDict[currentSensor][tmpKilimetrage_rows[numStop - 1].FinalPointId].averageValue;
+                endPrevFuel = fuelDictionary.valueFuelArrayDict[n][tmpKilimetrage_rows[numStop - 1].FinalPointId].averageValue;
             }
 
             if (numStop + 1 < tmpKilimetrage_rows.Length)
             {
                 nextMoveTime = tmpKilimetrage_rows[numStop + 1].InitialTime - tmpKilimetrage_rows[numStop].FinalTime;
-                beginNextFuel = fuelDictionary.valueFuelArrayDict[currentSensor][tmpKilimetrage_rows[numStop + 1].InitialPointId].averageValue;
+                beginNextFuel = fuelDictionary.valueFuelArrayDict[n][tmpKilimetrage_rows[numStop + 1].InitialPointId].averageValue;
                 
             }
 
@@ -1817,12 +1815,12 @@ namespace BaseReports.Procedure
         /// the earlier row, recomputing dValue from its endpoints. Removed rows are dropped from
         /// the dataset while the loop walks the array fetched beforehand.
         /// </summary>
-        private void CombineSimilarActions()
+        private void CombineSimilarActions(int n)
         {
             if (bz.GetFuelReportRows() != null)
             {
                 LocalCache.cymerioDataSet.FuelReportRow[] fRows;
-                fRows = bz.GetFuelReportRows().Where(r => r.sensor_id == fuelDictionary.fuelSensors[currentSensor].id).ToArray();
+                fRows = bz.GetFuelReportRows().Where(r => r.sensor_id == fuelDictionary.fuelSensors[n].id).ToArray();
 
                 if (fRows.Length > 1)
                 {

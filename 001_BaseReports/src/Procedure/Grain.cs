@@ -832,7 +832,7 @@ namespace BaseReports.Procedure
                 }
 
                 long[] LineKey = null;
-                for (i = 0; i < GrainDict.valueGrainArrayDict.Count; i++)
+                if (GrainDict.valueGrainArrayDict.Count > 0)
                 {
                     LineKey = new long[GrainDict.valueGrainArrayDict[num].Count];
                     GrainDict.valueGrainArrayDict[num].Keys.CopyTo(LineKey, 0);
