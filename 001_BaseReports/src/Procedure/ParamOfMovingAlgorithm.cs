@@ -38,6 +38,23 @@ namespace BaseReports.Procedure
             return rowTrafficDetailReport;
         }
 
+        /// <summary>
+        /// Closes a run on gpsData: its time and id mark the end. Example: points at 10:00 and
+        /// 10:00:30 over the limit and 10:01 under it give a duration of one minute. The sum in
+        /// MiddleValue becomes the average of the count points: speeds 95, 105 and 110 give
+        /// 310 / 3 ≈ 103.3.
+        /// </summary>
+        private static void CloseRun(cymerioDataSet.TrafficDetailReportRow row, int count, GpsData gpsData)
+        {
+            if (gpsData.Time > row.Time)
+                row.Duration = gpsData.Time - row.Time;
+
+            row.MiddleValue = row.MiddleValue / count;
+
+            // CRITICAL идентификатор последней gps точки, попадающей в диапаз(зону)
+            row.FinalPointId = gpsData.Id;
+        }
+
         void IAlgorithm.Run()
         {
             // Thresholds are re-read from the vehicle settings on every run, so a settings change
@@ -84,18 +101,8 @@ namespace BaseReports.Procedure
                 }
                 else if (ks > 0)
                 {
-                    // The run closes on the first point back under the threshold, so that point's
-                    // time and id mark the end. Example: points at 10:00 and 10:00:30 over the
-                    // limit and 10:01 under it give a duration of one minute.
-                    if (gpsData.Time > rowSpeed.Time)
-                        rowSpeed.Duration = gpsData.Time - rowSpeed.Time;
-
-                    // Converts the sum into the average. Example: speeds 95, 105 and 110 over two
-                    // more points give ks = 3 and an average of 310 / 3 ≈ 103.3.
-                    rowSpeed.MiddleValue = rowSpeed.MiddleValue / ks;
-
-                    // CRITICAL идентификатор последней gps точки, попадающей в диапаз(зону)
-                    rowSpeed.FinalPointId = gpsData.Id;
+                    // The run closes on the first point back under the threshold.
+                    CloseRun(rowSpeed, ks, gpsData);
 
                     rowSpeed = null;
                     ks = 0;
@@ -131,13 +138,7 @@ namespace BaseReports.Procedure
                 }
                 else if (ka > 0)
                 {
-                    if (gpsData.Time > rowAccel.Time)
-                        rowAccel.Duration = gpsData.Time - rowAccel.Time;
-
-                    rowAccel.MiddleValue = rowAccel.MiddleValue / ka;
-
-                    // CRITICAL идентификатор последней gps точки, попадающей в диапаз(зону)
-                    rowAccel.FinalPointId = gpsData.Id;
+                    CloseRun(rowAccel, ka, gpsData);
 
                     rowAccel = null;
                     ka = 0;
@@ -174,13 +175,7 @@ namespace BaseReports.Procedure
                 }
                 else if (kb > 0)
                 {
-                    if (gpsData.Time > rowBreak.Time)
-                        rowBreak.Duration = gpsData.Time - rowBreak.Time;
-
-                    rowBreak.MiddleValue = rowBreak.MiddleValue / kb;
-
-                    // CRITICAL идентификатор последней gps точки, попадающей в диапаз(зону)
-                    rowBreak.FinalPointId = gpsData.Id;
+                    CloseRun(rowBreak, kb, gpsData);
 
                     rowBreak = null;
                     kb = 0;
@@ -193,31 +188,9 @@ namespace BaseReports.Procedure
             }
 
             // A run still open when the points run out is closed on the last point.
-            if (GpsDatas.Length > 0)
-            {
-                GpsData lastGps = GpsDatas[GpsDatas.Length - 1];
-                if (ks > 0)
-                {
-                    if (lastGps.Time > rowSpeed.Time)
-                        rowSpeed.Duration = lastGps.Time - rowSpeed.Time;
-                    rowSpeed.MiddleValue = rowSpeed.MiddleValue / ks;
-                    rowSpeed.FinalPointId = lastGps.Id;
-                }
-                if (ka > 0)
-                {
-                    if (lastGps.Time > rowAccel.Time)
-                        rowAccel.Duration = lastGps.Time - rowAccel.Time;
-                    rowAccel.MiddleValue = rowAccel.MiddleValue / ka;
-                    rowAccel.FinalPointId = lastGps.Id;
-                }
-                if (kb > 0)
-                {
-                    if (lastGps.Time > rowBreak.Time)
-                        rowBreak.Duration = lastGps.Time - rowBreak.Time;
-                    rowBreak.MiddleValue = rowBreak.MiddleValue / kb;
-                    rowBreak.FinalPointId = lastGps.Id;
-                }
-            }
+            if (ks > 0) CloseRun(rowSpeed, ks, GpsDatas[GpsDatas.Length - 1]);
+            if (ka > 0) CloseRun(rowAccel, ka, GpsDatas[GpsDatas.Length - 1]);
+            if (kb > 0) CloseRun(rowBreak, kb, GpsDatas[GpsDatas.Length - 1]);
             AfterReportFilling();
         }
     }
