@@ -302,13 +302,19 @@ namespace TransitServisLib
         protected virtual void IncomPoint(object state)
         {
             // Drains the connection's queue until it is empty, then removes the connection so the
-            // next data starts a new worker.
+            // next data starts a new worker. The empty read and the removal are one step under the
+            // lock EnqueueToParser takes, so data queued in between is not left without a worker.
             ConnectionInfo conn = (ConnectionInfo)state;
             byte[] data;
             do
             {
                 int pos = 0;
-                data = conn.DeQueueIncomPack();
+                lock (locker)
+                {
+                    data = conn.DeQueueIncomPack();
+                    if (data == null)
+                        taskList.Remove(conn);//Удаляем сокет, так как данных нет
+                }
                 if (data != null)
                 {
                     // Leftover bytes from an earlier read are put in front of the new data so a
@@ -323,8 +329,6 @@ namespace TransitServisLib
                         Parser(conn, data, pos);
                     }
                 }
-                else
-                    taskList.Remove(conn);//Удаляем сокет, так как данных нет
             } while (data != null);
         }
         #endregion
