@@ -752,7 +752,7 @@ FROM setting";
         
         [global::System.ComponentModel.Design.HelpKeywordAttribute("vs.data.TableAdapter")]
         [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Update, true)]
-        public virtual int Update(object p1, global::System.Nullable<int> p2, global::System.Nullable<int> p3, global::System.Nullable<int> p4, global::System.Nullable<int> p5, global::System.Nullable<int> p6, global::System.Nullable<decimal> p7, global::System.Nullable<decimal> p8, global::System.Nullable<decimal> p9, global::System.Nullable<int> p10, global::System.Nullable<int> p11, string p12, string p13, int id, global::System.Nullable<int> p14, object p15, object p16, object p17, object p18, global::System.Nullable<int> p19, object p20, global::System.Nullable<int> p21, global::System.Nullable<int> p22, global::System.Nullable<int> p23, global::System.Nullable<int> p24) {
+        public virtual int Update(object p1, global::System.Nullable<int> p2, global::System.Nullable<int> p3, global::System.Nullable<int> p4, global::System.Nullable<int> p5, global::System.Nullable<int> p6, global::System.Nullable<decimal> p7, global::System.Nullable<decimal> p8, global::System.Nullable<decimal> p9, global::System.Nullable<int> p10, global::System.Nullable<int> p11, string p12, string p13, int id, global::System.Nullable<decimal> p14, object p15, object p16, object p17, object p18, global::System.Nullable<int> p19, object p20, global::System.Nullable<int> p21, global::System.Nullable<int> p22, global::System.Nullable<int> p23, global::System.Nullable<int> p24) {
             if ((p1 == null)) {
                 this.Adapter.UpdateCommand.Parameters[0].Value = global::System.DBNull.Value;
             }
