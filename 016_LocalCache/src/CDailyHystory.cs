@@ -77,9 +77,9 @@ namespace LocalCache
         }
         volatile  List<SDaily> listDaily;
         /// <summary>
-        /// Collects ids whose date is less than one day after the given date. For example, with
-        /// date 10 March 00:00, an entry at 10 March 23:00 gives 0.96 days and is included, while
-        /// 11 March 00:00 gives exactly 1 and is excluded.
+        /// Collects ids whose date is from the given date to less than one day after it. For
+        /// example, with date 10 March 00:00, an entry at 10 March 23:00 gives 0.96 days and is
+        /// included, while 11 March 00:00 gives exactly 1 and 9 March is before it; both are excluded.
         /// </summary>
         public int[] GetMobitel(DateTime date)
         {
@@ -90,7 +90,7 @@ namespace LocalCache
                 foreach (var point in listDaily)
                 {
                     TimeSpan dif = point.data - date;
-                    if (dif.TotalDays< 1)
+                    if (dif.TotalDays >= 0 && dif.TotalDays< 1)
                         list.Add(point.m_id);
                 }
                 // The result is also stored in M_id, replacing the previous array. An id appears

@@ -168,6 +168,8 @@ namespace ClientData.Tests
             var worker = new System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
             new DataviewTableAdapter(Db.ConnectionString).GetDailyHistory(ds, history, 3, worker);
             Assert.Equal(new[] { Db.Day }, history.GetData(8003));
+            Assert.Contains(8003, history.GetMobitel(Db.Day));
+            Assert.DoesNotContain(8003, history.GetMobitel(Db.Day.AddDays(1)));
 
             var online = new OnlineTableAdapter { CS = Db.ConnectionString };
             cymerioDataSet.onlineDataTable rows = online.GetLastData();
