@@ -260,10 +260,8 @@ namespace BaseReports.OutDataToExcel
 								default:
 									if (sensRow != null && calibrat != null)
 									{
-										// Truncated to int before and after the K multiply, so
-										// fractional values and fractional K are lost.
-										int val = (int)calibrat.GetUserValue(dv_rows[i].sensor, sensRow.Length, sensRow.StartBit, 1);
-										val *= (int)sensRow.K;
+										double val = calibrat.GetUserValue(dv_rows[i].sensor, sensRow.Length, sensRow.StartBit, 1);
+										val *= sensRow.K;
 										s[6 + i, col].Value = val;
 									}
 									break;
@@ -495,13 +493,11 @@ namespace BaseReports.OutDataToExcel
 					}
 				}
 			}
-			// tempSeries holds the step from i-1 to i at index i-1, yet the sum adds
-			// tempSeries[i], so each total uses the step one sample later and the last slot stays
-			// 0.
+			// tempSeries holds the step from i-1 to i at index i-1.
 			series[0] = 0;
 			for (int i = 1; i < series.Length; i++)
 			{
-				series[i] = series[i - 1] + tempSeries[i];
+				series[i] = series[i - 1] + tempSeries[i - 1];
 			}
 		}
 
