@@ -4,6 +4,7 @@ namespace TransitServisLib
     using System.IO;
     using System.Text;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Runtime.Serialization.Formatters.Binary;
 
     /// <summary>
@@ -49,7 +50,7 @@ namespace TransitServisLib
 			{
 				if (result_query.Count != 0)
                 {
-                    this.lastIDInResult = result_query.GetEnumerator().Current.Key;
+                    this.lastIDInResult = result_query.Keys.Max();
                     // Для того, чтобы выделить длину массива byte[] надо
                     // создать поток MemoryStream и поместить в него массив
                     // сериализованных объектов, что бы узнать его реальную длину

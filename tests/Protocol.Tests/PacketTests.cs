@@ -55,8 +55,10 @@ namespace Protocol.Tests
             Assert.Equal(200L, query.Param2);
 
             Dictionary<long, byte[]> rows = new Dictionary<long, byte[]>() { { 41L, new byte[] { 4, 1 } } };
-            PacketResult res = (PacketResult)RoundTrip(new PacketResult(0, "tt04", 0, null).AssemblePacket(0, rows), TypePacket.RESULT);
+            PacketResult assembler = new PacketResult(0, "tt04", 0, null);
+            PacketResult res = (PacketResult)RoundTrip(assembler.AssemblePacket(0, rows), TypePacket.RESULT);
             Assert.Equal(new byte[] { 4, 1 }, res.res_query[41L]);
+            Assert.Equal(41L, assembler.LastIDInResult);
 
             PacketAnswCommand answ = (PacketAnswCommand)RoundTrip(new PacketAnswCommand(2, 55, 1, new byte[] { 7 }).AssemblePacket(), TypePacket.ANSW_COMMAND);
             Assert.Equal(55, answ.ID_CommandCl);
