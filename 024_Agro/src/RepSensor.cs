@@ -53,8 +53,8 @@ namespace Agro
         /// </summary>
         protected Dictionary<string, short> Sensor_State = new Dictionary<string, short>();
         /// <summary>
-        /// Same key as Sensor_State; holds the last reported identifier, used only by the
-        /// per-vehicle filter.
+        /// Same key as Sensor_State; holds the last reported identifier, used by the per-vehicle
+        /// filter and the closing rows.
         /// </summary>
         protected Dictionary<string, UInt16> Sensor_Ident = new Dictionary<string, UInt16>();
         protected Dictionary<UInt16, SensorAtributs> Sensor_Atributs = new Dictionary<ushort, SensorAtributs>();
@@ -441,18 +441,24 @@ namespace Agro
                     dfdr.timeEvent = System.DateTime.Now;
                 }
                 dfdr.StopMove = 0;
-                // If the last state is "not attached", a closing row is written for every vehicle;
-                // otherwise only for the vehicle of the last record.
-                if (dfdr.State == 0)
+                // Every vehicle gets a closing row: the vehicle of the last record with that
+                // record's values, each other one with its own start bit and its last reported
+                // state and identifier.
+                DataForDataRow last = dfdr;
+                foreach (KeyValuePair<int, TTStartLen> kvp in TT_SLs)
                 {
-                    foreach (KeyValuePair<int, TTStartLen> kvp in TT_SLs)
+                    if (kvp.Key == last.TT)
                     {
-                        dfdr.TT = kvp.Key;
-                        AddRow(ref dfdr);
+                        AddRow(ref last);
+                        continue;
                     }
-                }
-                else
-                {
+                    string keyss = kvp.Value.StartBit.ToString() + "_" + kvp.Key.ToString();
+                    dfdr.TT = kvp.Key;
+                    dfdr.StartBit = kvp.Value.StartBit;
+                    dfdr.Identifier = 0;
+                    if (Sensor_State.ContainsKey(keyss) && Sensor_State[keyss] == 1)
+                        dfdr.Identifier = Sensor_Ident.ContainsKey(keyss) ? Sensor_Ident[keyss] : _identSensor;
+                    SensorNameStateIdentify(ref dfdr);
                     AddRow(ref dfdr);
                 }
             }
