@@ -78,8 +78,8 @@ namespace Agro
                 conn1.CloseDataReader();
                 conn2.CloseDbConnection();
 
-                // RecalcSquare sums FactRecords, which this method does not reload, so new links
-                // count only once the records are read again.
+                // RecalcSquare sums FactRecords, so they are read again to count the new links.
+                Oper.FactRecords = TechOpersFactController.GetList(Oper);
                 Oper.RecalcSquare();
                 conn1.CloseDbConnection();
             }
