@@ -277,5 +277,33 @@ namespace Reports.Tests
                 Assert.True(sheet.GetRow(18) == null || sheet.GetRow(18).GetCell(0) == null);
             }
         }
+
+        [Fact]
+        public void DetailedDataGpsKeepsFractionsOfASensorAndSumsACounterFromZero()
+        {
+            Db.AddTracker(8209);
+            int volts = Db.AddSensor(8209, "volts", 0, 8, 6);
+            Db.Exec("UPDATE sensors SET K = 0.5 WHERE id = @p0", volts);
+            int counter = Db.AddSensor(8209, "counter", 0, 8, 3);
+            Db.AddTrack(8209, new[] { 0, 10, 10 }, new[] { 60, 10, 13 }, new[] { 120, 10, 18 }, new[] { 180, 10, 20 });
+            load(8209);
+
+            Ui.ActingOnModal<OutDataForm>(() => _mode.DetailedDataGpsButton.PerformClick(), form =>
+            {
+                DataGridView grid = (DataGridView)form.Controls.Find("dataGridViewSelectData", true)[0];
+                grid.Rows.Add(new object[] { "volts sens:" + volts });
+                grid.Rows.Add(new object[] { "counter sens:" + counter });
+                Button export = (Button)form.Controls.Find("buttonExportToFile", true)[0];
+                form.BeginInvoke((Action)(() => export.PerformClick()));
+            });
+
+            using (FileStream stream = File.OpenRead(Directory.GetFiles(_exports, "DataGPS*.xls").Single()))
+            {
+                ISheet sheet = new HSSFWorkbook(stream).GetSheetAt(0);
+                // raw 10, 13, 18, 20: times K = 0.5, and as a running total of the steps 3, 5, 2
+                Assert.Equal(new[] { 5, 6.5, 9, 10 }, Enumerable.Range(6, 4).Select(r => sheet.GetRow(r).GetCell(2).NumericCellValue));
+                Assert.Equal(new[] { 0.0, 3, 8, 10 }, Enumerable.Range(6, 4).Select(r => sheet.GetRow(r).GetCell(3).NumericCellValue));
+            }
+        }
     }
 }
