@@ -136,14 +136,14 @@ namespace TrackControl.Notification
 			if (UpdateSubItem() == false)
 				return true;
 			
-			_formWizard.Page_changed = false;
-			// Old zone sub-items are removed before the empty check, so clicking on with no row
-			// selected fails and leaves the alert without zones.
-			_formWizard.Ni.ClearSubItems<NoticeCheckZone>();
+			// With no row selected the page is held before anything is cleared, so the alert keeps
+			// its zones and the page stays marked as changed.
 			if (_formWizard.gvZones.SelectedRowsCount == 0)
 			{
 				return false;
 			}
+			_formWizard.Page_changed = false;
+			_formWizard.Ni.ClearSubItems<NoticeCheckZone>();
 
 			for (int i = 0; i < _formWizard.gvZones.SelectedRowsCount; i++)
 			{

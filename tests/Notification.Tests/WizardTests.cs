@@ -172,6 +172,37 @@ namespace Notification.Tests
         }
 
         [Fact]
+        public void AZoneRuleLeftTwiceWithNoZoneSelectedKeepsItsZone()
+        {
+            int zone = Convert.ToInt32(Db.Exec("INSERT INTO zones (Name, ZonesGroupId) VALUES ('ntf test zone', 1); SELECT LAST_INSERT_ID()"));
+            try
+            {
+                NoticeItem ni = new NoticeItem();
+                ni.Title = "ntf test zone";
+                ni.AddVehicle(Db.Mobitel);
+                ni.AddSubItem(new NoticeCheckZone(ni, zone, ZoneEventTypes.EntryToZone));
+                Assert.True(ni.Save());
+                using (NoticeWizard w = new NoticeWizard(new NoticeItem(ni.Id, NoticeItem.LoadRegime.Events_ZonesBrief_Veh)))
+                {
+                    w.Show();
+                    w.sbNext.PerformClick();
+                    w.sbNext.PerformClick();
+                    Assert.Equal(4, w.PageIndex);
+                    w.gvZones.Grid.ClearSelection();
+                    // no zone chosen: the page does not let the user on, however often he tries
+                    w.sbNext.PerformClick();
+                    w.sbNext.PerformClick();
+                    Assert.Equal(4, w.PageIndex);
+                    Assert.Equal(1, w.Ni.GetNoticeSubItemsCount<NoticeCheckZone>());
+                }
+            }
+            finally
+            {
+                Db.Exec("DELETE FROM zones WHERE Zone_ID = @p0", zone);
+            }
+        }
+
+        [Fact]
         public void SensorRangeRuleGoesThroughTheRangePage()
         {
             using (NoticeWizard w = new NoticeWizard(new NoticeItem()))
