@@ -4,6 +4,7 @@ using LocalCache;
 using TrackControl;
 using TrackControl.General.Core;
 using TrackControl.Online;
+using TrackControl.Vehicles;
 using Xunit;
 
 namespace Monitoring.Tests
@@ -48,6 +49,34 @@ SELECT SensorID FROM relationalgorithms WHERE ID = LAST_INSERT_ID()", name, star
                 Assert.Equal("50.00 l", shown["mon-fuel"]);
                 Assert.Equal("on", shown["mon-ignition"]);
                 Assert.Equal("mon-Petrov Petr(7)", shown["mon-card"]);
+            }
+            finally
+            {
+                if (main != null) main.Close();
+                Db.Clean();
+            }
+        }
+
+        [Fact]
+        public void AOneBitStateSensorFollowedByAnotherSensorSetsTheVehiclesLogicState()
+        {
+            Db.AddVehicle(6001);
+            object ignition = sensor("mon-ignition", 0, 1, 33);
+            Db.Exec("INSERT INTO State (`MinValue`, `MaxValue`, Title, SensorId) VALUES (0, 0, 'off', @p0), (1, 1, 'on', @p0)", ignition);
+            sensor("mon-fuel", 8, 8, 15);
+            Db.AddOnline(6001, 1, 48.1, 31.1, 10, 1UL);
+            MonitoringTests.Login();
+            MainForm main = null;
+            try
+            {
+                OnlineView view = MonitoringTests.OpenMonitoring(out main);
+                MonitoringTests.Check(view, 6001);
+                view.StartButton.PerformClick();
+                MonitoringTests.WaitFor(() => view.MapView.Map.Tracks.Count > 0);
+
+                Assert.Empty(Ui.ClosingModals(() => view.SensorsButton.PerformClick()));
+                IVehicle vehicle = Singleton<AppModel>.Instance.VehiclesModel.Vehicles.Single(v => v.MobitelId == 6001);
+                Assert.Equal((int)LogicSensorStates.On, ((OnlineVehicle)vehicle.Tag).LogicSensorState);
             }
             finally
             {

@@ -68,13 +68,13 @@ namespace TrackControl
                     // Driver cards are resolved against this list of the model's drivers.
                     IList<Driver> drivers = _model.Drivers; // активные водители, используемые для установки точек
 
+                    // Set to 2 once, before the rows; a one-bit UPI sensor in any row sets it to
+                    // 0 or 1, and a later such sensor overrides an earlier one.
+                    _vehicle.LogicSensorState = 2;
                     for (int i = 0; i < sensors.Length; i++)
                     {
                         LocalCache.cymerioDataSet.sensorsRow sensor = sensors[i];
 
-                        // This is reset to 2 for every row, so the value left over comes from the
-                        // last row. It is 0 or 1 only when that row is a one-bit UPI sensor.
-                        _vehicle.LogicSensorState = 2;
                         // Length is a bit count: several bits are parsed as a value, a single bit
                         // is matched against states, and rows of zero length are skipped.
                         if (sensor.Length > 1)
