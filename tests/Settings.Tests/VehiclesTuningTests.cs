@@ -97,6 +97,35 @@ JOIN State f ON f.Id = t.FinalStateId WHERE t.SensorId = @p0 AND t.Title = 'Swit
             }
         }
 
+        [Fact]
+        public void ASensorAddedWhileAnEditFailsToSaveIsWrittenWithTheCorrectedEditOnSave()
+        {
+            Db.AddVehicle(5000);
+            Db.Exec("INSERT INTO sensors (mobitel_id, Name, Length) VALUES (5000, 'set-door', 8)");
+            Singleton<AppModel>.Instance.DataSet = null;
+            MainForm main = Ui.Main();
+            try
+            {
+                vehiclesPage(main);
+                DataGridView sensors = Ui.Find<DataGridView>(main, "_sensorsGrid");
+                DataRow door = ((DataRowView)sensors.Rows[0].DataBoundItem).Row;
+                // a name longer than the column's 100 characters: the database refuses the row
+                set(sensors, 0, "Name", new string('x', 101));
+                // what Добавить does before it selects the new row (whose id is empty while unsaved)
+                SettingSensorUser user = Ui.Find<SettingSensorUser>(main, "SettingSensorUser");
+                Ui.Modal<Form>(() => user.AddNewSetting(5000, "set-new", 1, 0, false, 0, 8, "", -1), form => { });
+                door["Name"] = "set-renamed";
+                Ui.Tool(main, "_sensorTools", "_saveSensorsBtn").PerformClick();
+                Assert.Equal(2, Db.Count("SELECT COUNT(*) FROM sensors WHERE mobitel_id = 5000"));
+                Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM sensors WHERE mobitel_id = 5000 AND Name = 'set-renamed'"));
+            }
+            finally
+            {
+                main.Close();
+                Db.Clean();
+            }
+        }
+
         /// <summary>Picks the state in a from/to cell of the row as a user does; the row's title cell is then chosen.</summary>
         private static void pick(DataGridView grid, int row, string column, int state)
         {

@@ -403,15 +403,15 @@ namespace TrackControl.Setting
                     if (idxOfmbtls_plus == -1)
                         return;
                 }
+                // Marks every row in the shared DataSet as unchanged, so it runs only when both
+                // saves succeeded; after a failed save the rows stay pending for the next Update.
+                // The early return above skips it.
+                cymerioDataSet.AcceptChanges();
             }
             catch (Exception es)
             {
                 XtraMessageBox.Show(es.Message + " "+es.InnerException, "AddNewRow Error");
             }
-            // Runs even after a caught exception, and it marks every row in the shared DataSet as
-            // unchanged, so later Update calls send nothing for rows that failed to save. The
-            // early return above skips it.
-            cymerioDataSet.AcceptChanges();
         }
         public void bindingNavigatorAddNewItem(int idmobitel)
         {
