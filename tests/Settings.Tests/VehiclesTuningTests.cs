@@ -97,8 +97,10 @@ JOIN State f ON f.Id = t.FinalStateId WHERE t.SensorId = @p0 AND t.Title = 'Swit
             }
         }
 
-        [Fact]
-        public void ASensorAddedWhileAnEditFailsToSaveIsWrittenWithTheCorrectedEditOnSave()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ASensorAddedWhileAnEditFailsToSaveIsWrittenWithTheCorrectedEditOnSave(bool placeholder)
         {
             Db.AddVehicle(5000);
             Db.Exec("INSERT INTO sensors (mobitel_id, Name, Length) VALUES (5000, 'set-door', 8)");
@@ -113,7 +115,11 @@ JOIN State f ON f.Id = t.FinalStateId WHERE t.SensorId = @p0 AND t.Title = 'Swit
                 set(sensors, 0, "Name", new string('x', 101));
                 // what Добавить does before it selects the new row (whose id is empty while unsaved)
                 SettingSensorUser user = Ui.Find<SettingSensorUser>(main, "SettingSensorUser");
-                Ui.Modal<Form>(() => user.AddNewSetting(5000, "set-new", 1, 0, false, 0, 8, "", -1), form => { });
+                Ui.Modal<Form>(() =>
+                {
+                    if (placeholder) user.bindingNavigatorAddNewItem(5000);
+                    else user.AddNewSetting(5000, "set-new", 1, 0, false, 0, 8, "", -1);
+                }, form => { });
                 door["Name"] = "set-renamed";
                 Ui.Tool(main, "_sensorTools", "_saveSensorsBtn").PerformClick();
                 Assert.Equal(2, Db.Count("SELECT COUNT(*) FROM sensors WHERE mobitel_id = 5000"));

@@ -446,12 +446,13 @@ namespace TrackControl.Setting
                 _relationalgorithmAdapter.Update(cymerioDataSet.relationalgorithms);
                 _relationalgorithmAdapter.Fill(cymerioDataSet.relationalgorithms);
 
+                // Only when both saves succeeded; after a failed save the rows stay pending.
+                cymerioDataSet.AcceptChanges();
             }
             catch (Exception es)
             {
                 XtraMessageBox.Show(es.Message + " " + es.InnerException, "AddNewRow Error");
             }
-            cymerioDataSet.AcceptChanges();
         }
         //-------------------------------------------------------------------------------
         // Удаление текущей записи
