@@ -85,19 +85,19 @@ namespace TrackControl.Notification
         }
 
         /// <summary>
-        /// The notice's vehicle list is emptied before the selection is checked. Leaving with no
-        /// rows selected therefore blocks the step and leaves the notice with no vehicles.
+        /// The selection is checked before the notice's vehicle list is emptied. Leaving with no
+        /// rows selected therefore blocks the step and keeps the notice's vehicles.
         /// </summary>
         public override bool SetPage()
         {
             if (UpdateSubItem())
             {
-                _formWizard.Page_changed = false;
-                _formWizard.Ni.ClearVehicles();
                 if (_formWizard.gvVehicles.SelectedRowsCount == 0)
                 {
                     return false;
                 }
+                _formWizard.Page_changed = false;
+                _formWizard.Ni.ClearVehicles();
 
                 // GetSelectedRows returns row handles, which are turned into data rows. The TID of
                 // each selected row is added to the notice.

@@ -203,6 +203,24 @@ namespace Notification.Tests
         }
 
         [Fact]
+        public void ARuleLeftTwiceWithNoVehicleSelectedKeepsItsVehicle()
+        {
+            NoticeItem ni = Db.SpeedRule("ntf test vehicles", false);
+            using (NoticeWizard w = new NoticeWizard(new NoticeItem(ni.Id, NoticeItem.LoadRegime.Events_ZonesBrief_Veh)))
+            {
+                w.Show();
+                w.sbNext.PerformClick();
+                Assert.Equal(1, w.PageIndex);
+                w.gvVehicles.Grid.ClearSelection();
+                // no vehicle chosen: the page does not let the user on, however often he tries
+                w.sbNext.PerformClick();
+                w.sbNext.PerformClick();
+                Assert.Equal(1, w.PageIndex);
+                Assert.Single(w.Ni.Vehicles);
+            }
+        }
+
+        [Fact]
         public void SensorRangeRuleGoesThroughTheRangePage()
         {
             using (NoticeWizard w = new NoticeWizard(new NoticeItem()))
