@@ -84,17 +84,17 @@ namespace TrackControl.Notification
             // wizard moves on with nothing changed.
             if (UpdateSubItem())            
             {
+                // проверяем, что какие-либо датчики выбраны
+                if (_formWizard.gvSensors.SelectedRowsCount == 0)
+                {
+                    // With no sensor selected the list is kept as it is and the wizard does not
+                    // advance.
+                    return false;
+                }
                 _formWizard.Page_changed = false;
                 // Old vehicles are cleared first, so the selection replaces the list instead of
                 // adding to it.
                 _formWizard.Ni.ClearVehicles();
-                // проверяем, что какие-либо датчики выбраны
-                if (_formWizard.gvSensors.SelectedRowsCount == 0)
-                {
-                    // With no sensor selected the list is left empty and the wizard does not
-                    // advance.
-                    return false;
-                }
                 for (int i = 0; i < _formWizard.gvSensors.SelectedRowsCount; i++)
                 {
                     // GetSelectedRows is called on each pass; each selected row adds one vehicle

@@ -221,6 +221,28 @@ namespace Notification.Tests
         }
 
         [Fact]
+        public void ASensorRuleLeftTwiceWithNoSensorSelectedKeepsItsSensor()
+        {
+            NoticeItem ni = new NoticeItem();
+            ni.Title = "ntf test sensors";
+            ni.AddVehicle(Db.Mobitel, 0, Db.Sensor);
+            ni.AddSubItem(new NoticeSensor(ni, 0, 10, 20, true));
+            Assert.True(ni.Save());
+            using (NoticeWizard w = new NoticeWizard(new NoticeItem(ni.Id, NoticeItem.LoadRegime.Events_ZonesBrief_Veh)))
+            {
+                w.Show();
+                w.sbNext.PerformClick();
+                Assert.Equal(2, w.PageIndex);
+                w.gvSensors.Grid.ClearSelection();
+                // no sensor chosen: the page does not let the user on, however often he tries
+                w.sbNext.PerformClick();
+                w.sbNext.PerformClick();
+                Assert.Equal(2, w.PageIndex);
+                Assert.Single(w.Ni.Vehicles);
+            }
+        }
+
+        [Fact]
         public void SensorRangeRuleGoesThroughTheRangePage()
         {
             using (NoticeWizard w = new NoticeWizard(new NoticeItem()))
