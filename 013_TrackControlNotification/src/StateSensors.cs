@@ -60,10 +60,10 @@ namespace TrackControl.Notification
             if (UpdateSubItem() == false)
                 return true;
 
-            _formWizard.Page_changed = false;
             if (!DicUtilites.ValidateFieldsTextDoublePositive(_formWizard.teSensorBottom, _formWizard.dxErrP) |
                 !DicUtilites.ValidateFieldsTextDoublePositive(_formWizard.teSensorTop, _formWizard.dxErrP))
                 return false;
+            _formWizard.Page_changed = false;
 
             _formWizard.Ni.ClearSubItems<NoticeSensor>();
             NoticeSensor item = new NoticeSensor(_formWizard.Ni, 0,

@@ -243,6 +243,29 @@ namespace Notification.Tests
         }
 
         [Fact]
+        public void ASensorRangeLeftTwiceWithAWrongValueStaysOnThePage()
+        {
+            NoticeItem ni = new NoticeItem();
+            ni.Title = "ntf test range";
+            ni.AddVehicle(Db.Mobitel, 0, Db.Sensor);
+            ni.AddSubItem(new NoticeSensor(ni, 0, 10, 20, true));
+            Assert.True(ni.Save());
+            using (NoticeWizard w = new NoticeWizard(new NoticeItem(ni.Id, NoticeItem.LoadRegime.Events_ZonesBrief_Veh)))
+            {
+                w.Show();
+                w.sbNext.PerformClick();
+                w.sbNext.PerformClick();
+                Assert.Equal(9, w.PageIndex);
+                w.teSensorTop.Text = "x";
+                // a wrong value: the page does not let the user on, however often he tries
+                w.sbNext.PerformClick();
+                w.sbNext.PerformClick();
+                Assert.Equal(9, w.PageIndex);
+                Assert.Equal(20, ((NoticeSensor)w.Ni.GetSubItem<NoticeSensor>()).ValueTop);
+            }
+        }
+
+        [Fact]
         public void SensorRangeRuleGoesThroughTheRangePage()
         {
             using (NoticeWizard w = new NoticeWizard(new NoticeItem()))
