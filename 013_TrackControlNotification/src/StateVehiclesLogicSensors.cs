@@ -66,11 +66,11 @@ namespace TrackControl.Notification
         {
             if (UpdateSubItem())
             {
+                // An empty selection blocks the page before the vehicle list is cleared, so the
+                // notice keeps its vehicles and the page stays marked as changed.
+                if (_formWizard.gvLogicSensors.SelectedRowsCount == 0) return false;
                 _formWizard.Page_changed = false;
                 _formWizard.Ni.ClearVehicles();
-                // The vehicle list is cleared before this check, so an empty selection leaves the
-                // notice with no vehicles and blocks the page.
-                if (_formWizard.gvLogicSensors.SelectedRowsCount == 0) return false;
                 
                 for (int i = 0; i < _formWizard.gvLogicSensors.SelectedRowsCount; i++)
                 {

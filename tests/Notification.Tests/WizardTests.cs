@@ -243,6 +243,29 @@ namespace Notification.Tests
         }
 
         [Fact]
+        public void ALogicSensorRuleLeftTwiceWithNoSensorSelectedKeepsItsSensor()
+        {
+            Db.Exec("INSERT INTO sensors (id, mobitel_id, Name, StartBit, Length) VALUES (@p0, @p1, 'ntf door', 8, 1)", Db.Sensor + 1, Db.Mobitel);
+            NoticeItem ni = new NoticeItem();
+            ni.Title = "ntf test logic sensors";
+            ni.AddVehicle(Db.Mobitel, Db.Sensor + 1, 0);
+            ni.AddSubItem(new NoticeLogicSensor(ni, Db.Sensor + 1, true));
+            Assert.True(ni.Save());
+            using (NoticeWizard w = new NoticeWizard(new NoticeItem(ni.Id, NoticeItem.LoadRegime.Events_ZonesBrief_Veh)))
+            {
+                w.Show();
+                w.sbNext.PerformClick();
+                Assert.Equal(3, w.PageIndex);
+                w.gvLogicSensors.Grid.ClearSelection();
+                // no sensor chosen: the page does not let the user on, however often he tries
+                w.sbNext.PerformClick();
+                w.sbNext.PerformClick();
+                Assert.Equal(3, w.PageIndex);
+                Assert.Single(w.Ni.Vehicles);
+            }
+        }
+
+        [Fact]
         public void ASensorRangeLeftTwiceWithAWrongValueStaysOnThePage()
         {
             NoticeItem ni = new NoticeItem();
