@@ -40,15 +40,14 @@ namespace TrackControl.Notification
           {
                if (UpdateSubItem())
                {
-                    // The changed flag is reset before validation, so a failed check still clears
-                    // it.
-                    _formWizard.Page_changed = false;
-
                     // The non-short-circuit | runs both validations, so each invalid field gets
                     // its own error mark before the method returns false.
                     if (!Agro.Utilites.DicUtilites.ValidateFieldsTextDoublePositive(_formWizard.teSpeedMin, _formWizard.dxErrP) |
                         !Agro.Utilites.DicUtilites.ValidateFieldsTextDoublePositive(_formWizard.teSpeedMax, _formWizard.dxErrP))
                          return false;
+                    // The changed flag is reset only after validation, so a failed check keeps
+                    // the page marked as changed.
+                    _formWizard.Page_changed = false;
 
                     // Old speed sub-items are removed before the new one is added, so the notice
                     // holds at most one NoticeSpeed after a successful save.

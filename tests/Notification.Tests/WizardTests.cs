@@ -288,6 +288,27 @@ namespace Notification.Tests
             }
         }
 
+        [Theory]
+        [InlineData(NoticeSubItemTypes.SpeedControl, 5)]
+        public void AValueRuleLeftTwiceWithAWrongValueStaysOnThePage(NoticeSubItemTypes type, int page)
+        {
+            NoticeItem ni = Db.SpeedRule("ntf test value", false);
+            // the speed condition row read as the condition of the type (each keeps its value in ParDbl1)
+            Db.Exec("UPDATE ntf_events SET TypeEvent = @p0 WHERE Id_main = @p1", (int)type, ni.Id);
+            using (NoticeWizard w = new NoticeWizard(new NoticeItem(ni.Id, NoticeItem.LoadRegime.Events_ZonesBrief_Veh)))
+            {
+                w.Show();
+                w.sbNext.PerformClick();
+                w.sbNext.PerformClick();
+                Assert.Equal(page, w.PageIndex);
+                foreach (TextEdit te in new[] { w.teSpeedMax, w.teStopTime, w.teLossData, w.teLossGPS, w.tePower }) te.Text = "x";
+                // a wrong value: the page does not let the user on, however often he tries
+                w.sbNext.PerformClick();
+                w.sbNext.PerformClick();
+                Assert.Equal(page, w.PageIndex);
+            }
+        }
+
         [Fact]
         public void SensorRangeRuleGoesThroughTheRangePage()
         {
