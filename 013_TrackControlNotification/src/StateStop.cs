@@ -55,11 +55,11 @@ namespace TrackControl.Notification
         {
             if (UpdateSubItem())
             {
-                _formWizard.Page_changed = false;
                 if (!DicUtilites.ValidateFieldsTextDoublePositive(_formWizard.teStopTime, _formWizard.dxErrP))
                 {
                     return false;
                 }
+                _formWizard.Page_changed = false;
                 _formWizard.Ni.ClearSubItems<NoticeStop>();
 
                 double stop_time;
