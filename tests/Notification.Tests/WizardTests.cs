@@ -291,6 +291,7 @@ namespace Notification.Tests
         [Theory]
         [InlineData(NoticeSubItemTypes.SpeedControl, 5)]
         [InlineData(NoticeSubItemTypes.StopControl, 6)]
+        [InlineData(NoticeSubItemTypes.LossData, 7)]
         public void AValueRuleLeftTwiceWithAWrongValueStaysOnThePage(NoticeSubItemTypes type, int page)
         {
             NoticeItem ni = Db.SpeedRule("ntf test value", false);
