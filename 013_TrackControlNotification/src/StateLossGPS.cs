@@ -55,12 +55,11 @@ namespace TrackControl.Notification
         {
             if (UpdateSubItem())
             {
-                _formWizard.Page_changed = false;
-
                 if (!DicUtilites.ValidateFieldsTextDoublePositive(_formWizard.teLossGPS, _formWizard.dxErrP))
                 {
                     return false;
                 }
+                _formWizard.Page_changed = false;
                 _formWizard.Ni.ClearSubItems<NoticeLossGPS>();
 
                 double lost_time;

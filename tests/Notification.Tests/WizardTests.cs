@@ -292,6 +292,7 @@ namespace Notification.Tests
         [InlineData(NoticeSubItemTypes.SpeedControl, 5)]
         [InlineData(NoticeSubItemTypes.StopControl, 6)]
         [InlineData(NoticeSubItemTypes.LossData, 7)]
+        [InlineData(NoticeSubItemTypes.LossGPS, 8)]
         public void AValueRuleLeftTwiceWithAWrongValueStaysOnThePage(NoticeSubItemTypes type, int page)
         {
             NoticeItem ni = Db.SpeedRule("ntf test value", false);
