@@ -53,11 +53,11 @@ namespace TrackControl.Notification
         {
             if (UpdateSubItem())
             {
-                _formWizard.Page_changed = false;
                 if (!DicUtilites.ValidateFieldsTextDoublePositive(_formWizard.tePower, _formWizard.dxErrP))
                 {
                     return false;
                 }
+                _formWizard.Page_changed = false;
                 _formWizard.Ni.ClearSubItems<NoticeLossPower>();
                 double lost_time;
                 if (Double.TryParse(_formWizard.tePower.Text, out lost_time))

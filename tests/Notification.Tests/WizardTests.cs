@@ -293,6 +293,7 @@ namespace Notification.Tests
         [InlineData(NoticeSubItemTypes.StopControl, 6)]
         [InlineData(NoticeSubItemTypes.LossData, 7)]
         [InlineData(NoticeSubItemTypes.LossGPS, 8)]
+        [InlineData(NoticeSubItemTypes.LossPower, 11)]
         public void AValueRuleLeftTwiceWithAWrongValueStaysOnThePage(NoticeSubItemTypes type, int page)
         {
             NoticeItem ni = Db.SpeedRule("ntf test value", false);
