@@ -85,8 +85,6 @@ namespace TrackControl.Notification
         {
             if (UpdateSubItem())
             {
-                _formWizard.Page_changed = false;
-
                 if (!DicUtilites.ValidateFieldsText(_formWizard.teTitle, _formWizard.dxErrP))
                 {
                     return false;
@@ -97,6 +95,7 @@ namespace TrackControl.Notification
                 {
                     return false;
                 }
+                _formWizard.Page_changed = false;
                 // Only the exact text "0" is swapped for the default. The result is stored as a
                 // whole number of units.
                 if (_formWizard.teTimeControl.Text == "0")

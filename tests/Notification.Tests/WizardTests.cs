@@ -313,6 +313,26 @@ namespace Notification.Tests
             }
         }
 
+        [Theory]
+        [InlineData("", "12")]
+        [InlineData("ntf test renamed", "x")]
+        public void ARuleFinishedTwiceWithAWrongTitleOrTimeIsNotSaved(string title, string time)
+        {
+            NoticeItem ni = Db.SpeedRule("ntf test property", false);
+            using (NoticeWizard w = new NoticeWizard(new NoticeItem(ni.Id, NoticeItem.LoadRegime.Events_ZonesBrief_Veh)))
+            {
+                w.Show();
+                for (int page = 0; page < 3; page++) w.sbNext.PerformClick();
+                Assert.Equal(12, w.PageIndex);
+                w.teTitle.Text = title;
+                w.teTimeControl.Text = time;
+                // a wrong title or time: the rule is not saved, however often the user tries
+                w.sbFinish.PerformClick();
+                w.sbFinish.PerformClick();
+                Assert.NotEqual(DialogResult.OK, w.DialogResult);
+            }
+        }
+
         [Fact]
         public void SensorRangeRuleGoesThroughTheRangePage()
         {
