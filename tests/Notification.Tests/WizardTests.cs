@@ -171,6 +171,32 @@ namespace Notification.Tests
             Assert.Equal(0, Db.Count("SELECT ParBool FROM ntf_events WHERE Id_main = @p0 AND TypeEvent = 7", id));
         }
 
+        /// <summary>Opens a saved rule in the wizard, as Изменить does.</summary>
+        private static NoticeWizard Reopen(NoticeItem ni)
+        {
+            NoticeWizard w = new NoticeWizard(new NoticeItem(ni.Id, NoticeItem.LoadRegime.Events_ZonesBrief_Veh));
+            w.Show();
+            return w;
+        }
+
+        /// <summary>Presses Next twice and checks the page the wizard ends on; a refused page holds, however often the user tries.</summary>
+        private static void NextTwiceEndsOn(NoticeWizard w, int page)
+        {
+            w.sbNext.PerformClick();
+            w.sbNext.PerformClick();
+            Assert.Equal(page, w.PageIndex);
+        }
+
+        private static NoticeItem SensorRule(string title)
+        {
+            NoticeItem ni = new NoticeItem();
+            ni.Title = title;
+            ni.AddVehicle(Db.Mobitel, 0, Db.Sensor);
+            ni.AddSubItem(new NoticeSensor(ni, 0, 10, 20, true));
+            Assert.True(ni.Save());
+            return ni;
+        }
+
         [Fact]
         public void AZoneRuleLeftTwiceWithNoZoneSelectedKeepsItsZone()
         {
@@ -182,17 +208,11 @@ namespace Notification.Tests
                 ni.AddVehicle(Db.Mobitel);
                 ni.AddSubItem(new NoticeCheckZone(ni, zone, ZoneEventTypes.EntryToZone));
                 Assert.True(ni.Save());
-                using (NoticeWizard w = new NoticeWizard(new NoticeItem(ni.Id, NoticeItem.LoadRegime.Events_ZonesBrief_Veh)))
+                using (NoticeWizard w = Reopen(ni))
                 {
-                    w.Show();
-                    w.sbNext.PerformClick();
-                    w.sbNext.PerformClick();
-                    Assert.Equal(4, w.PageIndex);
+                    NextTwiceEndsOn(w, 4);
                     w.gvZones.Grid.ClearSelection();
-                    // no zone chosen: the page does not let the user on, however often he tries
-                    w.sbNext.PerformClick();
-                    w.sbNext.PerformClick();
-                    Assert.Equal(4, w.PageIndex);
+                    NextTwiceEndsOn(w, 4);
                     Assert.Equal(1, w.Ni.GetNoticeSubItemsCount<NoticeCheckZone>());
                 }
             }
@@ -205,17 +225,12 @@ namespace Notification.Tests
         [Fact]
         public void ARuleLeftTwiceWithNoVehicleSelectedKeepsItsVehicle()
         {
-            NoticeItem ni = Db.SpeedRule("ntf test vehicles", false);
-            using (NoticeWizard w = new NoticeWizard(new NoticeItem(ni.Id, NoticeItem.LoadRegime.Events_ZonesBrief_Veh)))
+            using (NoticeWizard w = Reopen(Db.SpeedRule("ntf test vehicles", false)))
             {
-                w.Show();
                 w.sbNext.PerformClick();
                 Assert.Equal(1, w.PageIndex);
                 w.gvVehicles.Grid.ClearSelection();
-                // no vehicle chosen: the page does not let the user on, however often he tries
-                w.sbNext.PerformClick();
-                w.sbNext.PerformClick();
-                Assert.Equal(1, w.PageIndex);
+                NextTwiceEndsOn(w, 1);
                 Assert.Single(w.Ni.Vehicles);
             }
         }
@@ -223,21 +238,12 @@ namespace Notification.Tests
         [Fact]
         public void ASensorRuleLeftTwiceWithNoSensorSelectedKeepsItsSensor()
         {
-            NoticeItem ni = new NoticeItem();
-            ni.Title = "ntf test sensors";
-            ni.AddVehicle(Db.Mobitel, 0, Db.Sensor);
-            ni.AddSubItem(new NoticeSensor(ni, 0, 10, 20, true));
-            Assert.True(ni.Save());
-            using (NoticeWizard w = new NoticeWizard(new NoticeItem(ni.Id, NoticeItem.LoadRegime.Events_ZonesBrief_Veh)))
+            using (NoticeWizard w = Reopen(SensorRule("ntf test sensors")))
             {
-                w.Show();
                 w.sbNext.PerformClick();
                 Assert.Equal(2, w.PageIndex);
                 w.gvSensors.Grid.ClearSelection();
-                // no sensor chosen: the page does not let the user on, however often he tries
-                w.sbNext.PerformClick();
-                w.sbNext.PerformClick();
-                Assert.Equal(2, w.PageIndex);
+                NextTwiceEndsOn(w, 2);
                 Assert.Single(w.Ni.Vehicles);
             }
         }
@@ -251,16 +257,12 @@ namespace Notification.Tests
             ni.AddVehicle(Db.Mobitel, Db.Sensor + 1, 0);
             ni.AddSubItem(new NoticeLogicSensor(ni, Db.Sensor + 1, true));
             Assert.True(ni.Save());
-            using (NoticeWizard w = new NoticeWizard(new NoticeItem(ni.Id, NoticeItem.LoadRegime.Events_ZonesBrief_Veh)))
+            using (NoticeWizard w = Reopen(ni))
             {
-                w.Show();
                 w.sbNext.PerformClick();
                 Assert.Equal(3, w.PageIndex);
                 w.gvLogicSensors.Grid.ClearSelection();
-                // no sensor chosen: the page does not let the user on, however often he tries
-                w.sbNext.PerformClick();
-                w.sbNext.PerformClick();
-                Assert.Equal(3, w.PageIndex);
+                NextTwiceEndsOn(w, 3);
                 Assert.Single(w.Ni.Vehicles);
             }
         }
@@ -268,22 +270,11 @@ namespace Notification.Tests
         [Fact]
         public void ASensorRangeLeftTwiceWithAWrongValueStaysOnThePage()
         {
-            NoticeItem ni = new NoticeItem();
-            ni.Title = "ntf test range";
-            ni.AddVehicle(Db.Mobitel, 0, Db.Sensor);
-            ni.AddSubItem(new NoticeSensor(ni, 0, 10, 20, true));
-            Assert.True(ni.Save());
-            using (NoticeWizard w = new NoticeWizard(new NoticeItem(ni.Id, NoticeItem.LoadRegime.Events_ZonesBrief_Veh)))
+            using (NoticeWizard w = Reopen(SensorRule("ntf test range")))
             {
-                w.Show();
-                w.sbNext.PerformClick();
-                w.sbNext.PerformClick();
-                Assert.Equal(9, w.PageIndex);
+                NextTwiceEndsOn(w, 9);
                 w.teSensorTop.Text = "x";
-                // a wrong value: the page does not let the user on, however often he tries
-                w.sbNext.PerformClick();
-                w.sbNext.PerformClick();
-                Assert.Equal(9, w.PageIndex);
+                NextTwiceEndsOn(w, 9);
                 Assert.Equal(20, ((NoticeSensor)w.Ni.GetSubItem<NoticeSensor>()).ValueTop);
             }
         }
@@ -299,17 +290,11 @@ namespace Notification.Tests
             NoticeItem ni = Db.SpeedRule("ntf test value", false);
             // the speed condition row read as the condition of the type (each keeps its value in ParDbl1)
             Db.Exec("UPDATE ntf_events SET TypeEvent = @p0 WHERE Id_main = @p1", (int)type, ni.Id);
-            using (NoticeWizard w = new NoticeWizard(new NoticeItem(ni.Id, NoticeItem.LoadRegime.Events_ZonesBrief_Veh)))
+            using (NoticeWizard w = Reopen(ni))
             {
-                w.Show();
-                w.sbNext.PerformClick();
-                w.sbNext.PerformClick();
-                Assert.Equal(page, w.PageIndex);
+                NextTwiceEndsOn(w, page);
                 foreach (TextEdit te in new[] { w.teSpeedMax, w.teStopTime, w.teLossData, w.teLossGPS, w.tePower }) te.Text = "x";
-                // a wrong value: the page does not let the user on, however often he tries
-                w.sbNext.PerformClick();
-                w.sbNext.PerformClick();
-                Assert.Equal(page, w.PageIndex);
+                NextTwiceEndsOn(w, page);
             }
         }
 
@@ -318,10 +303,8 @@ namespace Notification.Tests
         [InlineData("ntf test renamed", "x")]
         public void ARuleFinishedTwiceWithAWrongTitleOrTimeIsNotSaved(string title, string time)
         {
-            NoticeItem ni = Db.SpeedRule("ntf test property", false);
-            using (NoticeWizard w = new NoticeWizard(new NoticeItem(ni.Id, NoticeItem.LoadRegime.Events_ZonesBrief_Veh)))
+            using (NoticeWizard w = Reopen(Db.SpeedRule("ntf test property", false)))
             {
-                w.Show();
                 for (int page = 0; page < 3; page++) w.sbNext.PerformClick();
                 Assert.Equal(12, w.PageIndex);
                 w.teTitle.Text = title;
