@@ -440,11 +440,11 @@ namespace Route
 			get {return _dtStart;}
 			set 
 			{
-				// Moving the start of a saved route records the shift. UpdateDoc then moves every
-				// planned time in its rows by the same amount.
+				// Moving the start of a saved route adds to the shift kept since the last save. UpdateDoc
+				// then moves every planned time in its rows by the same amount.
 				if ((this._ID>0)&&(_dtStart!=value))
 				{			
-					tsUpdateContent=value.Subtract(_dtStart);
+					tsUpdateContent=tsUpdateContent.Add(value.Subtract(_dtStart));
 				}
 				this._dtStart=value;
 			}

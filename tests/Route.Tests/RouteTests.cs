@@ -146,6 +146,16 @@ namespace Route.Tests
             Assert.Equal(new[] { 1, 2 }, plan.Select(r => (int)r["Id_event"]));
             Assert.Equal(new[] { Db.Day.AddHours(11.5), Db.Day.AddHours(12.25) }, plan.Select(r => (DateTime)r["DatePlan"]));
             Assert.Equal(8301, (int)Db.Exec("SELECT Id_mobitel FROM rt_route WHERE Id_sample = @p0", sample));
+
+            // The start of the saved task moved twice before one save: the plan times move by both shifts.
+            using (TaskItem task = new TaskItem(Convert.ToInt32(Db.Exec("SELECT Id FROM rt_route WHERE Id_sample = @p0", sample))))
+            {
+                task.Date = task.Date.AddHours(1);
+                task.Date = task.Date.AddHours(1);
+                Assert.True(task.UpdateDoc());
+            }
+            Assert.Equal(new object[] { Db.Day.AddHours(13.5), Db.Day.AddHours(14.25) },
+                Db.Rows("SELECT DatePlan FROM rt_routet WHERE Id_main = (SELECT Id FROM rt_route WHERE Id_sample = @p0) ORDER BY Id", sample).Select(r => r[0]));
         }
 
         [Fact]
